@@ -1,0 +1,150 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing.Design;
+using System.Globalization;
+using System.Runtime.InteropServices;
+using System.Windows.Forms.Design;
+
+namespace BRARERIX.Imaging
+{
+	public class ICBaseMethodConverter : StringConverter
+	{
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
+		{
+			return true;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool GetStandardValuesExclusive(ITypeDescriptorContext context)
+		{
+			return true;
+		}
+	}
+	public class DeviceConverter : ICBaseMethodConverter
+	{
+		public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
+		{
+			if (context != null)
+			{
+				ICImagingControl iCImagingControl = (ICImagingControl)context.Instance;
+				ArrayList arrayList = new ArrayList();
+				arrayList.Add("");
+				Device[] devices = iCImagingControl.Devices;
+				for (int i = 0; i < devices.Length; i++)
+				{
+					arrayList.Add(devices[i].Name);
+				}
+				return new TypeConverter.StandardValuesCollection(arrayList);
+			}
+			return null;
+		}
+	}
+	public class VideoFormatConverter : ICBaseMethodConverter
+	{
+		public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
+		{
+			return null;
+		}
+	}
+	public class VideoNormConverter : ICBaseMethodConverter
+	{
+		public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
+		{
+			return null;
+		}
+	}
+	public class InputChannelConverter : ICBaseMethodConverter
+	{
+		public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
+		{
+			return null;
+		}
+	}
+	public class DeviceFrameRateConverter : ICBaseMethodConverter
+	{
+		public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
+		{
+			return null;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+		{
+			if (sourceType == typeof(string))
+			{
+				return true;
+			}
+			return base.CanConvertFrom(context, sourceType);
+		}
+
+		public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+		{
+			if (value.GetType() == typeof(string))
+			{
+				double num = double.Parse((string)value);
+				return (float)num;
+			}
+			return base.ConvertFrom(context, culture, value);
+		}
+	}
+
+	public class ICNetControl_UIEditor : UITypeEditor
+	{
+		public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
+		{
+			if (context != null && context.Instance != null && provider != null)
+			{
+				((ICImagingControl)context.Instance).ShowDeviceSettingsDialog();
+				context.OnComponentChanged();
+			}
+			return value;
+		}
+
+		public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
+		{
+			if (context != null && context.Instance != null)
+			{
+				return UITypeEditorEditStyle.Modal;
+			}
+			return base.GetEditStyle(context);
+		}
+	}
+	public class ICNetControl_UIVCDEditor : UITypeEditor
+	{
+		public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
+		{
+			if (context != null && context.Instance != null && provider != null)
+			{
+				ICImagingControl iCImagingControl = (ICImagingControl)context.Instance;
+				try
+				{
+					iCImagingControl.LiveStart();
+				}
+				catch (Exception)
+				{
+				}
+				iCImagingControl.ShowPropertyDialog();
+				try
+				{
+					iCImagingControl.LiveStop();
+				}
+				catch (Exception)
+				{
+				}
+				context.OnComponentChanged();
+			}
+			return value;
+		}
+
+		public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
+		{
+			if (context != null && context.Instance != null)
+			{
+				return UITypeEditorEditStyle.Modal;
+			}
+			return base.GetEditStyle(context);
+		}
+	}
+}

@@ -1,0 +1,119 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using System.Security;
+using System.Runtime.ExceptionServices;
+using Microsoft.Win32;
+using System.IO;
+using System.Windows.Forms;
+using DShowLib;
+
+namespace BRARERIX.Imaging
+{
+	public partial class FrameFilter : IDisposable
+	{
+		internal unsafe FrameFilterPtr* getPtr()
+		{
+			return m_ppFilter;
+		}
+
+		// destructor
+		~FrameFilter()
+		{
+			Dispose(false);
+		}
+
+		unsafe void cleanup() 
+		{ 
+			if ( m_ppFilter != null ) 
+			{
+				m_ppFilter->Destruct();
+				NativeHeap.Delete( m_ppFilter );
+			}
+			m_ppFilter = (FrameFilterPtr*)0;
+		}
+
+		///<summary>Here we write the filter parameters as string to a file.</summary>
+		public void SaveFilterData(string filename)
+		{
+			System.IO.FileStream fs = new System.IO.FileStream(filename,
+				System.IO.FileMode.Create, System.IO.FileAccess.Write);
+			System.IO.StreamWriter	port	= new System.IO.StreamWriter( (System.IO.Stream)(fs));
+			string		data	= this.FilterData;
+			
+			port.Write(data);
+			port.Flush();
+			port.Close();
+			fs.Close();
+		}
+		
+		///<summary>Read the file given by <c>filename</c>,  and configure this filter 
+		///based on that data</summary>
+		public void LoadFilterData(string filename)
+		{
+			System.IO.FileStream fs = new System.IO.FileStream(filename,
+				System.IO.FileMode.Open, System.IO.FileAccess.Read);
+			System.IO.StreamReader port = new System.IO.StreamReader( (System.IO.Stream)(fs) );
+			string data = port.ReadToEnd();
+			port.Close();
+			fs.Close();
+			this.FilterData = data;
+		}
+		
+		[return: MarshalAs(UnmanagedType.U1)]
+		private bool checkFilterError( DShowLib.tFilterError err, string param_name )
+		{
+            if (err == tFilterError.fe_success)
+                return true;
+
+            string cause = null;
+            if (param_name != null)
+                cause = "Parameter name : " + param_name + ".";
+
+            switch (err)
+            {
+                case tFilterError.fe_param_not_found:
+                    throw ICException.create(ICException.ErrorCodes.FrameFilterParamNotFound, cause);                    
+                case tFilterError.fe_param_incompatible_value:
+                    throw ICException.create(ICException.ErrorCodes.FrameFilterParamIncompatibleValue, cause);
+                case tFilterError.fe_incompatible_class:
+                    throw ICException.create(ICException.ErrorCodes.FrameFilterParamIncompatibleValue, cause);                  
+                case tFilterError.fe_begintransfer_err:
+                    throw ICException.create(ICException.ErrorCodes.FrameFilterParamInvalidState, cause); 
+                default:
+                    throw ICException.create(ICException.ErrorCodes.FrameFilterParamInvalidState, cause); 
+            }
+            
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{	
+			if ( disposing )
+			{
+				m_pFilterInfo = null;
+	
+				if ( m_ppFilter != null ) 
+				{
+					m_ppFilter->Destruct();
+					NativeHeap.Delete( m_ppFilter );
+				}
+				m_ppFilter = (FrameFilterPtr*)0;
+			}
+			else
+			{
+				cleanup();
+			}
+		}
+
+		public void Dispose()		
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+		private unsafe FrameFilterPtr* m_ppFilter;
+		private FrameFilterInfo 	m_pFilterInfo;	// info object for this class, released in Dispose
+
+	}
+}

@@ -1,0 +1,62 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+using DShowLib;
+
+
+namespace BRARERIX.Imaging
+{
+	///<summary>Encapsulates a channel input for analog frame grabbers.</summary>
+	public class InputChannel : IDisposable
+	{
+		~InputChannel()
+		{
+			Dispose(false);
+		}
+
+		///<summary>Input index.</summary>
+		public unsafe int Index
+		{
+			get
+			{
+				return m_ObjRef->getIndex();
+			}
+		}
+
+		private unsafe void cleanup()
+		{
+			if ( m_ObjRef != null )
+			{
+				m_ObjRef->Destruct();
+				NativeHeap.Delete( m_ObjRef );
+			}
+			m_ObjRef = (AnalogChannelItem*)0;
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{	
+			if ( disposing )
+			{
+				if ( m_ObjRef != null )
+				{
+					m_ObjRef->Destruct();
+					NativeHeap.Delete( m_ObjRef );
+				}
+				m_ObjRef = (AnalogChannelItem*)0;
+			}
+			else
+			{
+				cleanup();
+			}
+		}
+
+		public void Dispose()		
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+		
+		private unsafe AnalogChannelItem* m_ObjRef;
+	}	
+}

@@ -1,0 +1,879 @@
+internal partial class Module1
+{
+    internal static unsafe string ReadNativeString(std.CppString* s)
+    {
+        if (vk(s))
+        {
+            return "";
+        }
+        return new string(vj(s));
+    }
+
+    internal static unsafe void CopyFrameTypes(System.Collections.ArrayList pList, DShowLib.FrameTypeInfoArray* arr)
+    {
+        int index = 0;
+        if (0 < pList.Count)
+        {
+            do
+            {
+                BRARERIX.Imaging.FrameType frameType = pList[index] as BRARERIX.Imaging.FrameType;
+                if (frameType != null)
+                {
+                    vt((std.ah*)arr, frameType.getImpl());
+                }
+                index = index + 1;
+            } while (index < pList.Count);
+        }
+    }
+
+    internal static unsafe void InitFilterAdapter(BRARERIX.Imaging.CFrameFilterAdapter* adapter, char* module)
+    {
+    }
+
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe void ReleaseFrameFilterHandle(bq* handle)
+    {
+        System.IntPtr ptr = new System.IntPtr(*(long*)handle);
+        System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
+        gcHandle.Free();
+        *(long*)handle = 0L;
+    }
+
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe BRARERIX.Imaging.FrameFilterImpl GetFrameFilterFromHandle(bq* handle)
+    {
+        System.IntPtr ptr = new System.IntPtr(*(long*)handle);
+        System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
+        return (BRARERIX.Imaging.FrameFilterImpl)gcHandle.Target;
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static unsafe void ReleaseMutexHandle(br* handle)
+    {
+        System.IntPtr ptr = new System.IntPtr(*(long*)handle);
+        System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
+        gcHandle.Free();
+        *(long*)handle = 0L;
+    }
+
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe System.Threading.Mutex GetMutexFromHandle(br* handle)
+    {
+        System.IntPtr ptr = new System.IntPtr(*(long*)handle);
+        System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
+        return (System.Threading.Mutex)gcHandle.Target;
+    }
+
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe System.Threading.Mutex GetMutexFromHandleChecked(br* handle)
+    {
+        System.IntPtr ptr = new System.IntPtr(*(long*)handle);
+        System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
+        return (System.Threading.Mutex)gcHandle.Target;
+    }
+
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe BRARERIX.Imaging.FrameFilterImpl GetFrameFilterFromHandleChecked(bq* handle)
+    {
+        System.IntPtr ptr = new System.IntPtr(*(long*)handle);
+        System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
+        return (BRARERIX.Imaging.FrameFilterImpl)gcHandle.Target;
+    }
+
+    internal static unsafe void* DisposeBz(bz* instance, uint flags)
+    {
+        wf(instance);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)instance);
+        }
+        return (void*)instance;
+    }
+
+    internal static unsafe void* DisposeVideoFormatDesc(DShowLib.VideoFormatDesc* instance, uint flags)
+    {
+        wh(instance);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)instance);
+        }
+        return (void*)instance;
+    }
+
+    internal static void findFiltersInAssembly(System.Reflection.Assembly assembly, System.Collections.ArrayList filterList)
+    {
+        try
+        {
+            int index;
+            object[] attributes;
+            System.Type type;
+            System.Type[] types = assembly.GetTypes();
+            index = 0;
+            while (index < types.Length)
+            {
+                type = types[index];
+                attributes = type.GetCustomAttributes(typeof(BRARERIX.Imaging.FilterInfoAttribute), false);
+                if (attributes.Length > 0)
+                {
+                    BRARERIX.Imaging.FilterInfoAttribute info = attributes[0] as BRARERIX.Imaging.FilterInfoAttribute;
+                    filterList.Add(new BRARERIX.Imaging.FrameFilterInfo(info.Name, assembly.GetName().Name, type));
+                }
+                index = index + 1;
+            }
+        }
+        catch (System.Reflection.ReflectionTypeLoadException)
+        {
+            System.Diagnostics.Debug.WriteLine("findFiltersInAssembly(): Unable to load assembly");
+        }
+    }
+
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe void ReleaseDeviceLostHandle(cf* handle)
+    {
+        System.IntPtr ptr = new System.IntPtr(*(long*)handle);
+        System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
+        gcHandle.Free();
+        *(long*)handle = 0L;
+    }
+
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe void ReleaseImageAvailableHandle(cg* handle)
+    {
+        System.IntPtr ptr = new System.IntPtr(*(long*)handle);
+        System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
+        gcHandle.Free();
+        *(long*)handle = 0L;
+    }
+
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe void ReleaseOverlayUpdateHandle(ch* handle)
+    {
+        System.IntPtr ptr = new System.IntPtr(*(long*)handle);
+        System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
+        gcHandle.Free();
+        *(long*)handle = 0L;
+    }
+
+    [System.Security.SecuritySafeCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe ci* AllocateHandle(ci* handle)
+    {
+        System.IntPtr ptr = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
+        *(long*)handle = ptr.ToInt64();
+        return handle;
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static unsafe void ReleaseAllocatedHandle(ci* handle)
+    {
+        System.IntPtr ptr = new System.IntPtr(*(long*)handle);
+        System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
+        gcHandle.Free();
+        *(long*)handle = 0L;
+    }
+
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe BRARERIX.Imaging.DeviceLostDelegate GetDeviceLostDelegate(cf* handle)
+    {
+        System.IntPtr ptr = new System.IntPtr(*(long*)handle);
+        System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
+        return (BRARERIX.Imaging.DeviceLostDelegate)gcHandle.Target;
+    }
+
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe BRARERIX.Imaging.ImageAvailableDelegate GetImageAvailableDelegate(cg* handle)
+    {
+        System.IntPtr ptr = new System.IntPtr(*(long*)handle);
+        System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
+        return (BRARERIX.Imaging.ImageAvailableDelegate)gcHandle.Target;
+    }
+
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe BRARERIX.Imaging.OverlayUpdateDelegate GetOverlayUpdateDelegate(ch* handle)
+    {
+        System.IntPtr ptr = new System.IntPtr(*(long*)handle);
+        System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
+        return (BRARERIX.Imaging.OverlayUpdateDelegate)gcHandle.Target;
+    }
+
+    internal static unsafe void* DisposeCj(std.cj* instance, uint flags)
+    {
+        abq(instance);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)instance);
+        }
+        return (void*)instance;
+    }
+
+    internal static unsafe void* DisposeCm(std.cm* instance, uint flags)
+    {
+        abr(instance);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)instance);
+        }
+        return (void*)instance;
+    }
+
+    internal static unsafe void* DisposeCp(std.cp* instance, uint flags)
+    {
+        abs(instance);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)instance);
+        }
+        return (void*)instance;
+    }
+
+    internal static unsafe void* DisposeCs(std.cs* instance, uint flags)
+    {
+        abt(instance);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)instance);
+        }
+        return (void*)instance;
+    }
+
+    internal static unsafe void* DisposeCv(std.cv* instance, uint flags)
+    {
+        abu(instance);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)instance);
+        }
+        return (void*)instance;
+    }
+
+    internal static unsafe void* DisposeCy(std.cy* instance, uint flags)
+    {
+        abv(instance);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)instance);
+        }
+        return (void*)instance;
+    }
+
+    internal static unsafe void* DisposeDb(std.db* instance, uint flags)
+    {
+        abw(instance);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)instance);
+        }
+        return (void*)instance;
+    }
+
+    internal static unsafe void* DisposeDe(std.de* instance, uint flags)
+    {
+        abx(instance);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)instance);
+        }
+        return (void*)instance;
+    }
+
+    internal static unsafe void* DisposeDeBayerTransform(DShowLib.DeBayerTransform* instance, uint flags)
+    {
+        aby(instance);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)instance);
+        }
+        return (void*)instance;
+    }
+
+    internal static unsafe void* DisposeW(NativeAviCompressor* instance, uint flags)
+    {
+        tz(instance);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)instance);
+        }
+        return (void*)instance;
+    }
+
+    internal static unsafe void* DisposeV(NativeMediaStreamContainer* instance, uint flags)
+    {
+        tx(instance);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)instance);
+        }
+        return (void*)instance;
+    }
+
+    internal static string getRelativeSearchPath()
+    {
+        string relativePath = System.AppDomain.CurrentDomain.RelativeSearchPath;
+        if (relativePath == null)
+        {
+            return null;
+        }
+        return System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, relativePath);
+    }
+
+    internal static unsafe void* DisposeAc(NativeElement* instance, uint flags)
+    {
+        tr(instance);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)instance);
+        }
+        return (void*)instance;
+    }
+
+    internal static unsafe void* DisposeAa(PropertyElementNative* instance, uint flags)
+    {
+        tv(instance);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)instance);
+        }
+        return (void*)instance;
+    }
+
+    internal static unsafe void* DisposeAf(af* instance, uint flags)
+    {
+        tt(instance);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)instance);
+        }
+        return (void*)instance;
+    }
+
+    internal static unsafe void* DisposeCppString(std.CppString* instance, uint flags)
+    {
+        ResetString(instance);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)instance);
+        }
+        return (void*)instance;
+    }
+
+    internal static bool IsNativeRuntimeAlive()
+    {
+        if (__native_dllmain_reason == uint.MaxValue)
+        {
+            return true;
+        }
+        if (__native_vcclrit_reason != uint.MaxValue)
+        {
+            return true;
+        }
+        return __native_dllmain_reason != 1u && __native_dllmain_reason != 0u;
+    }
+
+    internal static void ThrowHandlerFailure(System.Exception innerException, System.Exception nestedException)
+    {
+        throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+    }
+
+    internal static void ThrowLoadFailure(string errorMessage)
+    {
+        throw new b.ModuleLoadException(errorMessage);
+    }
+
+    internal static void ThrowLoadFailureWithInner(string errorMessage, System.Exception innerException)
+    {
+        throw new b.ModuleLoadException(errorMessage, innerException);
+    }
+
+    internal static void RegisterUninitializer(System.EventHandler handler)
+    {
+        b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+    }
+
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe int UnloadCookieHandler(void* cookie)
+    {
+        System.GC.KeepAlive(int.MaxValue);
+        return 0;
+    }
+
+    [System.Security.SecuritySafeCritical]
+    internal static bool IsStartupPending()
+    {
+        return (ra() && !na) || (rb() && !nd && __native_startup_state == __enative_startup_state.__uninitialized);
+    }
+
+    internal static bool IsStartupComplete()
+    {
+        return nc;
+    }
+
+    internal static void ResetExitFlag()
+    {
+        ItemCount = 0;
+    }
+
+    internal static void ResetExitGuard()
+    {
+        RetryCount = 0;
+    }
+
+    internal static void ClearPendingFlag()
+    {
+        IsInitialized = false;
+    }
+
+    internal static void ResetLoadState()
+    {
+        CurrentState = b.Progress.State.NotStarted;
+    }
+
+    internal static void ResetProgressState()
+    {
+        TargetState = b.Progress.State.NotStarted;
+    }
+
+    internal static void ResetUninitState()
+    {
+        PendingState = b.Progress.State.NotStarted;
+    }
+
+    internal static void ResetCompletionState()
+    {
+        PreviousState = b.Progress.State.NotStarted;
+    }
+
+    [System.Security.SecurityCritical]
+    internal static unsafe void InitializeDefaultAppDomain(b.LanguageSupport* support)
+    {
+        SetErrorMessage((eh*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        re();
+    }
+
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe void RegisterUnloadEvents(b.LanguageSupport* support)
+    {
+        SetErrorMessage((eh*)support, "The C++ module failed to load during registration for the unload events.\n");
+        RegisterUninitializer(new System.EventHandler(OnProcessUnload));
+    }
+
+    [System.Security.SecurityCritical]
+    internal static void InvokeAppExitCallback()
+    {
+        _app_exit_callback();
+    }
+
+    [System.Security.SecurityCritical]
+    internal static unsafe int RunExitCallbacks(void* cookie)
+    {
+        _exit_callback();
+        na = false;
+        if (nh)
+        {
+            _cexit();
+            __native_startup_state = __enative_startup_state.__uninitialized;
+            nh = false;
+        }
+        nd = false;
+        return 0;
+    }
+
+    [System.Security.SecurityCritical]
+    [System.Runtime.ConstrainedExecution.PrePrepareMethod]
+    [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
+    internal static void OnProcessUnload(object source, System.EventArgs arguments)
+    {
+        if (ItemCount != 0 && System.Threading.Interlocked.Exchange(ref RetryCount, 1) == 0)
+        {
+            bool isLast = System.Threading.Interlocked.Decrement(ref ne) == 0;
+            InvokeAppExitCallback();
+            if (isLast)
+            {
+                rv();
+            }
+        }
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
+    [System.Security.SecurityCritical]
+    internal static unsafe void HandleUnloadFailure(b.LanguageSupport* support, System.Exception innerException)
+    {
+        try
+        {
+            bool isLast = System.Threading.Interlocked.Decrement(ref ne) == 0;
+            InvokeAppExitCallback();
+            if (isLast)
+            {
+                rv();
+            }
+        }
+        catch (System.Exception nestedException)
+        {
+            ThrowHandlerFailure(innerException, nestedException);
+        }
+    }
+
+    [System.Security.SecurityCritical]
+    internal static unsafe b.LanguageSupport* AllocateLanguageSupportHandle(b.LanguageSupport* support)
+    {
+        AllocateErrorHandle((eh*)support);
+        return support;
+    }
+
+    [System.Security.SecurityCritical]
+    internal static unsafe void FreeLanguageSupportHandle(b.LanguageSupport* support)
+    {
+        FreeErrorHandle((eh*)support);
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
+    internal static unsafe void InitializeModule(b.LanguageSupport* support)
+    {
+        bool incremented = false;
+        System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
+        try
+        {
+            SetErrorMessage((eh*)support, "The C++ module failed to load.\n");
+            System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
+            try
+            {
+            }
+            finally
+            {
+                System.Threading.Interlocked.Increment(ref ne);
+                incremented = true;
+            }
+            rs(support);
+        }
+        catch (System.Exception ex)
+        {
+            if (incremented)
+            {
+                HandleUnloadFailure(support, ex);
+            }
+            ThrowLoadFailureWithInner(GetErrorMessage((eh*)support), ex);
+        }
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe eh* AllocateErrorHandle(eh* handle)
+    {
+        System.IntPtr ptr = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
+        *(long*)handle = ptr.ToInt64();
+        return handle;
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static unsafe void FreeErrorHandle(eh* handle)
+    {
+        System.IntPtr ptr = new System.IntPtr(*(long*)handle);
+        System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
+        gcHandle.Free();
+        *(long*)handle = 0L;
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static unsafe eh* SetErrorMessage(eh* handle, string message)
+    {
+        System.IntPtr ptr = new System.IntPtr(*(long*)handle);
+        System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
+        gcHandle.Target = message;
+        return handle;
+    }
+
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe string GetErrorMessage(eh* handle)
+    {
+        System.IntPtr ptr = new System.IntPtr(*(long*)handle);
+        System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
+        return (string)gcHandle.Target;
+    }
+
+    internal static unsafe char* wmemcpy(char* _S1, char* _S2, ulong _N)
+    {
+        return (char*)memcpy((void*)_S1, (void*)_S2, _N * 2ul);
+    }
+
+    internal static unsafe char* wmemmove(char* _S1, char* _S2, ulong _N)
+    {
+        return (char*)memmove((void*)_S1, (void*)_S2, _N * 2ul);
+    }
+
+    internal static unsafe char* CopyWideChars(char* _First1, char* _First2, ulong _Count)
+    {
+        return wmemcpy(_First1, _First2, _Count);
+    }
+
+    internal static unsafe char* MoveWideChars(char* _First1, char* _First2, ulong _Count)
+    {
+        return wmemmove(_First1, _First2, _Count);
+    }
+
+    internal static unsafe void RunFacetCleanup()
+    {
+        std._Fac_node* node;
+        int lockId;
+        bool locked = false;
+        lockId = 0;
+        System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
+        try
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
+            try
+            {
+            }
+            finally
+            {
+                amf(lockId);
+                locked = true;
+            }
+            while (np != null)
+            {
+                node = np;
+                np = *(std._Fac_node**)np;
+                DisposeFacNode(node, 1u);
+            }
+        }
+        finally
+        {
+            if (locked)
+            {
+                amg(lockId);
+            }
+        }
+    }
+
+    internal static unsafe void* DisposeFacNode(std._Fac_node* instance, uint flags)
+    {
+        sh(instance);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)instance);
+        }
+        return (void*)instance;
+    }
+
+    internal static unsafe void RegisterCleanupAtExit()
+    {
+        _atexit_m_appdomain((delegate*<void>)&RunCleanupAtExit);
+    }
+
+    internal static void RunCleanupAtExit()
+    {
+        RunFacetCleanup();
+    }
+
+    internal static unsafe std.CppString* AssignStringFrom(std.CppString* target, std.CppString* _Right)
+    {
+        sq(target, false, 0ul);
+        so(target, _Right, 0ul, ulong.MaxValue);
+        return target;
+    }
+
+    internal static unsafe void ResetString(std.CppString* target)
+    {
+        sq(target, true, 0ul);
+    }
+
+    internal static unsafe std.CppAllocator* AssignAllocator(std.CppAllocator* target, std.CppAllocator* source)
+    {
+        return target;
+    }
+
+    internal static unsafe char* AllocateWideChars(std.CppAllocator* allocator, ulong _Count)
+    {
+        return sy(_Count, 0L);
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static unsafe System.ValueType GetSharedValue()
+    {
+        if (Handle != 0L)
+        {
+            System.IntPtr ptr = new System.IntPtr(Handle);
+            return System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr);
+        }
+        return null;
+    }
+
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe void SetSharedValue(object value)
+    {
+        Handle = 0L;
+        tc(value);
+    }
+
+    [System.Security.SecuritySafeCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static bool HasSharedValue()
+    {
+        return td() != null;
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static void IncrementScopeDepth()
+    {
+        if (!HasSharedValue())
+        {
+            SetSharedValue(new object());
+            ProcessId = 0;
+        }
+        ProcessId = ProcessId + 1;
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static void DecrementScopeDepth()
+    {
+        ProcessId = ProcessId - 1;
+        if (ProcessId == 0)
+        {
+            te();
+        }
+    }
+
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static void LockSharedValue()
+    {
+        System.Threading.Monitor.Enter(td());
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static void UnlockSharedValue()
+    {
+        System.Threading.Monitor.Exit(td());
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static bool TryLockSharedValue()
+    {
+        bool locked = false;
+        if (HasSharedValue())
+        {
+            LockSharedValue();
+            locked = true;
+        }
+        return locked;
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static bool TryUnlockSharedValue()
+    {
+        bool unlocked = false;
+        if (HasSharedValue())
+        {
+            UnlockSharedValue();
+            unlocked = true;
+        }
+        return unlocked;
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static bool EnterScopeAndCheck()
+    {
+        IncrementScopeDepth();
+        return HasSharedValue();
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static void ExitScope()
+    {
+        DecrementScopeDepth();
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static unsafe int _initatexit_m()
+    {
+        int result = 0;
+        if (EnterScopeAndCheck())
+        {
+            System.IntPtr buffer = System.Runtime.InteropServices.Marshal.AllocHGlobal(256);
+            nr = (delegate*<void>*)EncodePointer(buffer.ToPointer());
+            ns = nr;
+            nq = 32ul;
+            result = 1;
+        }
+        return result;
+    }
+
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe int _initatexit_app_domain()
+    {
+        if (EnterScopeAndCheck())
+        {
+            System.IntPtr buffer = System.Runtime.InteropServices.Marshal.AllocHGlobal(256);
+            __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(buffer.ToPointer());
+            __onexitend_app_domain = __onexitbegin_app_domain;
+            __exit_list_size_app_domain = 32ul;
+        }
+        return 1;
+    }
+
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static System.ModuleHandle GetThisModuleHandle()
+    {
+        return typeof(b.ThisModule).Module.ModuleHandle;
+    }
+
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe delegate*<void*> ResolveMethodPointer(delegate*<void*> methodToken)
+    {
+        System.IntPtr pointer;
+        System.RuntimeMethodHandle methodHandle;
+        System.ModuleHandle moduleHandle = GetThisModuleHandle();
+        methodHandle = moduleHandle.ResolveMethodHandle((int)(void*)methodToken);
+        pointer = methodHandle.GetFunctionPointer();
+        return (delegate*<void*>)pointer.ToPointer();
+    }
+}
+
+namespace std
+{
+    [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 40)]
+    internal struct CppString
+    {
+        private long Storage;
+
+        public static unsafe void AssignFrom(CppString* target, CppString* source)
+        {
+            Module1.AssignStringFrom(target, source);
+        }
+
+        public static unsafe void Destroy(CppString* target)
+        {
+            Module1.ResetString(target);
+        }
+    }
+
+    internal struct CppAllocator
+    {
+        public static unsafe void AssignFrom(CppAllocator* target, CppAllocator* source)
+        {
+            Module1.AssignAllocator(target, source);
+        }
+    }
+}

@@ -1,0 +1,138 @@
+using System;
+using System.Threading;
+
+namespace BRARERIX.Imaging
+{
+    /// <summary>
+    /// Proxy class forwarding calls to an instance of this control component back to it.
+    /// </summary>    
+    internal partial class ListenerProxy : System.MarshalByRefObject, IDisposable
+    {
+        #region data members
+        private System.Threading.ManualResetEvent m_pCancelWait;
+        private ICImagingControl m_pParent;
+        private unsafe ListenerFwd* m_pListener;
+        #endregion
+
+        #region public methods
+        /// <summary>
+        /// Public constructor
+        /// </summary>
+        /// <param name="parent">Parent instance.</param>
+        public unsafe ListenerProxy(ICImagingControl parent)
+        {
+            m_pParent = parent;
+            m_pCancelWait = new ManualResetEvent(false);
+
+            // Create the listener forwarding object.
+            ListenerFwd* pPtr = (ListenerFwd*)Module1.AllocateMemory(64UL);
+            try
+            {
+                m_pListener = pPtr != null ? Module1.pl(pPtr, new DeviceLostDelegate(this.DeviceLost),
+                    new ImageAvailableDelegate(this.ImageAvailable), new OverlayUpdateDelegate(this.OverlayUpdate)) : null;
+            }
+            catch
+            {
+                Module1.delete(pPtr);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Internal helper function to reset the internal references.
+        /// </summary>
+        private unsafe void perform_dispose(bool disposing)
+        {
+            m_pCancelWait = null;
+            m_pParent = null;
+            perform_pure_dispose(disposing);
+        }
+
+        /// <summary>
+        /// Signal the cancel wait event.
+        /// </summary>
+        public void setCancelWaitEvent()
+        {
+            m_pCancelWait.Set();
+        }
+
+        /// <summary>
+        /// Reset the cancel wait event.
+        /// </summary>
+        public void resetCancelWaitEvent()
+        {
+            m_pCancelWait.Reset();
+        }
+
+        /// <summary>
+        /// Returns the listener instance.
+        /// </summary>
+        public  unsafe DShowLib.GrabberListener* getListener()
+        {
+            return (DShowLib.GrabberListener*)m_pListener;
+        }
+        #endregion
+
+        #region private methods
+
+        /// <summary>
+        /// Function called when the capture device is lost.
+        /// </summary>
+        public void DeviceLost()
+        {
+            m_pParent.cleanup_prepared_stuff();
+
+            if (m_pParent.DeviceLostExecutionMode == EventExecutionMode.MultiThreaded)
+            {
+                m_pParent.InvokeDeviceLost();
+            }
+            else
+            {
+                ICImagingControl.InvokeDeviceLostDelegate asyncDeviceLostDelegate = new ICImagingControl.InvokeDeviceLostDelegate(m_pParent.InvokeDeviceLost);
+                m_pParent.BeginInvoke(asyncDeviceLostDelegate);
+            }
+        }
+
+        /// <summary>
+        /// Function called when a frame has been captured.
+        /// </summary>
+        public void ImageAvailable(int index, int frmNumber)
+        {
+            if (m_pParent.ImageAvailableExecutionMode == EventExecutionMode.MultiThreaded)
+            {
+                m_pParent.InvokeImageAvailable(index, frmNumber);
+            }
+            else
+            {
+                ICImagingControl.InvokeImageAvailableDelegate asyncImageAvailableDelegate = new ICImagingControl.InvokeImageAvailableDelegate(m_pParent.InvokeImageAvailable);
+                IAsyncResult result = m_pParent.BeginInvoke(asyncImageAvailableDelegate, new object[] { index, frmNumber });
+
+                if ((m_pParent.ImageAvailableExecutionMode == EventExecutionMode.Invoke) && (WaitOrCancel(result.AsyncWaitHandle) != 0))
+                {
+                    m_pParent.EndInvoke(result);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Function called when one of the overlay bitmaps has been updated.
+        /// </summary>
+        public void OverlayUpdate(int pos, double sampleStartTime, double sampleEndTime)
+        {
+            m_pParent.InvokeOverlayUpdate(pos, sampleStartTime, sampleEndTime);
+        }
+
+        /// <summary>
+        /// Wait for the given wait handle or cancel.
+        /// </summary>
+        /// <param name="AsyncWaitHandle">Handle to wait for.</param>        
+        /// <returns>1 if the wait handle was signaled, else 0 if the wait was canceled.</returns>
+        private int WaitOrCancel(WaitHandle AsyncWaitHandle)
+        {
+            WaitHandle[] waitHandles = { AsyncWaitHandle, m_pCancelWait };
+            return WaitHandle.WaitAny(waitHandles) == 0 ? 1 : 0;
+        }
+        #endregion
+
+    }
+}

@@ -1,0 +1,656 @@
+using DShowLib;
+using System;
+using Microsoft.Win32;
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+using System.Security;
+
+namespace BRARERIX.Imaging
+{
+	//###
+	//### Class AviCompressor (wrapper for DShowLib::AviCompressor)
+	//###
+
+	/// Wrapper for <see cref="DShowLib.AviCompressor"/>.
+	public partial class AviCompressor : IDisposable
+	{
+		internal unsafe NativeCompressor* m_ppObjRef;
+		internal unsafe _GUID* m_pUncompressedID;
+		internal string m_pUncompressedName;
+
+		/// <summary>Implicitly converts the aviCompressor object to a string representation with the compressor's name.</summary>
+		/// <param name="dev">The aviCompressor object to convert.</param>
+		/// <returns>A string containing the name of the compressor.</returns>
+		/// <exception cref="System.NullReferenceException">dev is a null reference.</exception>
+		public static implicit operator string(AviCompressor dev)
+		{
+			return dev.Name;
+		}
+
+		private void ClearAll()
+		{
+			/* Cleanup of members of reference type <see cref='System.String m_pUncompressedName'/> */
+			m_pUncompressedName = null;
+			/* Cleanup of members with native code */
+			ClearNative();
+		}
+		
+		private unsafe void ClearNative()
+		{
+			NativeCompressor* pObjRef = m_ppObjRef;
+			if (pObjRef != null)
+			{
+				UnsafeNativeMethods.DestroyCompressor(pObjRef);
+				UnsafeNativeMethods.@delete(pObjRef);
+			}
+			m_ppObjRef = null;
+			UnsafeNativeMethods.@delete(m_pUncompressedID);
+			m_pUncompressedID = null;
+		}
+
+		/// <summary>
+		/// Specifies whether it is possible to show a property page for the codec.
+		/// </summary>
+        public unsafe bool PropertyPageAvailable
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                NativeCompressor* m_ptr = m_ppObjRef;
+                if (m_ptr == null)
+                {
+                    return false;
+                }
+                bool ret = UnsafeNativeMethods.CompressorPropertyPageAvailable(
+                    UnsafeNativeMethods.GetCompressor(m_ptr)
+                );
+                return ret;
+            }
+        }
+		
+		/// <summary>
+		/// Shows the codec property page.
+		/// </summary>
+		/// <remarks>
+		/// This method opens a dialog where the codec can be configured. The configuration
+		/// is done for all currently selected codecs.
+		/// </remarks>
+		///
+		/// <exception cref="BRARERIX.Imaging.ICException">Thrown when no underlying native object is available.</exception>
+		///
+        public unsafe void ShowPropertyPage()
+        {
+            NativeCompressor* m_ptr = m_ppObjRef;
+            if (m_ptr == null)
+            {
+                throw ICException.create(ICException.ErrorCodes.OptionNotAvailable);
+            }
+            UnsafeNativeMethods.ShowCompressorPropertyPage(
+                UnsafeNativeMethods.GetCompressor(m_ptr), 0
+            );
+        }
+
+		/// <summary>Specifies the compressor data size.</summary>
+		public unsafe int CompressorDataSize
+        {
+            get
+            {
+                if (m_ppObjRef == null)
+                {
+                    return 0;
+                }
+                return this.CompressorData.Length;
+            }
+        }
+
+		/// <summary>Returns a human readable string representation of the aviCompressor object.</summary>
+		/// <returns>A human readable string representation of the aviCompressor object.</returns>
+		public override string ToString()
+		{
+			return Name;
+		}
+
+		/// <summary>Specifies whether the compressor stands for uncompressed output.</summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+        internal unsafe bool isUncompressed()
+        {
+            return m_ppObjRef == null;
+        }
+
+		/// <summary>
+		/// Releases the resources used by the <see cref="DShowLib.AviCompressor"/> instance.
+		/// If `disposing' equals true, the method has been called directly or indirectly by a
+		/// user's code. Managed and unmanaged resources can be disposed.
+		/// If `disposing' equals false, the method has been called by the runtime from inside
+		/// the finalizer and you should not reference other objects. Only unmanaged resources
+		/// can be disposed.
+		/// </summary>
+		/// <param name="disposing">Indicates whether disposing should be performed.</param>
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				ClearAll();
+			}
+			else
+			{
+				ClearNative();
+			}
+		}
+
+		/// <summary>
+		/// Disposes the <see cref="DShowLib.AviCompressor"/>.
+		/// Called by the GC or directly by the user.
+		/// </summary>
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+	//###
+	//### Class MediaStreamContainer (wrapper for DShowLib::MediaStreamContainer
+	//###
+
+	/// <summary>
+	///  Wrapper class for <see cref="DShowLib.MediaStreamContainer"/>.
+	/// </summary>
+	public partial class MediaStreamContainer : IDisposable
+	{
+        /// <summary>Standard container to use.</summary>
+        public enum StandardContainer
+        {
+            /// <summary>AVI container</summary>
+            AviContainer = 0,
+            /// <summary>OGM container</summary>
+            OGMContainer,
+            /// <summary>MKV/Matroska container</summary>
+            MatroskaContainer,
+        }
+		internal unsafe NativeMediaContainer* getPtr()
+		{
+			return m_ppContainer;
+		}
+
+		private unsafe NativeMediaContainer* m_ppContainer;
+
+		private void ClearAll()
+		{
+			/* Cleanup of members with native code */
+			ClearNative();
+		}
+		
+		private unsafe void ClearNative()
+		{
+			NativeMediaContainer* pContainer = m_ppContainer;
+			if (pContainer != null)
+			{
+				UnsafeNativeMethods.DestroyMediaContainer(pContainer);
+				UnsafeNativeMethods.@delete(pContainer);
+			}
+			m_ppContainer = null;
+		}
+
+
+		/// <summary>Returns a human readable string representation of the container.</summary>
+		/// <returns>A human readable string representation of the container.</returns>
+		public override string ToString()
+		{
+			return Name;
+		}
+
+		/// <summary>
+		/// Specifies whether the container supports custom codecs.
+		/// </summary>
+        public unsafe bool IsCustomCodecSupported
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                bool ret = UnsafeNativeMethods.ContainerIsCustomCodecSupported(
+                    UnsafeNativeMethods.GetMediaContainer(m_ppContainer)
+                );
+                return ret;
+            }
+        }
+		
+		/// <summary>
+		/// Releases the resources used by the <see cref="DShowLib.MediaStreamContainer"/> instance.
+		/// If `disposing' equals true, the method has been called directly or indirectly by a
+		/// user's code. Managed and unmanaged resources can be disposed.
+		/// If `disposing' equals false, the method has been called by the runtime from inside
+		/// the finalizer and you should not reference other objects. Only unmanaged resources
+		/// can be disposed.
+		/// </summary>
+		/// <param name="disposing">Indicates whether disposing should be performed.</param>
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				ClearAll();
+			}
+			else
+			{
+				ClearNative();
+			}
+		}
+
+		/// <summary>
+		/// Disposes the <see cref="DShowLib.MediaStreamContainer"/>.
+		/// Called by the GC or directly by the user.
+		/// </summary>
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+	//###
+	//### Class MediaStreamSink (wrapper for DShowLib::MediaStreamSink
+	//###
+
+    /// <summary>
+    /// Wrapper for <see cref="DShowLib.MediaStreamSink"/>.
+    /// </summary>
+    public class MediaStreamSink : BaseSink
+    {
+		private unsafe NativeMediaSink* m_ppSink;
+		private unsafe DShowLib.MediaStreamSink.tCreateData* m_pCreateData;
+		private FrameFilters m_pFrameFilters;
+		private MediaStreamContainer m_pContainer;
+		private AviCompressor m_pCodec;
+		private string m_pFilename;
+		private bool m_bFrameTimeCorrection;
+
+		/// <summary>
+		/// Creates a <see cref="BRARERIX.Imaging.MediaStreamSink"/> using a <see cref="BRARERIX.Imaging.AviCompressor"/> and a filename.
+		/// The AVI container is used.
+		/// </summary>
+		///
+		/// <param name="codec">The codec that should be used for encoding.</param>
+		/// <param name="filename">Filename of the output file.</param>
+		///
+		/// <seealso cref="BRARERIX.Imaging.AviCompressor"/>
+		///
+		public unsafe MediaStreamSink(AviCompressor codec, string filename)
+        {
+			bool construct = false;
+			try
+			{
+				NativeMediaSink* ptr = (NativeMediaSink*)UnsafeNativeMethods.@new(
+					0x4);
+				bool mustDelete = true;
+				NativeMediaSink* tmp;
+				try
+				{
+					if (ptr != null)
+					{
+						tmp = UnsafeNativeMethods.ConstructMediaSink(
+							ptr, 0);
+						mustDelete = false;
+					}
+					else
+					{
+						tmp = null;
+						mustDelete = false;
+					}
+				}
+				finally
+				{
+					if (mustDelete)
+					{
+						UnsafeNativeMethods.@delete(ptr);
+					}
+				}
+				m_ppSink = tmp;
+				m_pFrameFilters = new FrameFilters();
+
+				m_pFilename = filename;
+				m_pContainer = new MediaStreamContainer(MediaStreamContainer.StandardContainer.AviContainer);
+				m_pCodec = codec;
+				m_bFrameTimeCorrection = true;
+                construct = true;
+            }
+			finally
+			{
+				if (!construct)
+				{
+					base.Dispose(true);
+				}
+			}
+        }
+
+		/// <summary>
+		/// Creates a <see cref="BRARERIX.Imaging.MediaStreamSink"/> object from a <see cref="BRARERIX.Imaging.AviCompressor"/> and a <see cref="BRARERIX.Imaging.MediaStreamContainer"/> object.
+		/// </summary>
+		///
+		/// <param name="codec">The codec that should be used for encoding.</param>
+		/// <param name="container">The container, which is currently selected.</param>
+		/// <param name="filename">Filename of the output file.</param>
+		///
+		/// <seealso cref="BRARERIX.Imaging.AviCompressor"/>
+		/// <seealso cref="BRARERIX.Imaging.MediaStreamContainer"/>
+		///
+		public unsafe MediaStreamSink(MediaStreamContainer container, AviCompressor codec, string filename)
+        {
+			bool construct = false;
+			try
+			{
+				NativeMediaSink* ptr = (NativeMediaSink*)UnsafeNativeMethods.@new(
+					0x4);
+				bool mustDelete = true;
+				NativeMediaSink* tmp;
+				try
+				{
+					if (ptr != null)
+					{
+						tmp = UnsafeNativeMethods.ConstructMediaSink(
+							ptr, 0);
+						mustDelete = false;
+					}
+					else
+					{
+						tmp = null;
+						mustDelete = false;
+					}
+				}
+				finally
+				{
+					if (mustDelete)
+					{
+						UnsafeNativeMethods.@delete(ptr);
+					}
+				}
+				m_ppSink = tmp;
+				m_pFrameFilters = new FrameFilters();
+
+				m_pFilename = filename;
+				m_pContainer = container;
+				m_pCodec = codec;
+				m_bFrameTimeCorrection = true;
+                construct = true;
+            }
+			finally
+			{
+				if (!construct)
+				{
+					base.Dispose(true);
+				}
+			}
+        }
+
+		/// <summary>
+		/// Constructor for a <see cref="BRARERIX.Imaging.MediaStreamSink"/> object from a <see cref="BRARERIX.Imaging.MediaStreamContainer"/> object.
+		/// It doesn't use a codec.
+		/// </summary>
+		///
+		/// <param name="container">The container, which is currently selected.</param>
+		/// <param name="filename">Filename of the output file.</param>
+		///
+		/// <seealso cref="BRARERIX.Imaging.MediaStreamContainer"/>
+		///
+		public unsafe MediaStreamSink(MediaStreamContainer container, string filename)
+        {
+			bool construct = false;
+			try
+			{
+				NativeMediaSink* ptr = (NativeMediaSink*)UnsafeNativeMethods.@new(
+					0x4);
+				bool mustDelete = true;
+				NativeMediaSink* tmp;
+				try
+				{
+					if (ptr != null)
+					{
+						tmp = UnsafeNativeMethods.ConstructMediaSink(
+							ptr, 0);
+						mustDelete = false;
+					}
+					else
+					{
+						tmp = null;
+						mustDelete = false;
+					}
+				}
+				finally
+				{
+					if (mustDelete)
+					{
+						UnsafeNativeMethods.@delete(ptr);
+					}
+				}
+				m_ppSink = tmp;
+				m_pFrameFilters = new FrameFilters();
+
+				m_pFilename = filename;
+				m_pContainer = container;
+				m_bFrameTimeCorrection = true;
+                construct = true;
+            }
+			finally
+			{
+				if (!construct)
+				{
+					base.Dispose(true);
+				}
+			}
+        }
+
+		private void ClearAll()
+		{
+			/* Cleanup of members of reference type <see cref='BRARERIX.Imaging.FrameFilters m_pFrameFilters'/> */
+			m_pFrameFilters = null;
+			/* Cleanup of members with native code */
+			ClearNative();
+		}
+		
+		private unsafe void ClearNative()
+		{
+			NativeMediaSink* pSink = m_ppSink;
+			if (pSink != null)
+			{
+				UnsafeNativeMethods.DestroyMediaSink(
+					pSink);
+				UnsafeNativeMethods.@delete(pSink);
+			}
+			m_ppSink = null;
+
+		}
+
+        /// <summary>Specifies the type of the sink.</summary>
+        public override BaseSinkTypes SinkType
+        {
+            get
+            {
+                return BaseSinkTypes.BASESINKTYPE_MEDIASTREAMSINK;
+            }
+        }
+
+		/// <summary>
+		/// Specifies the filename of the output file.
+		/// </summary>
+		public string Filename
+        {
+            get
+            {
+                return m_pFilename;
+            }
+            set
+            {
+				if (value == null)
+				{
+					throw new System.ArgumentNullException("value");
+				}
+	
+				int isLiveMode;
+                if ((this.m_AttachedControl != null))
+                {
+					isLiveMode = 1;
+				} else {
+					isLiveMode = 0;
+				}
+				if (isLiveMode != 0)
+                {
+					throw ICException.create(ICException.ErrorCodes.OptionNotAvailableInLiveMode);
+                }
+                this.m_pFilename = value;
+            }
+        }
+
+		/// <summary>
+		/// Specifies the container, which should be used.
+		/// </summary>
+		public MediaStreamContainer StreamContainer
+        {
+            get
+            {
+                return m_pContainer;
+            }
+            set
+            {
+				int isLiveMode;
+                if ((this.m_AttachedControl != null))
+                {
+					isLiveMode = 1;
+				} else {
+					isLiveMode = 0;
+				}
+				if (isLiveMode != 0)
+                {
+					throw ICException.create(ICException.ErrorCodes.OptionNotAvailableInLiveMode);
+                }
+                m_pContainer = value;
+            }
+        }
+
+		/// <summary>
+		/// Specifies the codec, which should be used.
+		/// </summary>
+		public AviCompressor Codec
+        {
+            get
+            {
+                return m_pCodec;
+            }
+            set
+            {
+				int isLiveMode;
+                if ((this.m_AttachedControl != null))
+                {
+					isLiveMode = 1;
+				} else {
+					isLiveMode = 0;
+				}
+				if (isLiveMode != 0)
+                {
+					throw ICException.create(ICException.ErrorCodes.OptionNotAvailableInLiveMode);
+                }
+                m_pCodec = value;
+            }
+        }
+
+		/// <summary>
+		/// Specifies whether frame time correction must be enabled.
+		/// </summary>
+		///
+		/// <remarks>
+		/// If enabled the library tries to correct the time stamps of each frame,
+		/// depending on the capture speed and the configured frame rate.
+		/// If disabled the image buffers are added to the avi file without changing
+		/// the time stamps.
+		///
+		/// This only makes sense if the library cannot determine the frame
+		/// rate correctly, so enable this when you want to let playback speed be the
+		/// same as capture speed.
+		/// </remarks>
+		public bool FrameTimeCorrection
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                return m_bFrameTimeCorrection;
+            }
+            [param: MarshalAs(UnmanagedType.U1)]
+            set
+            {
+				int isLiveMode;
+                if ((this.m_AttachedControl != null))
+                {
+					isLiveMode = 1;
+				} else {
+					isLiveMode = 0;
+				}
+				if (isLiveMode != 0)
+                {
+					throw ICException.create(ICException.ErrorCodes.OptionNotAvailableInLiveMode);
+                }
+                m_bFrameTimeCorrection = value;
+            }
+        }
+
+		/// <summary>
+		/// Specifies the FrameFilters collection.
+		/// </summary>
+		///
+		/// <seealso cref="BRARERIX.Imaging.FrameFilters"/>
+		///
+		public FrameFilters FrameFilters
+        {
+            get
+            {
+                return m_pFrameFilters;
+            }
+        }
+
+        /// <summary>
+        /// Called after <see cref="SinkGrabberManager.detach"/>.
+        /// </summary>
+        /// <returns>true, when successful; otherwise, false.</returns>
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal override bool PostDetach()
+        {
+            base.PostDetach();
+            m_pFrameFilters.m_bReadOnly = false;
+            return true;
+        }
+
+		/// <summary>
+		/// Releases the resources used by the <see cref="DShowLib.MediaStreamSink"/> instance.
+		/// If `disposing' equals true, the method has been called directly or indirectly by a
+		/// user's code. Managed and unmanaged resources can be disposed.
+		/// If `disposing' equals false, the method has been called by the runtime from inside
+		/// the finalizer and you should not reference other objects. Only unmanaged resources
+		/// can be disposed.
+		/// </summary>
+		/// <param name="disposing">Indicates whether disposing should be performed.</param>
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+					ClearAll();
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				try
+				{
+					ClearNative();
+				}
+				finally
+				{
+					base.Dispose(false);
+				}
+			}
+		}
+	}
+}

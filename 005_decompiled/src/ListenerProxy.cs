@@ -1,0 +1,158 @@
+using System;
+
+using SWF = System.Windows.Forms;
+using System.Threading;
+
+namespace BRARERIX.Imaging
+{
+    partial class ListenerProxy : MarshalByRefObject, IDisposable
+    {
+        unsafe public ListenerProxy(ICImagingControl parent)
+        {
+            m_pParent = parent;
+            m_pCancelWait = new ManualResetEvent(false);
+
+            ListenerFwd* pMem = (ListenerFwd*)unsafe_ICImagingControl.@new(40u);
+            try{
+                if (pMem != null)
+                {
+                    this.m_pListener = unsafe_ICImagingControl.aab(pMem,
+                        this.DeviceLost,
+                        this.ImageAvailable,
+                        this.OverlayUpdate,
+                        this.DeviceListChanged
+                    );
+                }
+                else{
+                    this.m_pListener = (ListenerFwd*)0;
+                }
+            }catch{
+                unsafe_ICImagingControl.delete(pMem);
+                throw;
+            }
+        }
+
+        void This_dtor()
+        {
+            m_pCancelWait.Dispose();
+            m_pCancelWait = null;
+
+            m_pParent = null;
+            This_free();
+        }
+
+        public void setCancelWaitEvent()
+        {
+            m_pCancelWait.Set();
+        }
+
+        public void resetCancelWaitEvent()
+        {
+            m_pCancelWait.Reset();
+        }
+
+        unsafe public DShowLib.GrabberListener* getListener()
+        {
+            return (DShowLib.GrabberListener*)m_pListener;
+        }
+
+        private ManualResetEvent m_pCancelWait;
+
+        #region Callbacks
+        public void DeviceLost() 
+        {
+            m_pParent.cleanup_prepared_stuff();
+
+            if ((m_pParent.DeviceLostExecutionMode != EventExecutionMode.MultiThreaded) && m_pParent.Created)
+            {
+                ICImagingControl.InvokeDeviceLostDelegate del = m_pParent.InvokeDeviceLost;
+                m_pParent.BeginInvoke(del);
+            }
+            else
+            {
+                m_pParent.InvokeDeviceLost();
+            }
+        }
+
+        public void ImageAvailable(int index, int frmNumber)
+        {
+            if ((m_pParent.ImageAvailableExecutionMode != EventExecutionMode.MultiThreaded) && m_pParent.Created)
+            {
+                ICImagingControl.InvokeImageAvailableDelegate del = m_pParent.InvokeImageAvailable;
+                object[] args = new object[2];
+                args[0] = index;
+                args[1] = frmNumber;
+                IAsyncResult res = m_pParent.BeginInvoke(del, args);
+
+                if (m_pParent.ImageAvailableExecutionMode == EventExecutionMode.Invoke)
+                {
+                    if (WaitOrCancel(res.AsyncWaitHandle) != 0)
+                        m_pParent.EndInvoke(res);
+                }
+            }
+            else
+            {
+                m_pParent.BlockStopLiveFromManagedThread(System.Threading.Thread.CurrentThread.ManagedThreadId);
+                m_pParent.InvokeImageAvailable(index, frmNumber);
+                m_pParent.BlockStopLiveFromManagedThread(0);
+            }
+        }
+
+        public void OverlayUpdate(int pos, double sampleStartTime, double sampleEndTime)
+        {
+            m_pParent.InvokeOverlayUpdate(pos, sampleStartTime, sampleEndTime);
+        }
+
+        public void DeviceListChanged()
+        {
+            if ((m_pParent.DeviceListChangedExecutionMode != EventExecutionMode.MultiThreaded) && m_pParent.Created)
+            {
+                ICImagingControl.InvokeDeviceListChangedDelegate del = m_pParent.InvokeDeviceListChanged;
+                IAsyncResult res = m_pParent.BeginInvoke(del);
+
+                if (m_pParent.DeviceListChangedExecutionMode == EventExecutionMode.Invoke)
+                {
+                    if (WaitOrCancel(res.AsyncWaitHandle) != 0)
+                        m_pParent.EndInvoke(res);
+                }
+            }
+            else
+            {
+                m_pParent.InvokeDeviceListChanged();
+            }
+        }
+
+        private int WaitOrCancel(WaitHandle AsyncWaitHandle)
+        {
+            WaitHandle[] handles = new WaitHandle[2];
+            handles[0] = AsyncWaitHandle;
+            handles[1] = m_pCancelWait;
+            return WaitHandle.WaitAny(handles) == 0 ? 1 : 0;
+        }
+        #endregion
+
+        private ICImagingControl m_pParent;
+        unsafe private ListenerFwd* m_pListener;
+
+        #region IDisposable Member
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]bool disposing)
+        {
+            if (disposing)
+            {
+                This_dtor();
+            }
+            else
+            {
+                This_free();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            System.GC.SuppressFinalize(this);
+        }
+        #endregion IDisposable Member
+    }
+}

@@ -1,0 +1,64 @@
+using System;
+
+namespace BRARERIX.Imaging
+{
+	partial class VCDButtonPropertyImpl : VCDPropertyInterfaceImpl, VCDButtonProperty
+	{
+        #region VCDButtonProperty Members
+        unsafe protected ButtonInterfaceHandle* m_ppItf;
+
+        unsafe protected ButtonInterfaceHandle* get_()
+        {
+            return (ButtonInterfaceHandle*)m_ppItf;
+        }
+
+        private void This_dtor()
+        {
+            This_free();
+        }
+
+        unsafe private void This_free()
+        {
+            if (m_ppItf != null)
+            {
+                unsafe_ICImagingControl.axb((ButtonInterfaceHandle*)m_ppItf);
+                unsafe_ICImagingControl.delete(m_ppItf);
+            }
+
+            m_ppItf = null;
+        }
+        #endregion VCDButtonProperty Members
+
+
+
+
+        #region IDisposable Member
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                    This_dtor();
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                try
+                {
+                    This_dtor();
+                }
+                finally
+                {
+                    base.Dispose(false);
+                }
+            }
+        }
+        #endregion IDisposable Member
+	}
+}

@@ -1,0 +1,182 @@
+using Microsoft.Win32;
+using System;
+using System.Drawing.Imaging;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Security;
+using System.Threading;
+using System.Timers;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+
+#nullable disable
+namespace BRARERIX.Imaging
+{
+  public partial class ICException : Exception
+  {
+    private ICException.ErrorCodes m_ErrorCode;
+
+    public ICException.ErrorCodes ErrorCode => this.m_ErrorCode;
+
+    private static string GetErrorDesc(ICException.ErrorCodes e)
+    {
+      switch (e)
+      {
+        case ICException.ErrorCodes.ModeAlreadyActive:
+          return "Mode already active";
+        case ICException.ErrorCodes.NoDeviceOpen:
+          return "No device opened.\nYou cannot alter device specific behavior without opening a device.";
+        case ICException.ErrorCodes.DeviceLost:
+          return "Device is lost. This may happen when the user unplugs the device from the computer.";
+        case ICException.ErrorCodes.OptionNotAvailable:
+          return "Option is not available";
+        case ICException.ErrorCodes.DeviceNotFound:
+          return "Device not found";
+        case ICException.ErrorCodes.OptionNotAvailableInLiveMode:
+          return "Option is not available in live mode";
+        case ICException.ErrorCodes.OptionNotAvailableOutsideLiveMode:
+          return "Option is only available in live mode";
+        case ICException.ErrorCodes.OptionNotAvailableWithoutFrameHandlerSink:
+          return "No frame handler sink set.\nCertain functionality does only work, when a FrameHandlerSink is set in the main object.";
+        case ICException.ErrorCodes.OptionNotAvailable_LiveDisplayDefault:
+          return "This option is not available, because LiveDisplayDefault is set.";
+        case ICException.ErrorCodes.NotAvailableOutsideSnapMode:
+          return "The requested operation is not available when SnapMode is false.";
+        case ICException.ErrorCodes.NotAvailableInImageAvailableExecutionModeInvoke:
+          return "The requested operation is not available when ICImagingControl.ImageAvailableExecutionMode is set to EventExecutionMode.Invoke.\r\nCalling SnapImage() would cause a deadlock.";
+        case ICException.ErrorCodes.ObjectInvalid:
+          return "Object is invalid.";
+        case ICException.ErrorCodes.VCDPropertyGetFailed:
+          return "A get operation on a VCDProperty object failed.";
+        case ICException.ErrorCodes.VCDPropertySetFailed:
+          return "A set operation on a VCDProperty object failed.";
+        case ICException.ErrorCodes.FrameFilterNotFound:
+          return "The specified frame filter could not be found.";
+        case ICException.ErrorCodes.FrameFilterParamNotFound:
+          return "A parameter with this name is not available.";
+        case ICException.ErrorCodes.FrameFilterParamIncompatibleValue:
+          return "The parameter you passed, or requested is incompatible to the parameter.";
+        case ICException.ErrorCodes.FrameFilterParamInvalidState:
+          return "The filter is in a state, where you cannot use this parameter.";
+        case ICException.ErrorCodes.NoImageBufferAvailable:
+          return "There is no ImageBuffer available to return.";
+        case ICException.ErrorCodes.MediaSampleInfoNotAvailable:
+          return "The selected device does not provide a MediaSampleInfo.";
+        case ICException.ErrorCodes.MultiFrameSetMediaSampleInfoNotAvailable:
+          return "The selected device does not provide a MultiFrameSetMediaSampleInfo.";
+        case ICException.ErrorCodes.TimeoutElapsed:
+          return "Timeout elapsed";
+        case ICException.ErrorCodes.DataIncompatible:
+          return "Passed data does not fit to the compressor";
+        case ICException.ErrorCodes.SerialNumberInvalid:
+          return "Serial number invalid";
+        case ICException.ErrorCodes.FileNotFound:
+          return "File not found.";
+        default:
+          return "Unknown error occurred";
+      }
+    }
+
+    private static string CreateErrorDescString(ICException.ErrorCodes e, string specific_text)
+    {
+      string errorDesc = ICException.GetErrorDesc(e);
+      string errorDescString = errorDesc;
+      if (specific_text != null)
+        errorDescString = errorDesc + "\n" + specific_text;
+      return errorDescString;
+    }
+
+    private static ICException.ErrorCodes TranslateBaseErrorCode(int err)
+    {
+      switch (err - 4)
+      {
+        case 0:
+          return ICException.ErrorCodes.OutOfMemory;
+        case 1:
+        case 3:
+        case 8:
+        case 13:
+        case 20:
+        case 29:
+        case 30:
+          return ICException.ErrorCodes.ArgumentError;
+        case 2:
+        case 25:
+        case 27:
+          return ICException.ErrorCodes.OptionNotAvailable;
+        case 4:
+        case 5:
+        case 7:
+        case 11:
+        case 12:
+        case 14:
+        case 22:
+          return ICException.ErrorCodes.OptionNotAvailable;
+        case 6:
+        case 17:
+          return ICException.ErrorCodes.ObjectInvalid;
+        case 9:
+          return ICException.ErrorCodes.DeviceLost;
+        case 15:
+          return ICException.ErrorCodes.OptionNotAvailableInLiveMode;
+        case 16:
+          return ICException.ErrorCodes.OptionNotAvailableOutsideLiveMode;
+        case 18:
+          return ICException.ErrorCodes.OptionNotAvailableWithoutFrameHandlerSink;
+        case 19:
+          return ICException.ErrorCodes.SerialNumberInvalid;
+        case 23:
+          return ICException.ErrorCodes.TimeoutElapsed;
+        case 24:
+        case 28:
+          return ICException.ErrorCodes.DataIncompatible;
+        case 31:
+          return ICException.ErrorCodes.FileNotFound;
+        default:
+          return ICException.ErrorCodes.Unknown;
+      }
+    }
+
+    internal static unsafe Exception create(DShowLib.Error* err) => ICException.create(ICException.TranslateBaseErrorCode((int) Module1.air(err)), ICException.CreateErrorDesc(err));
+
+    internal static Exception create(ICException.ErrorCodes e, string param0, Exception inner) => e != ICException.ErrorCodes.OutOfMemory ? (Exception) new ICException(e, param0, inner) : (Exception) new OutOfMemoryException();
+
+    internal static Exception create(ICException.ErrorCodes e, Exception inner) => ICException.create(e, (string) null, inner);
+
+    internal static Exception create(ICException.ErrorCodes e, string param0) => ICException.create(e, param0, (Exception) null);
+
+    internal static Exception create(ICException.ErrorCodes e) => ICException.create(e, (string) null, (Exception) null);
+
+    public enum ErrorCodes
+    {
+      Unknown = 1,
+      ModeAlreadyActive = 2,
+      NoDeviceOpen = 3,
+      DeviceLost = 4,
+      OptionNotAvailable = 5,
+      DeviceNotFound = 6,
+      OptionNotAvailableInLiveMode = 7,
+      OptionNotAvailableOutsideLiveMode = 8,
+      OptionNotAvailableWithoutFrameHandlerSink = 9,
+      OptionNotAvailable_LiveDisplayDefault = 10, // 0x0000000A
+      NotAvailableOutsideSnapMode = 11, // 0x0000000B
+      NotAvailableInImageAvailableExecutionModeInvoke = 12, // 0x0000000C
+      ObjectInvalid = 13, // 0x0000000D
+      VCDPropertyGetFailed = 14, // 0x0000000E
+      VCDPropertySetFailed = 15, // 0x0000000F
+      FrameFilterNotFound = 16, // 0x00000010
+      FrameFilterParamNotFound = 17, // 0x00000011
+      FrameFilterParamIncompatibleValue = 18, // 0x00000012
+      FrameFilterParamInvalidState = 19, // 0x00000013
+      NoImageBufferAvailable = 20, // 0x00000014
+      MediaSampleInfoNotAvailable = 21, // 0x00000015
+      MultiFrameSetMediaSampleInfoNotAvailable = 22, // 0x00000016
+      TimeoutElapsed = 23, // 0x00000017
+      DataIncompatible = 24, // 0x00000018
+      ArgumentError = 25, // 0x00000019
+      SerialNumberInvalid = 26, // 0x0000001A
+      FileNotFound = 27, // 0x0000001B
+      OutOfMemory = 28, // 0x0000001C
+    }
+  }
+}

@@ -1,0 +1,185 @@
+using System;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Runtime.ConstrainedExecution;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Threading;
+
+internal partial class Module1
+{
+  [FixedAddressValueType]
+  internal static uint __exit_list_size_app_domain;
+  [FixedAddressValueType]
+  internal static unsafe delegate*<void>* __onexitbegin_app_domain;
+  [FixedAddressValueType]
+  internal static unsafe delegate*<void>* __onexitend_app_domain;
+  [FixedAddressValueType]
+  internal static int LockDepth;
+
+  [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Auto, EntryPoint = "DecodePointer")]
+  [SecurityCritical]
+  [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+  [SuppressUnmanagedCodeSecurity]
+  public static extern unsafe void* DecodePointer(void* Ptr);
+
+  [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Auto, EntryPoint = "EncodePointer")]
+  [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+  [SuppressUnmanagedCodeSecurity]
+  [SecurityCritical]
+  public static extern unsafe void* EncodePointer(void* Ptr);
+
+  [SecurityCritical]
+  [DebuggerStepThrough]
+  internal static void DecrementLockDepth()
+  {
+    --Module1.LockDepth;
+    if (Module1.LockDepth != 0)
+      return;
+    Module1.adg();
+  }
+
+  [DebuggerStepThrough]
+  [SecurityCritical]
+  internal static void EnterLock() => Monitor.Enter((object) Module1.adf());
+
+  [DebuggerStepThrough]
+  [SecurityCritical]
+  internal static void ExitLock() => Monitor.Exit((object) Module1.adf());
+
+  [SecurityCritical]
+  [DebuggerStepThrough]
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static bool TryEnterLock()
+  {
+    bool flag = false;
+    if (Module1.adh())
+    {
+      Module1.EnterLock();
+      flag = true;
+    }
+    return flag;
+  }
+
+  [DebuggerStepThrough]
+  [SecurityCritical]
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static bool TryExitLock()
+  {
+    bool flag = false;
+    if (Module1.adh())
+    {
+      Module1.ExitLock();
+      flag = true;
+    }
+    return flag;
+  }
+
+  [SecurityCritical]
+  [DebuggerStepThrough]
+  [return: MarshalAs(UnmanagedType.U1)]
+  internal static bool TryInitializeLock()
+  {
+    Module1.adi();
+    return Module1.adh();
+  }
+
+  [SecurityCritical]
+  [DebuggerStepThrough]
+  internal static void ReleaseLock() => Module1.DecrementLockDepth();
+
+  [SecurityCritical]
+  internal static unsafe int _atexit_helper(
+    delegate*<void> func,
+    uint* __pexit_list_size,
+    delegate*<void>** __ponexitend_e,
+    delegate*<void>** __ponexitbegin_e)
+  {
+    bool added = false;
+    if (func == null)
+      return -1;
+    if (Module1.TryEnterLock())
+    {
+      try
+      {
+        delegate*<void>* begin = (delegate*<void>*) Module1.DecodePointer((void*) *__ponexitbegin_e);
+        delegate*<void>* end = (delegate*<void>*) Module1.DecodePointer((void*) *__ponexitend_e);
+        int usedBytes = (int) ((nint) end - (nint) begin);
+        if (*__pexit_list_size - 1U < (uint) usedBytes >> 2)
+        {
+          try
+          {
+            uint oldBytes = *__pexit_list_size * 4U;
+            uint extraBytes = oldBytes < 2048U ? oldBytes : 2048U;
+            IntPtr block = Marshal.ReAllocHGlobal(new IntPtr((void*) begin), new IntPtr((int) (oldBytes + extraBytes)));
+            end = (delegate*<void>*) ((nint) block.ToPointer() + usedBytes);
+            begin = (delegate*<void>*) block.ToPointer();
+            uint size = *__pexit_list_size;
+            uint growth = 512U < size ? 512U : size;
+            *__pexit_list_size = size + growth;
+          }
+          catch (OutOfMemoryException)
+          {
+            IntPtr block = Marshal.ReAllocHGlobal(new IntPtr((void*) begin), new IntPtr((int) *__pexit_list_size * 4 + 8));
+            end = (delegate*<void>*) ((nint) block.ToPointer() - (nint) begin + (nint) end);
+            begin = (delegate*<void>*) block.ToPointer();
+            *__pexit_list_size = *__pexit_list_size + 4U;
+          }
+        }
+        *end = func;
+        end = (delegate*<void>*) ((nint) end + 4);
+        added = true;
+        *__ponexitbegin_e = (delegate*<void>*) Module1.EncodePointer((void*) begin);
+        *__ponexitend_e = (delegate*<void>*) Module1.EncodePointer((void*) end);
+      }
+      catch (OutOfMemoryException)
+      {
+      }
+      finally
+      {
+        Module1.TryExitLock();
+      }
+    }
+    return added ? 0 : -1;
+  }
+
+  [SecurityCritical]
+  [DebuggerStepThrough]
+  internal static unsafe int _initatexit_m()
+  {
+    int num1 = 0;
+    if (Module1.TryInitializeLock())
+    {
+      IntPtr hglobal = Marshal.AllocHGlobal(128);
+      Module1.vy = (delegate*<void>*) Module1.EncodePointer(hglobal.ToPointer());
+      Module1.vz = Module1.vy;
+      Module1.vx = 32U;
+      num1 = 1;
+    }
+    return num1;
+  }
+
+  [SecurityCritical]
+  [DebuggerStepThrough]
+  internal static unsafe int _initatexit_app_domain()
+  {
+    if (Module1.TryInitializeLock())
+    {
+      IntPtr hglobal = Marshal.AllocHGlobal(128);
+      Module1.__onexitbegin_app_domain = (delegate*<void>*) Module1.EncodePointer(hglobal.ToPointer());
+      Module1.__onexitend_app_domain = Module1.__onexitbegin_app_domain;
+      Module1.__exit_list_size_app_domain = 32U;
+    }
+    return 1;
+  }
+
+  [DebuggerStepThrough]
+  internal static ModuleHandle GetThisModuleHandle() => typeof (b.ThisModule).Module.ModuleHandle;
+
+  [SecurityCritical]
+  [DebuggerStepThrough]
+  internal static unsafe delegate*<void*> ResolveFunctionPointer(delegate*<void*> methodToken)
+  {
+    return (delegate*<void*>) Module1.GetThisModuleHandle().ResolveMethodHandle((int) (void*) methodToken).GetFunctionPointer().ToPointer();
+  }
+}

@@ -1,0 +1,250 @@
+using System;
+
+namespace BRARERIX.Imaging{
+    /// <summary>
+    /// This class represents a specific video frame format. It can also be used to specify which formats are allowed by the device or the frame filters.
+    /// </summary>
+    public partial class FrameType : IDisposable
+    {
+        private unsafe DShowLib.FrameTypeInfo* m_pInfo;
+
+        /// <summary>
+        /// This constructor allows to set not only the media subtype, but also the size of the frame type.
+        /// </summary>
+        public FrameType(Guid subtype, int width, int height) : this( subtype, width, height,0 )
+		{ }
+        /// <summary>
+        /// Constructs a FrameType object
+        /// </summary>
+        /// <param name="subtype">Specifies to media subtype <see cref="MediaSubtypes"/></param>
+        public FrameType(Guid subtype) : this( subtype, 0,0,0 )
+		{ }
+        /// <summary>
+        /// Constructs an empty FrameType object.
+        /// </summary>
+        public unsafe FrameType()
+        {
+            var uCPtr = (DShowLib.FrameTypeInfo*)Native.@new(28u);
+            bool nObj = false;
+            try
+            {
+                m_pInfo = uCPtr == null ? (DShowLib.FrameTypeInfo*)0 : Native.constructFrameTypeInfo(uCPtr);
+                nObj = true;
+            }
+            finally 
+            {
+                if(!nObj)
+                    Native.delete(uCPtr, 28u);
+            }
+        }
+        internal unsafe DShowLib.FrameTypeInfo* getImpl()
+        {
+            return m_pInfo;
+        }
+
+        private void destruct()
+        {
+            destruct(true);
+        }
+
+        private unsafe void destruct(bool disposing)
+        {
+            Native.delete(m_pInfo, 28u);
+            m_pInfo = (DShowLib.FrameTypeInfo*)0;
+        }
+
+        /// <summary>
+        /// The FourCC code (a special abbreviation) of the frame format
+        /// </summary>
+        public unsafe string FourCC
+        {
+            get
+            {
+                if( Native.cs2net( (_GUID*)m_pInfo ) == MediaSubtypes.RGB32 )
+                    return "RGB32";
+                else if( Native.cs2net( (_GUID*)m_pInfo ) == MediaSubtypes.RGB24 )
+                    return "RGB24";
+                else if( Native.cs2net( (_GUID*)m_pInfo ) == MediaSubtypes.RGB8 )
+                    return "RGB8";
+                else if( Native.cs2net( (_GUID*)m_pInfo ) == MediaSubtypes.RGB565 )
+                    return "RGB565";
+                else if( Native.cs2net( (_GUID*)m_pInfo ) == MediaSubtypes.RGB555 )
+                    return "RGB555";
+                else
+                {
+                    var s = new string((sbyte*)m_pInfo, 0, 4 );
+                    return s;
+                }
+            }
+            
+        }
+        /// <summary>
+        /// The size of the buffer which is necessary to store the data of the frame. If no value is supplied it is calculated from the width, height and the bpp depth.
+        /// </summary>
+        public unsafe int BufferSize
+        {
+            get
+            {
+                if( m_pInfo->bufferSize == 0 )
+                {
+                    // calculate
+                    uint bufferSize = Native.getStreamInfoSize( m_pInfo );
+                    m_pInfo->bufferSize = (int)bufferSize;
+                }
+                return m_pInfo->bufferSize;
+            }
+            set
+            {
+                m_pInfo->bufferSize = value; // note, when changed just change the internal value
+            }
+        }
+        /// <summary>
+        /// The width of the frame in pixels
+        /// </summary>
+
+        public unsafe int Width
+        {
+            get
+            {
+                return m_pInfo->width;
+            }
+            set
+            {
+                m_pInfo->width = value;
+            }
+        }
+        /// <summary>
+        /// The height of the frame in pixels
+        /// </summary>
+        public unsafe int Height
+        {
+            get
+            {
+                return m_pInfo->height;
+            }
+            set
+            {
+                m_pInfo->height = value;
+            }
+        }
+        /// <summary>
+        /// returns the width and height of this frame as a <see cref="System.Drawing.Size"/> object
+        /// </summary>
+        public unsafe System.Drawing.Size Size
+        {
+            get
+            {
+                var rVal = new System.Drawing.Size(m_pInfo->width, m_pInfo->height);
+                return rVal;
+            }
+            set
+            {
+                m_pInfo->height = value.Height;
+                m_pInfo->width = value.Width;
+            }
+        }
+        /// <summary>
+        /// The media sub type of this frame. See also <see cref="MediaSubtypes"/>.
+        /// </summary>
+        public unsafe Guid Subtype
+        {
+            get
+            {
+                var val = Native.cs2net((_GUID*)m_pInfo);
+                return val;
+            }
+        }
+        /// <summary>
+        /// The number of bytes per line.
+        /// </summary>
+        public unsafe int BytesPerLine
+        {
+            get
+            {
+                int bbp = (int)Native.getBitsPerPixel(m_pInfo);
+                return m_pInfo->width * bbp / 8;
+            }
+        }
+        /// <summary>
+        /// The bits per pixel of this frame
+        /// </summary>
+        public unsafe int BitsPerPixel
+        {
+            get
+            {
+                return (int)Native.getBitsPerPixel(m_pInfo);
+            }
+        }
+        /// <summary>
+        /// Indicates whether the frame is bottom up.
+        /// </summary>
+        public unsafe bool IsBottomUp
+        {
+            get
+            {
+                return Native.getBottomUp( m_pInfo );
+            }
+        }
+        public unsafe System.Drawing.Imaging.PixelFormat PixelFormat
+        {
+            get
+            {
+                return Native.getPixelFormat( Native.cs2net( (_GUID*)m_pInfo ) );
+            }
+        }
+
+        /// <summary>
+        /// Support for the == operator
+        /// </summary>
+        public static unsafe bool operator==(FrameType left, FrameType right)
+        {
+            if(object.ReferenceEquals( left, right ))
+                return true;
+            if( object.ReferenceEquals( left, null) )
+                return false;
+            if (object.ReferenceEquals(right, null))
+                return false;
+
+            Guid gr = Native.cs2net( (_GUID*)right.m_pInfo );
+
+            if (Native.cs2net((_GUID*)left.m_pInfo) == gr)
+            {
+                var lpi = left.m_pInfo;
+                var rpi = right.m_pInfo;
+                if (lpi->width == rpi->width && lpi->height == rpi->height && left.BufferSize == right.BufferSize)
+                    return true;
+            }
+            return false;
+        }
+        /// <summary>
+        /// Support for the != operator.
+        /// </summary>
+        public static bool operator != (FrameType left, FrameType right)
+        {
+            return !( left == right );
+        }
+
+        ~FrameType()
+		{
+			Dispose( false );
+		}
+
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+                destruct();
+            else
+                destruct(disposing);
+        }
+
+        /// <summary>
+        /// Disposes the object
+        /// </summary>
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,330 @@
+using System;
+using System.Drawing;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
+using System.Security.Permissions;
+
+namespace BRARERIX.Imaging;
+[Serializable]
+public class ImageBuffer : IFrame, ISerializable, IDisposable
+{
+	private unsafe ag* m_ppBuffer;
+
+	private TISIFrame_from_DSNS_wrapper buffer_wrapper_;
+
+	private int m_BytePerLine;
+
+	private uint m_BytesInBuffer;
+
+	private int m_Lines;
+
+	private int m_PixelPerLine;
+
+	private unsafe byte* m_Ptr;
+
+	private Bitmap m_SerializedBmp;
+
+	private int m_SerializedIndex;
+
+	internal unsafe ImageBuffer(SerializationInfo info, StreamingContext context)
+	{
+		m_ppBuffer = null;
+		m_BytePerLine = 0;
+		m_BytesInBuffer = 0u;
+		m_Lines = 0;
+		m_PixelPerLine = 0;
+		m_Ptr = null;
+		m_SerializedBmp = null;
+		m_SerializedIndex = -1;
+		string name = "index";
+		Type typeFromHandle = typeof(int);
+		string name2 = "bitmap";
+		Type typeFromHandle2 = typeof(Bitmap);
+		m_SerializedBmp = (Bitmap)info.GetValue(name2, typeFromHandle2);
+		m_SerializedIndex = (int)info.GetValue(name, typeFromHandle);
+	}
+
+	private void throwArgumentErrorByteIndex(int byteIndex, [MarshalAs(UnmanagedType.U1)] bool lineIndexPresent)
+	{
+		if (lineIndexPresent)
+		{
+			throw new ArgumentOutOfRangeException("ByteIndex", byteIndex, "ByteIndex >= PixelPerLine * BytePerPixel");
+		}
+		throw new ArgumentOutOfRangeException("ByteIndex", byteIndex, "ByteIndex >= PixelPerLine * BytePerPixel * Lines");
+	}
+
+	private void throwArgumentErrorLineIndex(int lineIndex)
+	{
+		throw new ArgumentOutOfRangeException("LineIndex", lineIndex, "LineIndex >= Lines");
+	}
+
+	[SecurityPermission(SecurityAction.LinkDemand, Flags = SecurityPermissionFlag.SerializationFormatter)]
+	public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
+	{
+		Type typeFromHandle = typeof(Bitmap);
+		Type typeFromHandle2 = typeof(int);
+		ValueType value = Index;
+		ValueType value2 = value;
+		info.AddValue("index", value2, typeFromHandle2);
+		info.AddValue("bitmap", Bitmap, typeFromHandle);
+	}
+
+	private void cleanupManaged()
+	{
+		buffer_wrapper_ = null;
+		cleanupNative();
+	}
+
+	private unsafe void cleanupNative()
+	{
+		ag* ppBuffer = m_ppBuffer;
+		if (ppBuffer != null)
+		{
+			try
+			{
+				Module1.azr(ppBuffer);
+			}
+			finally
+			{
+				Module1.delete(ppBuffer, 8u);
+			}
+		}
+		m_ppBuffer = null;
+	}
+
+	public void SaveImage(string filename)
+	{
+		FrameExtensions.SaveAsBitmap((IFrame)this, filename);
+	}
+
+	public void SaveAsBitmap(string filename, ICImagingControlColorformats fmt)
+	{
+		FrameExtensions.SaveAsBitmap((IFrame)this, filename, fmt);
+	}
+
+	public void SaveAsBitmap(string filename)
+	{
+		FrameExtensions.SaveAsBitmap((IFrame)this, filename);
+	}
+
+	public void SaveAsJpeg(string filename, int quality)
+	{
+		FrameExtensions.SaveAsJpeg(this, filename, quality);
+	}
+
+	public void SaveAsTiff(string filename)
+	{
+		FrameExtensions.SaveAsTiff(this, filename);
+	}
+
+	public unsafe void Lock()
+	{
+		Module1.azq(Module1.bqf(m_ppBuffer));
+	}
+
+	public unsafe void Unlock()
+	{
+		Module1.azp(Module1.bqf(m_ppBuffer));
+	}
+
+	public unsafe void ForceUnlock()
+	{
+		Module1.azn(Module1.bqf(m_ppBuffer));
+	}
+
+	public unsafe bool Locked
+	{
+		[return: MarshalAs(UnmanagedType.U1)]
+		get
+		{
+			return Module1.azo(Module1.bqf(m_ppBuffer));
+		}
+	}
+
+	public unsafe bool WasLockedFlag
+	{
+		[return: MarshalAs(UnmanagedType.U1)]
+		get
+		{
+			return Module1.azm(Module1.bqf(m_ppBuffer));
+		}
+	}
+
+	public virtual double SampleStartTime => (double)buffer_wrapper_.FrameMetadata.SampleStartTimeValue / 10000000.0;
+
+	public virtual double SampleEndTime => (double)buffer_wrapper_.FrameMetadata.SampleEndTimeValue / 10000000.0;
+
+	public Bitmap Bitmap
+	{
+		get
+		{
+			Bitmap bitmap = m_SerializedBmp;
+			if (bitmap != null)
+			{
+				return bitmap;
+			}
+			Bitmap bitmap2 = FrameExtensions.CreateBitmapWrap(buffer_wrapper_);
+			if (bitmap2 != null)
+			{
+				return bitmap2;
+			}
+			throw new ArgumentException("This type of image buffer cannot be converted into a System.Drawing.Bitmap.");
+		}
+	}
+
+	public int Lines => m_Lines;
+
+	public int PixelPerLine => m_PixelPerLine;
+
+	public int BytesPerLine => m_BytePerLine;
+
+	public Size Size => new Size(m_PixelPerLine, m_Lines);
+
+	public int BitsPerPixel => FrameType.BitsPerPixel;
+
+	public unsafe int Index
+	{
+		get
+		{
+			int serializedIndex = m_SerializedIndex;
+			if (serializedIndex > -1)
+			{
+				return serializedIndex;
+			}
+			return Module1.azl(Module1.bqf(m_ppBuffer));
+		}
+	}
+
+	[Obsolete("Use ImageBuffer.Ptr")]
+	public unsafe byte* GetImageData()
+	{
+		return m_Ptr;
+	}
+
+	[Obsolete("Use ImageBuffer.GetIntPtr()")]
+	public unsafe IntPtr GetImageDataPtr()
+	{
+		return (IntPtr)(void*)m_Ptr;
+	}
+
+	public unsafe byte this[int ByteIndex, int LineIndex]
+	{
+		get
+		{
+			if (ByteIndex >= m_BytePerLine || ByteIndex < 0)
+			{
+				this.throwArgumentErrorByteIndex(ByteIndex, lineIndexPresent: true);
+			}
+			if (LineIndex >= m_Lines || LineIndex < 0)
+			{
+				throw new ArgumentOutOfRangeException("LineIndex", LineIndex, "LineIndex >= Lines");
+			}
+			return m_Ptr[m_BytePerLine * LineIndex + ByteIndex];
+		}
+		set
+		{
+			if (ByteIndex >= m_BytePerLine || ByteIndex < 0)
+			{
+				this.throwArgumentErrorByteIndex(ByteIndex, lineIndexPresent: true);
+			}
+			if (LineIndex >= m_Lines || LineIndex < 0)
+			{
+				throw new ArgumentOutOfRangeException("LineIndex", LineIndex, "LineIndex >= Lines");
+			}
+			m_Ptr[m_BytePerLine * LineIndex + ByteIndex] = value;
+		}
+	}
+
+	public unsafe byte this[int ByteIndex]
+	{
+		get
+		{
+			if (ByteIndex >= (int)m_BytesInBuffer || ByteIndex < 0)
+			{
+				this.throwArgumentErrorByteIndex(ByteIndex, lineIndexPresent: false);
+			}
+			return m_Ptr[ByteIndex];
+		}
+		set
+		{
+			if (ByteIndex >= (int)m_BytesInBuffer || ByteIndex < 0)
+			{
+				this.throwArgumentErrorByteIndex(ByteIndex, lineIndexPresent: false);
+			}
+			m_Ptr[ByteIndex] = value;
+		}
+	}
+
+	public unsafe byte GetByteData(int ByteIndex, int LineIndex)
+	{
+		return m_Ptr[m_BytePerLine * LineIndex + ByteIndex];
+	}
+
+	public unsafe byte GetByteData(int ByteIndex)
+	{
+		return m_Ptr[ByteIndex];
+	}
+
+	public unsafe void SetByteData(int ByteIndex, int LineIndex, byte value)
+	{
+		m_Ptr[m_BytePerLine * LineIndex + ByteIndex] = value;
+	}
+
+	public unsafe void SetByteData(int ByteIndex, byte value)
+	{
+		m_Ptr[ByteIndex] = value;
+	}
+
+	public virtual FrameType FrameType => buffer_wrapper_.FrameType;
+
+	public virtual unsafe byte* Ptr => m_Ptr;
+
+	public virtual unsafe IntPtr GetIntPtr()
+	{
+		return new IntPtr(m_Ptr);
+	}
+
+	public virtual void CopyFrom(IFrame Src)
+	{
+		buffer_wrapper_.CopyFrom(Src);
+	}
+
+	public virtual byte[] AdditionalFrameDataBlob => buffer_wrapper_.AdditionalFrameDataBlob;
+
+	public virtual FrameMetadata FrameMetadata => buffer_wrapper_.FrameMetadata;
+
+	public virtual int ActualDataSize
+	{
+		get
+		{
+			return buffer_wrapper_.ActualDataSize;
+		}
+		set
+		{
+			buffer_wrapper_.ActualDataSize = value;
+		}
+	}
+
+	public virtual unsafe DShowLib.FrameMetaDataContainer* getFrameMetadataContainer()
+	{
+		return buffer_wrapper_.getFrameMetadataContainer();
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	{
+		if (disposing)
+		{
+			cleanupManaged();
+			return;
+		}
+		cleanupNative();
+	}
+
+	public void Dispose()
+	{
+		this.Dispose(true);
+		GC.SuppressFinalize(this);
+	}
+}

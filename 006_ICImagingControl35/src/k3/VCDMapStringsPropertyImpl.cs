@@ -1,0 +1,50 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+namespace BRARERIX.Imaging
+{
+    internal class VCDMapStringsPropertyImpl : VCDRangePropertyImpl, VCDMapStringsProperty
+    {
+        protected unsafe new IVCDPtrptrVCDMapStringsProperty_t* m_ppItf;
+
+        protected unsafe new IVCDPtrptrVCDMapStringsProperty_t* get_()
+        {
+            return m_ppItf;
+        }
+        
+        unsafe private void Destroy()
+        {
+            IVCDPtrptrVCDMapStringsProperty_t* ppItf = m_ppItf;
+            if (ppItf != null)
+            {
+                NativeModule.DestroyMapStringsPropertyPtr(ppItf);
+                NativeModule.delete((void*)ppItf, 4u);
+            }
+            m_ppItf = null;
+        }
+
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                    Destroy();
+                    return;
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+            }
+            try
+            {
+                Destroy();
+            }
+            finally
+            {
+                base.Dispose(false);
+            }
+        }
+    }
+}

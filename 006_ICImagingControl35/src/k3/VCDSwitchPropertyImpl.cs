@@ -1,0 +1,50 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+namespace BRARERIX.Imaging
+{
+    internal class VCDSwitchPropertyImpl : VCDPropertyInterfaceImpl, VCDSwitchProperty
+    {
+        protected unsafe IVCDPtrptrVCDSwitchProperty_t* m_ppItf;
+
+        protected unsafe new IVCDPtrptrVCDSwitchProperty_t* get_()
+        {
+            return m_ppItf;
+        }
+        
+        unsafe private void Destroy()
+        {
+            IVCDPtrptrVCDSwitchProperty_t* ppItf = m_ppItf;
+            if (ppItf != null)
+            {
+                NativeModule.DestroySwitchPropertyPtr(ppItf);
+                NativeModule.delete((void*)ppItf, 4u);
+            }
+            m_ppItf = null;
+        }
+
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                    Destroy();
+                    return;
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+            }
+            try
+            {
+                Destroy();
+            }
+            finally
+            {
+                base.Dispose(false);
+            }
+        }
+    }
+}
