@@ -102,6 +102,7 @@ internal partial class Module1
         return (void*)instance;
     }
 
+#if LEGACY_V32
     internal static void findFiltersInAssembly(System.Reflection.Assembly assembly, System.Collections.ArrayList filterList)
     {
         try
@@ -129,6 +130,7 @@ internal partial class Module1
         }
     }
 
+#endif
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe void ReleaseDeviceLostHandle(cf* handle)

@@ -5,7 +5,7 @@ namespace BRARERIX.Imaging
     /// <summary> 
     /// Guid values of the video capture device interfaces, properties and elements. 
     /// </summary> 
-    public static class VCDGUIDs
+    public static partial class VCDGUIDs
     {
         /// <summary>
         /// Interface delivering intervals.
@@ -154,86 +154,103 @@ namespace BRARERIX.Imaging
         /// <summary>
         /// Guid of the Multi Slope property that defines the black response.
         /// </summary>
+        [Obsolete]
         public static Guid VCDID_MultiSlope = new Guid("{630B1F3E-4A0A-4963-89B1-86BA8FDA2990}");
 
         /// <summary>
         /// Property element of the Multi Slope property for threshold 0.
         /// </summary>
+        [Obsolete]
         public static Guid VCDElement_MultiSlope_SlopeValue0 = new Guid("{630B1F3E-4A0A-4963-89B1-86BA8FDA3090}");
 
         /// <summary>
         /// Property element of the Multi Slope property for response 0.
         /// </summary>
+        [Obsolete]
         public static Guid VCDElement_MultiSlope_ResetValue0 = new Guid("{630B1F3E-4A0A-4963-89B1-86BA8FDA3091}");
 
         /// <summary>
         /// Property element of the Multi Slope property for threshold 1.
         /// </summary>
+        [Obsolete]
         public static Guid VCDElement_MultiSlope_SlopeValue1 = new Guid("{630B1F3E-4A0A-4963-89B1-86BA8FDA3190}");
 
         /// <summary>
         /// Property element of the Multi Slope property for response 1.
         /// </summary>
+        [Obsolete]
         public static Guid VCDElement_MultiSlope_ResetValue1 = new Guid("{630B1F3E-4A0A-4963-89B1-86BA8FDA3191}");
 
         /// <summary>
         /// Property element of the Multi Slope property for threshold 2
         /// </summary>
+        [Obsolete]
         public static Guid VCDElement_MultiSlope_SlopeValue2 = new Guid("{630B1F3E-4A0A-4963-89B1-86BA8FDA3290}");
 
         /// <summary>
         /// Property element of the Multi Slope property for response 2.
         /// </summary>
+        [Obsolete]
         public static Guid VCDElement_MultiSlope_ResetValue2 = new Guid("{630B1F3E-4A0A-4963-89B1-86BA8FDA3291}");
 
         /// <summary>
         /// Property element of the Multi Slope property for threshold 3.
         /// </summary>
+        [Obsolete]
         public static Guid VCDElement_MultiSlope_SlopeValue3 = new Guid("{630B1F3E-4A0A-4963-89B1-86BA8FDA3390}");
 
         /// <summary>
         /// Property element of the Multi Slope property for response 3.
         /// </summary>
+        [Obsolete]
         public static Guid VCDElement_MultiSlope_ResetValue3 = new Guid("{630B1F3E-4A0A-4963-89B1-86BA8FDA3391}");
 
         /// <summary>
         /// Property element of the Multi Slope property for threshold 4.
         /// </summary>
+        [Obsolete]
         public static Guid VCDElement_MultiSlope_SlopeValue4 = new Guid("{630B1F3E-4A0A-4963-89B1-86BA8FDA3490}");
 
         /// <summary>
         /// Property element of the Multi Slope property for response 4.
         /// </summary>
+        [Obsolete]
         public static Guid VCDElement_MultiSlope_ResetValue4 = new Guid("{630B1F3E-4A0A-4963-89B1-86BA8FDA3491}");
 
         /// <summary>
         /// Property element of the Multi Slope property for threshold 5.
         /// </summary>
+        [Obsolete]
         public static Guid VCDElement_MultiSlope_SlopeValue5 = new Guid("{630B1F3E-4A0A-4963-89B1-86BA8FDA3590}");
 
         /// <summary>
         /// Property element of the Multi Slope property for response 5.
         /// </summary>
+        [Obsolete]
         public static Guid VCDElement_MultiSlope_ResetValue5 = new Guid("{630B1F3E-4A0A-4963-89B1-86BA8FDA3591}");
 
         /// <summary>
         /// Property element of the Multi Slope property for threshold 6.
         /// </summary>
+        [Obsolete]
         public static Guid VCDElement_MultiSlope_SlopeValue6 = new Guid("{630B1F3E-4A0A-4963-89B1-86BA8FDA3690}");
 
         /// <summary>
         /// Property element of the Multi Slope property for response 6.
         /// </summary>
+        [Obsolete]
         public static Guid VCDElement_MultiSlope_ResetValue6 = new Guid("{630B1F3E-4A0A-4963-89B1-86BA8FDA3691}");
 
         /// <summary>
         /// Property element of the Multi Slope property for threshold 7.
         /// </summary>
+        [Obsolete]
         public static Guid VCDElement_MultiSlope_SlopeValue7 = new Guid("{630B1F3E-4A0A-4963-89B1-86BA8FDA3790}");
 
         /// <summary>
         /// Property element of the Multi Slope property for response 7.
         /// </summary>
+        [Obsolete]
         public static Guid VCDElement_MultiSlope_ResetValue7 = new Guid("{630B1F3E-4A0A-4963-89B1-86BA8FDA3791}");
 
         /// <summary>
@@ -274,6 +291,7 @@ namespace BRARERIX.Imaging
         /// <summary>
         /// Set the property to its default value.
         /// </summary>
+        [Obsolete]
         public static Guid VCDElement_ResetValue = new Guid("{B57D3003-0AC6-4819-A609-272A33140ACA}");
 
         /// <summary>

@@ -5,7 +5,7 @@ namespace BRARERIX.Imaging
     /// <summary>
     /// String values of the video capture device interface, property and element Guids.
     /// </summary>
-    public static class VCDIDs
+    public static partial class VCDIDs
     {
         /// <summary>
         /// Guid value for the BRARERIX.DShowLib.Range interface
@@ -49,6 +49,7 @@ namespace BRARERIX.Imaging
 
         // Property GUIDs
 
+        // Camera properties
         /// <summary>
         /// Guid value for the BRARERIX.DShowLib.Brightness property
         /// </summary>
@@ -262,6 +263,7 @@ namespace BRARERIX.Imaging
         /// </summary>
         public static String VCDElement_ResetValue              = "{B57D3003-0AC6-4819-A609-272A33140ACA}";
 
+        // GPIO
         /// <summary>
         /// Guid value for the BRARERIX.DShowLib.GPIO property
         /// </summary>
@@ -283,6 +285,7 @@ namespace BRARERIX.Imaging
         /// </summary>
         public static String VCDElement_GPIORead                = "{7D006621-761D-4B88-9C5F-8B906857A503}";
 
+        // Strobe
         /// <summary>
         /// Guid value for the BRARERIX.DShowLib.Strobe property
         /// </summary>
@@ -305,6 +308,7 @@ namespace BRARERIX.Imaging
         /// </summary>
         public static String VCDElement_StrobeMode              = "{B41DB628-0975-43F8-A9D9-7E0380580ACD}";
 
+        // Color Enhancement
         /// <summary>
         /// Guid value for the BRARERIX.DShowLib.ColorEnhancement property
         /// </summary>
@@ -315,6 +319,7 @@ namespace BRARERIX.Imaging
         /// </summary>
         public static String VCDElement_WhiteBalanceGreen       = "{8407E480-175A-498c-8171-08BD987CC1AC}";
 
+        // Partial scan offset
         /// <summary>
         /// Guid value for the BRARERIX.DShowLib.PartialScanOffset property
         /// </summary>

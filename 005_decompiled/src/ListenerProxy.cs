@@ -7,11 +7,16 @@ namespace BRARERIX.Imaging
 {
     partial class ListenerProxy : MarshalByRefObject, IDisposable
     {
+        /// <summary>
+        /// Public constructor
+        /// </summary>
+        /// <param name="parent">Parent instance.</param>
         unsafe public ListenerProxy(ICImagingControl parent)
         {
             m_pParent = parent;
             m_pCancelWait = new ManualResetEvent(false);
 
+#if LEGACY_V34
             ListenerFwd* pMem = (ListenerFwd*)unsafe_ICImagingControl.@new(40u);
             try{
                 if (pMem != null)
@@ -30,6 +35,14 @@ namespace BRARERIX.Imaging
                 unsafe_ICImagingControl.delete(pMem);
                 throw;
             }
+#else
+            // Create the listener forwarding object.
+            this.m_pListener = (ListenerFwd*)GrabberFunctions.gNewListener(this.DeviceLost,
+                this.ImageAvailable,
+                this.OverlayUpdate,
+                this.DeviceListChanged
+            );
+#endif
         }
 
         void This_dtor()
@@ -41,16 +54,25 @@ namespace BRARERIX.Imaging
             This_free();
         }
 
+        /// <summary>
+        /// Signal the cancel wait event.
+        /// </summary>
         public void setCancelWaitEvent()
         {
             m_pCancelWait.Set();
         }
 
+        /// <summary>
+        /// Reset the cancel wait event.
+        /// </summary>
         public void resetCancelWaitEvent()
         {
             m_pCancelWait.Reset();
         }
 
+        /// <summary>
+        /// Returns the listener instance.
+        /// </summary>
         unsafe public DShowLib.GrabberListener* getListener()
         {
             return (DShowLib.GrabberListener*)m_pListener;
@@ -59,6 +81,9 @@ namespace BRARERIX.Imaging
         private ManualResetEvent m_pCancelWait;
 
         #region Callbacks
+        /// <summary>
+        /// Function called when the capture device is lost.
+        /// </summary>
         public void DeviceLost() 
         {
             m_pParent.cleanup_prepared_stuff();
@@ -74,6 +99,9 @@ namespace BRARERIX.Imaging
             }
         }
 
+        /// <summary>
+        /// Function called when a frame has been captured.
+        /// </summary>
         public void ImageAvailable(int index, int frmNumber)
         {
             if ((m_pParent.ImageAvailableExecutionMode != EventExecutionMode.MultiThreaded) && m_pParent.Created)
@@ -98,6 +126,9 @@ namespace BRARERIX.Imaging
             }
         }
 
+        /// <summary>
+        /// Function called when one of the overlay bitmaps has been updated.
+        /// </summary>
         public void OverlayUpdate(int pos, double sampleStartTime, double sampleEndTime)
         {
             m_pParent.InvokeOverlayUpdate(pos, sampleStartTime, sampleEndTime);
@@ -122,6 +153,11 @@ namespace BRARERIX.Imaging
             }
         }
 
+        /// <summary>
+        /// Wait for the given wait handle or cancel.
+        /// </summary>
+        /// <param name="AsyncWaitHandle">Handle to wait for.</param>        
+        /// <returns>1 if the wait handle was signaled, else 0 if the wait was canceled.</returns>
         private int WaitOrCancel(WaitHandle AsyncWaitHandle)
         {
             WaitHandle[] handles = new WaitHandle[2];
@@ -135,19 +171,32 @@ namespace BRARERIX.Imaging
         unsafe private ListenerFwd* m_pListener;
 
         #region IDisposable Member
+        /// <summary>
+        /// Implementation of the IDisposable interface. This function clears up
+        /// everything that is up to the developer to clear up manually.
+        /// </summary>
+        /// <param name="disposing">True if called by user code, 
+        /// false if called by the garbage collector.</param>
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]bool disposing)
         {
             if (disposing)
             {
+                // Free any other managed objects here.
                 This_dtor();
             }
             else
             {
+                // Free any unmanaged objects here.
                 This_free();
             }
         }
 
+        /// <summary>
+        /// Implementation of the IDisposable interface. This function
+        /// calls perform_dispose() if called by user code (disposing=true)
+        /// else by the garbage collector (disposing=false).
+        /// </summary>
         public void Dispose()
         {
             Dispose(true);

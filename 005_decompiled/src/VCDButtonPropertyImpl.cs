@@ -5,13 +5,6 @@ namespace BRARERIX.Imaging
 	partial class VCDButtonPropertyImpl : VCDPropertyInterfaceImpl, VCDButtonProperty
 	{
         #region VCDButtonProperty Members
-        unsafe protected ButtonInterfaceHandle* m_ppItf;
-
-        unsafe protected ButtonInterfaceHandle* get_()
-        {
-            return (ButtonInterfaceHandle*)m_ppItf;
-        }
-
         private void This_dtor()
         {
             This_free();
@@ -28,37 +21,5 @@ namespace BRARERIX.Imaging
             m_ppItf = null;
         }
         #endregion VCDButtonProperty Members
-
-
-
-
-        #region IDisposable Member
-        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]bool disposing)
-        {
-            if (disposing)
-            {
-                try
-                {
-                    This_dtor();
-                }
-                finally
-                {
-                    base.Dispose(true);
-                }
-            }
-            else
-            {
-                try
-                {
-                    This_dtor();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
-            }
-        }
-        #endregion IDisposable Member
 	}
 }

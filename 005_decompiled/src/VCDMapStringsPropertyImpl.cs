@@ -5,13 +5,6 @@ namespace BRARERIX.Imaging
 	partial class VCDMapStringsPropertyImpl : VCDRangePropertyImpl, VCDMapStringsProperty
 	{
         #region VCDMapStringsProperty Members
-        unsafe protected MapStringsInterfaceHandle* m_ppItf;
-
-        unsafe protected MapStringsInterfaceHandle* get_()
-        {
-            return (MapStringsInterfaceHandle*)m_ppItf;
-        }
-
         private void This_dtor()
         {
             This_free();
@@ -28,37 +21,5 @@ namespace BRARERIX.Imaging
             m_ppItf = null;
         }
         #endregion VCDMapStringsProperty Members
-
-
-
-
-        #region IDisposable Member
-        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]bool disposing)
-        {
-            if (disposing)
-            {
-                try
-                {
-                    This_dtor();
-                }
-                finally
-                {
-                    base.Dispose(true);
-                }
-            }
-            else
-            {
-                try
-                {
-                    This_dtor();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
-            }
-        }
-        #endregion IDisposable Member
 	}
 }

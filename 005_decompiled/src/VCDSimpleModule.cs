@@ -2,8 +2,19 @@ using System;
 using BRARERIX.Imaging.VCDHelpers;
 namespace BRARERIX.Imaging.VCDHelpers
 {
+	/// <summary>
+	/// Provides simple access 
+	/// </summary>
 	public class VCDSimpleModule
 	{
+        /// <summary>
+        /// Helper function that sets the property settings of the given 'IdToResolve' and its
+        /// associated property including the RangeItf.
+        /// An exception is thrown, if an invalid 'IdToResolve' is specified or the RangeItf of
+        /// the requested property is null.
+        /// </summary>
+        /// <param name="ItemId">Specifies the property to activate</param>
+        /// <param name="props">VCDPropertyItems class veing created with all needed directshow interfaces.</param>
         public static VCDRangeProperty fetchCheckedRangeItf(string ItemId, VCDPropertyItems props)
         {
             if (null == ItemId)
@@ -12,6 +23,14 @@ namespace BRARERIX.Imaging.VCDHelpers
             System.Guid g = new System.Guid(ItemId);
             return fetchCheckedRangeItf(g, props);
         }
+        /// <summary>
+        /// Helper function that sets the property settings of the given 'IdToResolve' and its
+        /// associated property including the RangeItf.
+        /// An exception is thrown, if an invalid 'IdToResolve' is specified or the RangeItf of
+        /// the requested property is null.
+        /// </summary>
+        /// <param name="IdToResolve">Specifies the property to activate</param>
+        /// <param name="props">VCDPropertyItems class veing created with all needed directshow interfaces.</param>
         public static VCDRangeProperty fetchCheckedRangeItf(System.Guid IdToResolve, VCDPropertyItems props)
         {
             if (null == props)
@@ -52,6 +71,14 @@ namespace BRARERIX.Imaging.VCDHelpers
             return itf;
         }
 
+        /// <summary>
+        /// Helper function that sets the property settings of the given 'IdToResolve' and its
+        /// associated property including the SwitchItf.
+        /// An exception is thrown, if an invalid 'IdToResolve' is specified or the SwitchItf of
+        /// the requested property is null.
+        /// </summary>
+        /// <param name="ItemId">Specifies the property to resolve.</param>
+        /// <param name="props">The property items to search.</param>
         public static VCDSwitchProperty fetchCheckedAutoItf(string ItemId, VCDPropertyItems props)
         {
             if (null == ItemId)
@@ -60,6 +87,14 @@ namespace BRARERIX.Imaging.VCDHelpers
             System.Guid g = new System.Guid(ItemId);
             return fetchCheckedAutoItf(g, props);
         }
+        /// <summary>
+        /// Helper function that sets the property settings of the given 'IdToResolve' and its
+        /// associated property including the SwitchItf.
+        /// An exception is thrown, if an invalid 'IdToResolve' is specified or the SwitchItf of
+        /// the requested property is null.
+        /// </summary>
+        /// <param name="IdToResolve">Specifies the property to resolve.</param>
+        /// <param name="props">The property items to search.</param>
         public static VCDSwitchProperty fetchCheckedAutoItf(System.Guid IdToResolve, VCDPropertyItems props)
         {
             if (null == props)
@@ -110,6 +145,14 @@ namespace BRARERIX.Imaging.VCDHelpers
             return itf;
         }
 
+        /// <summary>
+        /// Helper function that sets the property settings of the given 'IdToResolve' and its
+        /// associated property including the ButtonItf.
+        /// An exception is thrown, if an invalid 'IdToResolve' is specified or the ButtonItf of
+        /// the requested property is null.
+        /// </summary>
+        /// <param name="ItemId">id</param>
+        /// <param name="props">The property items to search.</param>
         public static VCDButtonProperty fetchCheckedOnePushItf(string ItemId, VCDPropertyItems props)
         {
             if (null == ItemId)
@@ -118,6 +161,14 @@ namespace BRARERIX.Imaging.VCDHelpers
             System.Guid g = new System.Guid(ItemId);
             return fetchCheckedOnePushItf(g, props);
         }
+        /// <summary>
+        /// Helper function that sets the property settings of the given 'IdToResolve' and its
+        /// associated property including the ButtonItf.
+        /// An exception is thrown, if an invalid 'IdToResolve' is specified or the ButtonItf of
+        /// the requested property is null.
+        /// </summary>
+        /// <param name="IdToResolve">id</param>
+        /// <param name="props">The property items to search.</param>
         public static VCDButtonProperty fetchCheckedOnePushItf(System.Guid IdToResolve, VCDPropertyItems props)
         {
             if (null == props)

@@ -242,7 +242,7 @@ namespace BRARERIX.Imaging
         #region DeviceState
 
         [RefreshProperties(RefreshProperties.All)]
-        [Editor(typeof(UIEditor.ICNetControl_UIEditor), typeof(UITypeEditor))]
+        [Editor(typeof(ICNetControl_UIEditor), typeof(UITypeEditor))]
         [Category("Device")]
         [Browsable(true)]
         [DefaultValue("")]
@@ -1464,6 +1464,7 @@ namespace BRARERIX.Imaging
         [Browsable(true)]
         public Point LiveDisplayPosition
         {
+            get { return GrabberFunctions.gGetLiveDisplayPosition(get_grabber()); }
             set
             {
                 GrabberFunctions.gSetLiveDisplayPosition(get_grabber(), value.X, value.Y);
@@ -1601,7 +1602,7 @@ namespace BRARERIX.Imaging
 
                 Guid subty = ft.Subtype;
                 ICImagingControlColorformats ret = ColorSpaceUtilities.ColorformatFromMediaSubType(subty);
-                if (ret == ICImagingControlColorformats.ICUnknown)
+                if (ret == ICImagingControlColorformats.IncompatibleColorformat)
                 {
                     throw (ICException.create(ICException.ErrorCodes.OptionNotAvailable));
                 }
@@ -1961,7 +1962,7 @@ namespace BRARERIX.Imaging
 
                 m_pFHSStub = null;
                 m_pBaseSinkPtr = value;
-                if (value != null && value.SinkType == SinkTypes.User)
+                if (value != null && value.SinkType == BaseSinkTypes.FrameHandlerSink)
                 {
                     m_pFHSStub = value as FrameHandlerSink;
                 }
@@ -2060,7 +2061,7 @@ namespace BRARERIX.Imaging
                     e = new ImageAvailableEventArgs((int)index, _with1[(int)index], frmNumber);
                 }
 
-                if (ImageAvailableExecutionMode == EventExecutionMode.Immediate)
+                if (ImageAvailableExecutionMode == EventExecutionMode.MultiThreaded)
                 {
                     this.raise_ImageAvailable(this, e);
                 }

@@ -191,6 +191,9 @@ namespace BRARERIX.Imaging
 
     internal delegate void OverlayUpdateDelegate(int pos, double sampleStartTime, double sampleEndTime);
 
+    /// <summary>
+    /// VCDAbsoluteValueProperty presenting an absolute value property
+    /// </summary>
     public interface VCDAbsoluteValueProperty : VCDPropertyInterface
     {
         double Value
@@ -225,95 +228,26 @@ namespace BRARERIX.Imaging
         }
     }
 
+    /// <summary>
+    /// VCDButtonProperty
+    /// </summary>
     public interface VCDButtonProperty : VCDPropertyInterface
     {
+        /// <summary>
+        /// Perform a button press.
+        /// </summary>
         void Push();
     }
 
-    public static class VCDGUIDs
+    public static partial class VCDGUIDs
     {
-        public static readonly Guid VCDInterface_Range;
-        public static readonly Guid VCDInterface_Switch;
-        public static readonly Guid VCDInterface_Button;
-        public static readonly Guid VCDInterface_MapStrings;
-        public static readonly Guid VCDInterface_AbsoluteValue;
-        public static readonly Guid VCDElement_Value;
-        public static readonly Guid VCDElement_Auto;
-        public static readonly Guid VCDElement_OnePush;
-        public static readonly Guid VCDElement_AutoMaxValueAuto;
-        public static readonly Guid VCDElement_AutoMaxValue;
         public static readonly Guid VCDElement_AutoMinValue;
-        public static readonly Guid VCDElement_AutoReference;
-        public static readonly Guid VCDElement_OnePushRunning;
-        public static readonly Guid VCDID_Brightness;
-        public static readonly Guid VCDID_Contrast;
-        public static readonly Guid VCDID_Hue;
-        public static readonly Guid VCDID_Saturation;
-        public static readonly Guid VCDID_Sharpness;
-        public static readonly Guid VCDID_Gamma;
-        public static readonly Guid VCDID_ColorEnable;
-        public static readonly Guid VCDID_WhiteBalance;
-        public static readonly Guid VCDID_BacklightCompensation;
-        public static readonly Guid VCDID_Gain;
-        public static readonly Guid VCDID_Pan;
-        public static readonly Guid VCDID_Tilt;
-        public static readonly Guid VCDID_Roll;
-        public static readonly Guid VCDID_Zoom;
-        public static readonly Guid VCDID_Exposure;
-        public static readonly Guid VCDID_Iris;
-        public static readonly Guid VCDID_Focus;
-        public static readonly Guid VCDID_TriggerMode;
-        public static readonly Guid VCDID_VCRCompatibilityMode;
-        public static readonly Guid VCDID_SignalDetected;
-        public static readonly Guid VCDID_TestPattern;
         public static readonly Guid VCDID_Binning;
-        public static readonly Guid VCDID_Denoise;
-        public static readonly Guid VCDID_Highlightreduction;
-        public static readonly Guid VCDID_IRCutFilter;
-        public static readonly Guid VCDID_ColorEnhancement;
         public static readonly Guid VCDID_FlipHorizontal;
         public static readonly Guid VCDID_FlipVertical;
         public static readonly Guid VCDID_IMX236WDRMode;
         public static readonly Guid VCDID_PolarizationVisualizationMode;
 
-        public static readonly Guid VCDElement_WhiteBalanceMode;
-        public static readonly Guid VCDElement_Auto_Preset;
-        public static readonly Guid VCDElement_Auto_TemperaturePreset;
-        public static readonly Guid VCDElement_Temperature;
-        public static readonly Guid VCDElement_WhiteBalanceRed;
-        public static readonly Guid VCDElement_WhiteBalanceGreen;
-        public static readonly Guid VCDElement_WhiteBalanceBlue;
-        [Obsolete]
-        public static readonly Guid VCDElement_WhiteBalanceCY;
-        [Obsolete]
-        public static readonly Guid VCDElement_WhiteBalanceMG;
-
-
-        public static readonly Guid VCDID_PartialScanOffset;
-        public static readonly Guid VCDElement_PartialScanOffsetX;
-        public static readonly Guid VCDElement_PartialScanOffsetY;
-        public static readonly Guid VCDElement_PartialScanAutoCenter;
-
-        public static readonly Guid VCDID_GPIO;
-        public static readonly Guid VCDElement_GPIOIn;
-        public static readonly Guid VCDElement_GPIOOut;
-        public static readonly Guid VCDElement_GPIOWrite;
-        public static readonly Guid VCDElement_GPIORead;
-
-        public static readonly Guid VCDID_Strobe;
-        public static readonly Guid VCDElement_StrobePolarity;
-        public static readonly Guid VCDElement_StrobeDuration;
-        public static readonly Guid VCDElement_StrobeDelay;
-
-        public static readonly Guid VCDElement_StrobeMode;
-
-        public static readonly Guid VCDElement_TriggerPolarity;
-        public static readonly Guid VCDElement_TriggerMode;
-
-        public static readonly Guid VCDElement_SoftwareTrigger;
-        public static readonly Guid VCDElement_TriggerDelay;
-
-        public static readonly Guid VCDElement_TriggerOperation;
         public static readonly Guid VCDElement_TriggerMaskTime;
         public static readonly Guid VCDElement_TriggerDebounceTime;
         public static readonly Guid VCDElement_TriggerNoiseSuppressionTime;
@@ -323,17 +257,6 @@ namespace BRARERIX.Imaging
         public static readonly Guid VCDElement_Trigger_Overlap;
 
         public static readonly Guid VCDElement_Trigger_IMXLowLatencyMode;
-
-        public static readonly Guid VCDElement_AutoRoiEnable;
-        public static readonly Guid VCDElement_AutoRoiLeft;
-        public static readonly Guid VCDElement_AutoRoiTop;
-        public static readonly Guid VCDElement_AutoRoiRight;
-        public static readonly Guid VCDElement_AutoRoiBottom;
-        public static readonly Guid VCDElement_AutoRoiLeftRelative;
-        public static readonly Guid VCDElement_AutoRoiTopRelative;
-        public static readonly Guid VCDElement_AutoRoiWidthRelative;
-        public static readonly Guid VCDElement_AutoRoiHeightRelative;
-
 
         public static readonly Guid VCDID_PropertySets;
         public static readonly Guid VCDElement_PropertySetSelector;
@@ -350,7 +273,6 @@ namespace BRARERIX.Imaging
         public static readonly Guid VCDElement_Startup_CurrentState;
         public static readonly Guid VCDElement_Startup_FactoryDefault;
         public static readonly Guid VCDElement_Startup_Status;
-
 
         public static readonly Guid VCDID_Shutter;
         public static readonly Guid VCDID_ImageStabilization;
@@ -382,52 +304,25 @@ namespace BRARERIX.Imaging
 
         public static readonly Guid VCDID_AutoFunctionsROI;
         public static readonly Guid VCDElement_AutoFunctionsROI_Preset;
-
-        [Obsolete]
-        public static readonly Guid VCDElement_ResetValue;
-        [Obsolete]
-        public static readonly Guid VCDID_MultiSlope;
-        [Obsolete]
-        public static readonly Guid VCDElement_MultiSlope_SlopeValue0;
-        [Obsolete]
-        public static readonly Guid VCDElement_MultiSlope_ResetValue0;
-        [Obsolete]
-        public static readonly Guid VCDElement_MultiSlope_SlopeValue1;
-        [Obsolete]
-        public static readonly Guid VCDElement_MultiSlope_ResetValue1;
-        [Obsolete]
-        public static readonly Guid VCDElement_MultiSlope_SlopeValue2;
-        [Obsolete]
-        public static readonly Guid VCDElement_MultiSlope_ResetValue2;
-        [Obsolete]
-        public static readonly Guid VCDElement_MultiSlope_SlopeValue3;
-        [Obsolete]
-        public static readonly Guid VCDElement_MultiSlope_ResetValue3;
-        [Obsolete]
-        public static readonly Guid VCDElement_MultiSlope_SlopeValue4;
-        [Obsolete]
-        public static readonly Guid VCDElement_MultiSlope_ResetValue4;
-        [Obsolete]
-        public static readonly Guid VCDElement_MultiSlope_SlopeValue5;
-        [Obsolete]
-        public static readonly Guid VCDElement_MultiSlope_ResetValue5;
-        [Obsolete]
-        public static readonly Guid VCDElement_MultiSlope_SlopeValue6;
-        [Obsolete]
-        public static readonly Guid VCDElement_MultiSlope_ResetValue6;
-        [Obsolete]
-        public static readonly Guid VCDElement_MultiSlope_SlopeValue7;
-        [Obsolete]
-        public static readonly Guid VCDElement_MultiSlope_ResetValue7;
     }
 
+    /// <summary>
+    /// <para>VCDMapStringsProperty provides strings and access to a property value.</para>
+    /// <para>The "string" is the value index of the near string at the index position.</para>
+    /// </summary>
     public interface VCDMapStringsProperty : VCDRangeProperty
     {
+        /// <summary>
+        /// Returns the strings list 
+        /// </summary>
         string[] Strings
         {
             get;
         }
 
+        /// <summary>
+        /// Gets and sets the current value according to a Strings array entry
+        /// </summary>
         string String
         {
             get;
@@ -435,6 +330,10 @@ namespace BRARERIX.Imaging
         }
     }
 
+    /// <summary>
+    /// Device property interface descriptions can be retrieved from VCDPropertyItems objects.
+    /// <para>Use VCDPropertyItems.Find to get a valid interface object.</para>
+    /// </summary>
     public interface VCDPropertyInterface : IDisposable
     {
         [Obsolete("Use InterfaceGUID")]
@@ -465,40 +364,70 @@ namespace BRARERIX.Imaging
             get;
         }
 
+        /// <summary>
+        /// <para>If your application has changed a Property value, call this function if 
+        /// you want to check the property state in the driver.</para>
+        /// <para>Must be used rarely, normally not neccessary. </para>
+        /// </summary>
+        /// <exclude/>
         void Update();
     }
 
+    /// <summary>
+    /// Interface of properties with integer value within a defined range.
+    /// </summary>
     public interface VCDRangeProperty : VCDPropertyInterface
     {
+        /// <summary>
+        /// value of property
+        /// </summary>
         int Value
         {
             get;
             set;
         }
 
+        /// <summary>
+        /// minimum of range
+        /// </summary>
         int RangeMin
         {
             get;
         }
 
+        /// <summary>
+        /// maximum of range
+        /// </summary>
         int RangeMax
         {
             get;
         }
 
+        /// <summary>
+        /// default value
+        /// </summary>
         int Default
         {
             get;
         }
 
+        /// <summary>
+        /// Delta for increasing/ decreasing the property value.
+        /// </summary>
         int Delta
         {
             get;
         }
     }
 
+    /// <summary>
+    /// Interface of properties with switch values.
+    /// </summary>
     public interface VCDSwitchProperty : VCDPropertyInterface
     {
+        /// <summary>
+        /// switch (true or false)
+        /// </summary>
         bool Switch
         {
             [return: MarshalAs(UnmanagedType.U1)]

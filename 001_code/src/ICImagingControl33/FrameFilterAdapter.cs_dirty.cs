@@ -185,6 +185,7 @@ namespace BRARERIX.Imaging
             return (BRARERIX.Imaging.FrameFilterImpl)gcHandle.Target;
         }
 
+#if LEGACY_V33
         internal static void findFiltersInAssembly(Assembly assembly, ArrayList filterList)
         {
             try
@@ -204,6 +205,7 @@ namespace BRARERIX.Imaging
                 Debug.WriteLine("findFiltersInAssembly(): Unable to load assembly");
             }
         }
+#endif
 
         [SecurityCritical]
         [DebuggerStepThrough]
@@ -301,6 +303,7 @@ namespace BRARERIX.Imaging
             return AppDomain.CurrentDomain.BaseDirectory;
         }
 
+#if LEGACY_V33
         internal static string getRelativeSearchPath()
         {
             string relSearchPath = AppDomain.CurrentDomain.RelativeSearchPath;
@@ -313,6 +316,7 @@ namespace BRARERIX.Imaging
                 return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, relSearchPath);
             }
         }
+#endif
 
         [SecuritySafeCritical]
         internal unsafe static Guid toManagedGuid(_GUID* guid)

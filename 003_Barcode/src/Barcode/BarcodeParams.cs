@@ -123,10 +123,19 @@ namespace BRARERIX.Imaging.Barcode
 
         public virtual void ReadXml(XmlReader reader)
         {
+            // <BarcodeParams>: the element that wraps this object, the reader stands on it
+            bool isEmpty = reader.IsEmptyElement;
+            reader.ReadStartElement();
+            if (isEmpty)
+            {
+                return;
+            }
+
             // <GlobalParameters>
+            isEmpty = reader.IsEmptyElement;
             reader.ReadStartElement();
 
-            if (reader.IsStartElement())
+            if (!isEmpty && reader.IsStartElement())
             {
                 do
                 {
@@ -144,9 +153,13 @@ namespace BRARERIX.Imaging.Barcode
                 while (reader.IsStartElement());
             }
             // </GlobalParameters>
-            reader.ReadEndElement();
+            if (!isEmpty)
+            {
+                reader.ReadEndElement();
+            }
 
             // <SpecificParameters>
+            isEmpty = reader.IsEmptyElement;
             reader.ReadStartElement();
 
             string formatStr;
@@ -156,37 +169,27 @@ namespace BRARERIX.Imaging.Barcode
             string valueStr2;
             int value2;
 
-            if (reader.IsStartElement())
+            if (!isEmpty && reader.IsStartElement())
             {
                 do
                 {
+                    formatStr = reader.LocalName;
+                    format = (BarcodeFormat)Enum.Parse(typeof(BarcodeFormat), formatStr);
+
                     reader.ReadStartElement();
 
                     if (reader.IsStartElement())
                     {
                         do
                         {
-                            formatStr = reader.LocalName;
-                            format = (BarcodeFormat)Enum.Parse(typeof(BarcodeFormat), formatStr);
-
                             reader.ReadStartElement();
-
-                            if (reader.IsStartElement())
+                            valueStr2 = reader.ReadString();
+                            paramStr2 = reader.LocalName;
+                            param2 = (BarcodeParam)Enum.Parse(typeof(BarcodeParam), paramStr2);
+                            value2 = Convert.ToInt32(valueStr2);
+                            if (value2 >= 0)
                             {
-                                do
-                                {
-                                    reader.ReadStartElement();
-                                    valueStr2 = reader.ReadString();
-                                    paramStr2 = reader.LocalName;
-                                    param2 = (BarcodeParam)Enum.Parse(typeof(BarcodeParam), paramStr2);
-                                    value2 = Convert.ToInt32(valueStr2);
-                                    if (value2 >= 0)
-                                    {
-                                        SetSpecificParameter(param2, format, value2);
-                                    }
-                                    reader.ReadEndElement();
-                                }
-                                while (reader.IsStartElement());
+                                SetSpecificParameter(param2, format, value2);
                             }
                             reader.ReadEndElement();
                         }
@@ -197,6 +200,12 @@ namespace BRARERIX.Imaging.Barcode
                 while (reader.IsStartElement());
             }
             // </SpecificParameters>
+            if (!isEmpty)
+            {
+                reader.ReadEndElement();
+            }
+
+            // </BarcodeParams>
             reader.ReadEndElement();
         }
 

@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using System.Security;
 using System.Timers;
 using System.Windows.Forms;
+using DllImportAttribute = IgnoredDllImportAttribute;
     
 internal partial class Module1
 {
@@ -33,7 +34,7 @@ internal partial class Module1
     [FixedAddressValueType]
     internal static int ProcessId;
     [FixedAddressValueType]
-    internal unsafe static void* Handle;
+    internal unsafe static long Handle;
 
     [DllImport("KERNEL32.dll", EntryPoint = "DecodePointer")]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]

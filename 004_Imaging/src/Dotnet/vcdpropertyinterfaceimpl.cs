@@ -3,89 +3,8 @@ using System.Runtime.InteropServices;
 
 namespace BRARERIX.Imaging
 {
-	internal unsafe partial class VCDPropertyInterfaceImpl : VCDPropertyInterface
+	internal unsafe partial class VCDRangePropertyImpl : VCDPropertyInterfaceImpl, VCDRangeProperty
 	{
-		public static unsafe Exception createGetException() 
-		{  
-			return ICException.create( ICException.ErrorCodes.VCDPropertyGetFailed );  
-		}
-
-		public static unsafe Exception createSetException() 
-		{  
-			return ICException.create( ICException.ErrorCodes.VCDPropertySetFailed );  
-		}
-
-		public static unsafe Exception createGeneralException() 
-		{  
-			return ICException.create( ICException.ErrorCodes.VCDPropertyGetFailed );  
-		}
-
-		public virtual string InterfaceID
-		{
-			get { return Util.GUIDStringFromSystemGuid(InterfaceGUID); }
-		}
-
-		public virtual VCDPropertyElement Parent
-		{
-			get{ return m_pParent; }
-		}
-
-		private unsafe void _Finalize()
-		{
-			PropertyElementNative* element = m_ppElement;
-			if (element != null)
-			{
-				Module1.tv(element);
-				Module1.delete((void*)element);
-			}
-			m_ppElement = null;
-		}
-
-		private unsafe void _Uninitialize()
-		{
-			PropertyElementNative* element = m_ppElement;
-			if (element != null)
-			{
-				Module1.tv(element);
-				Module1.delete((void*)element);
-			}
-			m_ppElement = null;
-		}
-
-		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
-		{
-			if (!disposing)
-			{
-				_Uninitialize();
-			}
-			else
-			{
-				_Finalize();
-			}
-		}
-
-		public void Dispose()
-		{
-			Dispose(true);
-			GC.SuppressFinalize(this);
-		}
-
-		#region Member variables
-		unsafe PropertyElementNative* m_ppElement;
-
-		VCDPropertyElement m_pParent;
-		#endregion
-	}
-}
-
-namespace BRARERIX.Imaging
-{
-	internal unsafe class VCDRangePropertyImpl : VCDPropertyInterfaceImpl, VCDRangeProperty
-	{
-		protected unsafe RangePropertyNative* get_()
-		{  return RangeHandle;  }
-
 		private unsafe void _Finalize()
 		{
 			RangePropertyNative* itf = RangeHandle;
@@ -106,33 +25,6 @@ namespace BRARERIX.Imaging
 				Module1.delete((void*)itf);
 			}
 			RangeHandle = null;
-		}
-
-		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
-		{
-			if (!disposing)
-			{
-				try
-				{
-					_Uninitialize();
-				}
-				finally
-				{
-					base.Dispose(false);
-				}
-			}
-			else
-			{
-        try
-				{
-					_Finalize();
-				}
-				finally
-				{
-          base.Dispose(true);
-				}
-			}
 		}
 
 		#region Data members
@@ -143,11 +35,8 @@ namespace BRARERIX.Imaging
 
 namespace BRARERIX.Imaging
 {
-	internal unsafe class VCDSwitchPropertyImpl : VCDPropertyInterfaceImpl, VCDSwitchProperty
+	internal unsafe partial class VCDSwitchPropertyImpl : VCDPropertyInterfaceImpl, VCDSwitchProperty
 	{
-		protected unsafe SwitchPropertyNative* get_()
-		{  return SwitchHandle;  }
-
 		private unsafe void _Finalize()
 		{
 			SwitchPropertyNative* itf = SwitchHandle;
@@ -168,33 +57,6 @@ namespace BRARERIX.Imaging
 				Module1.delete((void*)itf);
 			}
 			SwitchHandle = null;
-		}
-
-		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
-		{
-			if (!disposing)
-			{
-				try
-				{
-					_Uninitialize();
-				}
-				finally
-				{
-					base.Dispose(false);
-				}
-			}
-			else
-			{
-        try
-				{
-					_Finalize();
-				}
-				finally
-				{
-          base.Dispose(true);
-				}
-			}
 		}
 
 		#region data members
@@ -205,11 +67,8 @@ namespace BRARERIX.Imaging
 
 namespace BRARERIX.Imaging
 {
-	internal unsafe class VCDButtonPropertyImpl : VCDPropertyInterfaceImpl, VCDButtonProperty
+	internal unsafe partial class VCDButtonPropertyImpl : VCDPropertyInterfaceImpl, VCDButtonProperty
 	{
-		protected unsafe ButtonPropertyNative* get_()
-		{  return ButtonHandle;  }
-
 		private unsafe void _Finalize()
 		{
 			ButtonPropertyNative* itf = ButtonHandle;
@@ -230,33 +89,6 @@ namespace BRARERIX.Imaging
 				Module1.delete((void*)itf);
 			}
 			ButtonHandle = null;
-		}
-
-		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
-		{
-			if (!disposing)
-			{
-				try
-				{
-					_Uninitialize();
-				}
-				finally
-				{
-					base.Dispose(false);
-				}
-			}
-			else
-			{
-        try
-				{
-					_Finalize();
-				}
-				finally
-				{
-          base.Dispose(true);
-				}
-			}
 		}
 
 		#region data members
@@ -267,11 +99,8 @@ namespace BRARERIX.Imaging
 
 namespace BRARERIX.Imaging
 {
-	internal unsafe class VCDMapStringsPropertyImpl : VCDRangePropertyImpl, VCDMapStringsProperty
+	internal unsafe partial class VCDMapStringsPropertyImpl : VCDRangePropertyImpl, VCDMapStringsProperty
 	{
-		protected unsafe MapStringsPropertyNative* get_()
-		{  return MapStringsHandle;  }
-
 		private unsafe void _Finalize()
 		{
 			MapStringsPropertyNative* itf = MapStringsHandle;
@@ -292,33 +121,6 @@ namespace BRARERIX.Imaging
 				Module1.delete((void*)itf);
 			}
 			MapStringsHandle = null;
-		}
-
-		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
-		{
-			if (!disposing)
-			{
-				try
-				{
-					_Uninitialize();
-				}
-				finally
-				{
-					base.Dispose(false);
-				}
-			}
-			else
-			{
-        try
-				{
-					_Finalize();
-				}
-				finally
-				{
-          base.Dispose(true);
-				}
-			}
 		}
 
 		#region data members
@@ -329,11 +131,8 @@ namespace BRARERIX.Imaging
 
 namespace BRARERIX.Imaging
 {
-	internal unsafe class VCDAbsoluteValuePropertyImpl : VCDPropertyInterfaceImpl, VCDAbsoluteValueProperty
+	internal unsafe partial class VCDAbsoluteValuePropertyImpl : VCDPropertyInterfaceImpl, VCDAbsoluteValueProperty
 	{
-		protected unsafe AbsoluteValuePropertyNative* get_()
-		{  return AbsoluteValueHandle;  }
-
 		private unsafe void _Finalize()
 		{
 			AbsoluteValuePropertyNative* itf = AbsoluteValueHandle;
@@ -354,33 +153,6 @@ namespace BRARERIX.Imaging
 				Module1.delete((void*)itf);
 			}
 			AbsoluteValueHandle = null;
-		}
-
-		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
-		{
-			if (!disposing)
-			{
-				try
-				{
-					_Uninitialize();
-				}
-				finally
-				{
-					base.Dispose(false);
-				}
-			}
-			else
-			{
-        try
-				{
-					_Finalize();
-				}
-				finally
-				{
-          base.Dispose(true);
-				}
-			}
 		}
 
 		#region data members

@@ -8,22 +8,11 @@ namespace BRARERIX.Imaging
     /// </summary>
     public partial class AviCompressor : IDisposable
     {
+#if LEGACY_V32
         internal unsafe NativeAviCompressor* m_ppObjRef;
-
-        /// <summary>
-        /// Converts the codec to its name.
-        /// </summary>
-        /// <param name="dev">AviCompressor object.</param>
-        /// <returns>Name of the codec.</returns>
-        public static implicit operator string(AviCompressor dev)
-        {
-            return dev.Name;
-        }
-
-        internal unsafe _GUID* m_pUncompressedID;
-        internal string m_pUncompressedName;
-
+#endif
         #region IDisposable Support
+#if LEGACY_V32
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose(bool disposing)
         {
@@ -56,17 +45,7 @@ namespace BRARERIX.Imaging
             m_pUncompressedID = null;
 
         }
-
-        public override string ToString()
-        {
-            return Name;
-        }
-
-        public void Dispose()
-        {
-            Dispose(true);
-            GC.SuppressFinalize(this);
-        }
+#endif
         #endregion
     }
 }

@@ -8,6 +8,7 @@ namespace BRARERIX.Imaging
     /// </summary>
     public partial class MediaStreamContainer : System.IDisposable
     {
+#if LEGACY_V32
         /// <summary>
         /// Standard container types.
         /// </summary>
@@ -23,8 +24,10 @@ namespace BRARERIX.Imaging
         {
             return m_ppContainer;
         }
+#endif
 
         #region IDisposable Support
+#if LEGACY_V32
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose(bool disposing)
         {
@@ -59,19 +62,9 @@ namespace BRARERIX.Imaging
             }
             m_ppContainer = null;
         }
-
-        public void Dispose()
-        {
-            Dispose(true);
-            System.GC.SuppressFinalize(this);
-        }
+#endif
         #endregion IDisposable Support
-
-        public override string ToString()
-        {
-            return Name;
-        }
-
+#if LEGACY_V32
         public unsafe bool IsCustomCodecSupported
         {
             get
@@ -79,6 +72,7 @@ namespace BRARERIX.Imaging
                 return BRARERIX.Imaging.Module1.agk(BRARERIX.Imaging.Module1.afx(m_ppContainer));
             }
         }
+#endif
 
     }
 
@@ -87,14 +81,8 @@ namespace BRARERIX.Imaging
     /// </summary>
     public partial class MediaStreamSink : BaseSink
     {
+#if LEGACY_V32
         unsafe NativeCell16B* m_ppSink;
-        unsafe DShowLib.MediaStreamSink.tCreateData* m_pCreateData;
-        FrameFilters m_pFrameFilters;
-        MediaStreamContainer m_pContainer;
-        AviCompressor m_pCodec;
-        string m_pFilename;
-        bool m_bFrameTimeCorrection;
-
         /// <summary>
         /// Constructor for MediaStreamSink, using an AVI container.
         /// </summary>
@@ -185,8 +173,10 @@ namespace BRARERIX.Imaging
                     BRARERIX.Imaging.Module1.delete(__hold__);
             }
         }
+#endif
 
         #region IDisposable Support
+#if LEGACY_V32
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected override void Dispose(bool disposing)
         {
@@ -236,20 +226,11 @@ namespace BRARERIX.Imaging
             }
             m_ppSink = null;
         }
+#endif
 
         #endregion IDisposable Support
 
-        /// <summary>
-        /// Returns the type of this sink.
-        /// </summary>
-        public override BaseSinkTypes SinkType
-        {
-            get
-            {
-                return BaseSinkTypes.BASESINKTYPE_MEDIASTREAMSINK;
-            }
-        }
-
+#if LEGACY_V32
         /// <summary>
         /// Name of the file the media stream is written to.
         /// </summary>
@@ -323,23 +304,6 @@ namespace BRARERIX.Imaging
                 m_bFrameTimeCorrection = value;
             }
         }
-
-        /// <summary>
-        /// Returns FrameFilters, containing all frame filters of this sink.
-        /// </summary>
-        public FrameFilters FrameFilters
-        {
-            get
-            {
-                return m_pFrameFilters;
-            }
-        }
-
-        internal override bool PostDetach()
-        {
-            base.PostDetach();
-            m_pFrameFilters.m_bReadOnly = false;
-            return true;
-        }
+#endif
     }
 }

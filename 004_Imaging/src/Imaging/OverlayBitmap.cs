@@ -5,8 +5,9 @@ namespace BRARERIX.Imaging
     /// <summary>
     /// This class represents an OverlayBitmap object, that can be displayed over an image.
     /// </summary>
-    public class OverlayBitmap : System.IDisposable
+    public partial class OverlayBitmap : System.IDisposable
     {
+#if LEGACY_V32
         unsafe NativeOverlayBitmap* m_ppOverlayBitmap;
 
         internal unsafe OverlayBitmap(NativeOverlayBitmap* pOverlay)
@@ -254,5 +255,6 @@ namespace BRARERIX.Imaging
         {
             return clr.R | ((((clr.G|((clr.B) << 8)) << 8)));
         }
+#endif
     }
 }

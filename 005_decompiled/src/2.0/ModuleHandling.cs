@@ -1,3 +1,4 @@
+#if LEGACY_V34
 using System;
 using System.Threading;
 using System.Runtime.CompilerServices;
@@ -75,3 +76,4 @@ namespace b
       }
    }
 }
+#endif

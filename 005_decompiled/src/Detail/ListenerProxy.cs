@@ -1,5 +1,6 @@
 using System;
 
+#if LEGACY_V34
 namespace BRARERIX.Imaging.Detail
 {
     unsafe class ListenerProxy : MarshalByRefObject, IDisposable
@@ -75,3 +76,4 @@ namespace BRARERIX.Imaging.Detail
         }
     }
 }
+#endif

@@ -659,7 +659,7 @@ internal partial class Module1
         {
             case ICException.ErrorCodes.ModeAlreadyActive:
                 return "Mode already active";
-            case ICException.ErrorCodes.ModeNotActive:
+            case ICException.ErrorCodes.NoDeviceOpen:
                 return "No device opened.\nYou cannot alter device specific behavior without opening a device.";
             case ICException.ErrorCodes.DeviceLost:
                 return "Device is lost. This may happen when the user unplugs the device from the computer.";
@@ -673,31 +673,31 @@ internal partial class Module1
                 return "Option is only available in live mode";
             case ICException.ErrorCodes.OptionNotAvailableWithoutFrameHandlerSink:
                 return "No frame handler sink set.\nCertain functionality does only work, when a FrameHandlerSink is set in the main object.";
-            case ICException.ErrorCodes.OptionNotAvailableWithLiveDisplayDefault:
+            case ICException.ErrorCodes.OptionNotAvailable_LiveDisplayDefault:
                 return "This option is not available, because LiveDisplayDefault is set.";
-            case ICException.ErrorCodes.OptionOnlyAvailableWithActiveSinkMode:
+            case ICException.ErrorCodes.NotAvailableOutsideSnapMode:
                 return "The requested operation is not available when SnapMode is false.";
-            case ICException.ErrorCodes.OptionNotAvailableWithEventExecModeInvoke:
+            case ICException.ErrorCodes.NotAvailableInImageAvailableExecutionModeInvoke:
                 return "The requested operation is not available when ICImagingControl.ImageAvailableExecutionMode is set to EventExecutionMode.Invoke.\r\nCalling SnapImage() would cause a deadlock.";
             case ICException.ErrorCodes.ObjectInvalid:
                 return "Object is invalid.";
-            case ICException.ErrorCodes.XMLObjectGetValueFailed:
+            case ICException.ErrorCodes.VCDPropertyGetFailed:
                 return "A get operation on a VCDProperty object failed.";
-            case ICException.ErrorCodes.XMLObjectSetValueFailed:
+            case ICException.ErrorCodes.VCDPropertySetFailed:
                 return "A set operation on a VCDProperty object failed.";
-            case ICException.ErrorCodes.ListenerFrameFilterNotFound:
+            case ICException.ErrorCodes.FrameFilterNotFound:
                 return "The specified frame filter could not be found.";
-            case ICException.ErrorCodes.ParameterNotAvailable:
+            case ICException.ErrorCodes.FrameFilterParamNotFound:
                 return "A parameter with this name is not available.";
-            case ICException.ErrorCodes.ParameterWrongType:
+            case ICException.ErrorCodes.FrameFilterParamIncompatibleValue:
                 return "The parameter you passed, or requested is incompatible to the parameter.";
-            case ICException.ErrorCodes.ParameterNotAvailableWhileFilterActive:
+            case ICException.ErrorCodes.FrameFilterParamInvalidState:
                 return "The filter is in a state, where you cannot use this parameter.";
-            case ICException.ErrorCodes.NoBufferAvailable:
+            case ICException.ErrorCodes.NoImageBufferAvailable:
                 return "There is no ImageBuffer available to return.";
-            case ICException.ErrorCodes.NoMediaSampleInfoAvailable:
+            case ICException.ErrorCodes.MediaSampleInfoNotAvailable:
                 return "The selected device does not provide a MediaSampleInfo.";
-            case ICException.ErrorCodes.NoMediaSampleInfoMultiFrameSetAvailable:
+            case ICException.ErrorCodes.MultiFrameSetMediaSampleInfoNotAvailable:
                 return "The selected device does not provide a MultiFrameSetMediaSampleInfo.";
             case ICException.ErrorCodes.TimeoutElapsed:
                 return "Timeout elapsed";

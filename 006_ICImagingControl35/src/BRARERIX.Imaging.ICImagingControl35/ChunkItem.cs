@@ -1,4 +1,4 @@
-namespace BRARERIX.Imaging.Util
+namespace BRARERIX.Imaging.Utilities
 {
     /// <summary>
     /// Obsolete and unused class

@@ -14,6 +14,11 @@ namespace BRARERIX.Imaging
     /// Getting data into such a frame filter is done by the frame grabber and
     /// configuration is done over the IFrameFilterControl API.
     /// </summary>
+    /// <remarks>
+    /// Base class for user defined 2D frame filters.
+    /// A filter implementation must be defined for every pixel
+    /// format returned for GetOutputTypes
+    /// </remarks>
     public abstract partial class FrameFilterImpl
     {
         #region Filter interface
@@ -30,21 +35,45 @@ namespace BRARERIX.Imaging
         /// <param name="frameTypes">List to fill</param>
         public abstract void GetSupportedInputTypes(ArrayList frameTypes);
 
+        // GetTransformOutputTypes
+        // Report supported output types for each input type
+        // This function defines what type of frames the overlay grabber will support
+        // depending 
+        // Return false if if the overlay grabber should not support this conversion type
+
         /// <summary>
         /// Fills the list with the output frame types the filter produces for the given input type.
         /// </summary>
+        /// <remarks>
+        /// For each supported input format, a list of natively supported output formats must
+        /// be added to(O) the <param name="outTypes">outTypes</param> array.
+        /// </remarks>
         /// <param name="inType">Input frame type</param>
         /// <param name="outTypes">List to fill</param>
+        /// <returns>return true if inType is supported</returns>
         [return: MarshalAs(UnmanagedType.U1)]
         public abstract bool GetTransformOutputTypes(FrameType inType, ArrayList outTypes);
 
         /// <summary>
         /// Transforms the source frame into the destination frame.
         /// </summary>
+        /// <remarks>
+        /// The callback function that processes the frames.
+        /// Transform receives a frame <param name="src"/> from the currently used grabber. This 
+        /// function then transforms the frame. 'Doubling', 'inverting' and
+        /// 'Mapping' are some examples.
+        /// How to process the transformed frame <param name="dest"/> then must be implemented 
+        /// in the callback dest handler.
+        /// </remarks>
         /// <param name="src">Source frame</param>
         /// <param name="dest">Destination frame</param>
         [return: MarshalAs(UnmanagedType.U1)]
         public abstract bool Transform(IFrame src, IFrame dest);
+
+        // get input (incoming frame) and output (outgoing frame) to initialize a filter
+        // for a specific pixel format combination
+        // this methid is called by the filter manager to configure the filter just
+        // before release
 
         /// <summary>
         /// Called when the filter is started.
@@ -62,6 +91,12 @@ namespace BRARERIX.Imaging
         {
         }
 
+        //---- Dialog Box 
+        // A frame filter needs not have a dialog box and hence a non overloaded 
+        // virtual method HasDialog() is provided. The function returns FALSE as default behavior
+        // and is not overloaded in a custom frame filter implementation if no dialog box should be
+        // supported by the filter.
+
         /// <summary>
         /// Returns whether the filter has a dialog.
         /// </summary>
@@ -70,6 +105,9 @@ namespace BRARERIX.Imaging
         {
             return false;
         }
+
+        // A custom filter can provide help to display any needed dialog box only if HasDialog()
+        // returns true. Otherwise this dialog box request will never be issued.
 
         /// <summary>
         /// Shows the dialog of the filter.
@@ -80,6 +118,9 @@ namespace BRARERIX.Imaging
         #endregion
 
         #region Processing of parameters
+        //////////////////////////////////////////////////////////////////
+        // Support for Frame Filter Parameters
+
         /// <summary>
         /// Delegate definition of getting an int parameter
         /// </summary>
@@ -123,8 +164,11 @@ namespace BRARERIX.Imaging
         /// </summary>
         public delegate void SetStringParam(string value);
 
+        // A Frame Filter can control the parameters of one or more devices
+        // but the filter has to lock them whenever parameters are modified
         internal Mutex m_pParamLock;
 
+        // Map presentation parameters by name
         internal SortedList<string, BaseParamInfo> m_Params = new SortedList<string, BaseParamInfo>();
         internal SortedList<string, DataParamInfo> m_DataParams = new SortedList<string, DataParamInfo>();
         internal System.Collections.Generic.List<BaseParamInfo> m_ParamEnum = new List<BaseParamInfo>();
@@ -213,6 +257,9 @@ namespace BRARERIX.Imaging
             }
         }
 
+        // Frame Filter Paramter Support
+        // We support directShow parameter feature on the basis of local structures to allow 
+        // the typical transform like interfaces within a frame filter instance
         internal abstract class BaseParamInfo
         {
             public string m_Name;
@@ -226,6 +273,8 @@ namespace BRARERIX.Imaging
             public abstract unsafe void set(_variant_t* var);
             public abstract unsafe void get(_variant_t* var);
         }
+
+        //! Add More Parameter
 
         /// <summary>
         /// Adds a frame filter parameter of type int
@@ -314,6 +363,10 @@ namespace BRARERIX.Imaging
         #endregion
 
         #region Synchronisation
+        //////////////////////////////////////////////////////////////////
+        // Support for Frame Filter Parameter Locking
+        // each filter can have a mutex that protects the internals            
+
         /// <summary>
         /// Blocks the parameter transfer and currently active image processing
         /// </summary>
@@ -337,6 +390,9 @@ namespace BRARERIX.Imaging
                 lck.ReleaseMutex();
             }
         }
+
+        // register a lock that synchronizes parameter transfer to a device
+        // and parameter transfer to a parameter of the frame filter
 
         /// <summary>
         /// Registers the parameter lock.

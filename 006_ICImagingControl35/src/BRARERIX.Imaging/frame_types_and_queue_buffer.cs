@@ -11,7 +11,7 @@ namespace BRARERIX.Imaging
     /// <summary>
     /// Implements the IFrame interface.
     /// </summary>
-    public class UserFrame : IFrameQueueBuffer
+    public partial class UserFrame : IFrameQueueBuffer
     {
 
         private unsafe byte* data_;

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 namespace BRARERIX.Imaging
 {
-    internal class VCDAbsoluteValuePropertyImpl : VCDPropertyInterfaceImpl, VCDAbsoluteValueProperty
+    internal partial class VCDAbsoluteValuePropertyImpl : VCDPropertyInterfaceImpl, VCDAbsoluteValueProperty
     {
         protected unsafe IVCDPtrptrVCDAbsoluteValueProperty_t* m_ppItf;
 

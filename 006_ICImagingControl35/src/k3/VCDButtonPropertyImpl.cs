@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 namespace BRARERIX.Imaging
 {
-    internal class VCDButtonPropertyImpl : VCDPropertyInterfaceImpl, VCDButtonProperty
+    internal partial class VCDButtonPropertyImpl : VCDPropertyInterfaceImpl, VCDButtonProperty
     {
         protected unsafe IVCDPtrptrVCDButtonProperty_t* m_ppItf;
 

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 namespace BRARERIX.Imaging
 {
-    internal class VCDMapStringsPropertyImpl : VCDRangePropertyImpl, VCDMapStringsProperty
+    internal partial class VCDMapStringsPropertyImpl : VCDRangePropertyImpl, VCDMapStringsProperty
     {
         protected unsafe new IVCDPtrptrVCDMapStringsProperty_t* m_ppItf;
 

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 namespace BRARERIX.Imaging
 {
-    internal class VCDRangePropertyImpl : VCDPropertyInterfaceImpl, VCDRangeProperty
+    internal partial class VCDRangePropertyImpl : VCDPropertyInterfaceImpl, VCDRangeProperty
     {
         protected unsafe IVCDPtrptrVCDRangeProperty_t* m_ppItf;
 

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 namespace BRARERIX.Imaging
 {
-    internal class VCDSwitchPropertyImpl : VCDPropertyInterfaceImpl, VCDSwitchProperty
+    internal partial class VCDSwitchPropertyImpl : VCDPropertyInterfaceImpl, VCDSwitchProperty
     {
         protected unsafe IVCDPtrptrVCDSwitchProperty_t* m_ppItf;
 

@@ -7,6 +7,7 @@ namespace BRARERIX.Imaging
 {
 	public partial class AviCompressor : IDisposable
 	{
+#if LEGACY_V33
 		internal unsafe DShowLib__AviCompressor* m_ppObjRef;
 
 		internal unsafe _GUID* m_pUncompressedID;
@@ -26,24 +27,6 @@ namespace BRARERIX.Imaging
 				return CLR_AviCompressor_PropertyPageAvailable(CLR_AviCompressor_get(ppObjRef));
 			}
 		}
-
-		public unsafe int CompressorDataSize
-		{
-			get
-			{
-				if (m_ppObjRef == null)
-				{
-					return 0;
-				}
-				return CompressorData.Length;
-			}
-		}
-
-		public static implicit operator string(AviCompressor dev)
-		{
-			return dev.Name;
-		}
-
 		private void callDispose()
 		{
 			m_pUncompressedName = null;
@@ -72,18 +55,6 @@ namespace BRARERIX.Imaging
 			}
 			CLR_AviCompressor_ShowPropertyPage(CLR_AviCompressor_get(ppObjRef), 0);
 		}
-
-		public override string ToString()
-		{
-			return Name;
-		}
-
-		[return: MarshalAs(UnmanagedType.U1)]
-		internal unsafe bool isUncompressed()
-		{
-			return m_ppObjRef == null;
-		}
-
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
@@ -94,11 +65,6 @@ namespace BRARERIX.Imaging
 			}
 			callUnsafeDispose();
 		}
-
-		public void Dispose()
-		{
-			Dispose(true);
-			GC.SuppressFinalize(this);
-		}
+#endif
 	}
 }

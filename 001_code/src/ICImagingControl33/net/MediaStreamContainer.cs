@@ -7,13 +7,16 @@ namespace BRARERIX.Imaging
 {
 	public partial class MediaStreamContainer : IDisposable
 	{
+#if LEGACY_V33
 		public enum StandardContainer
 		{
 			AviContainer = 0,
 			OGMContainer = 1,
 			MatroskaContainer = 2
 		}
+#endif
 
+#if LEGACY_V33
 		private unsafe DShowLib__MediaStreamContainer* m_ppContainer;
 
 		public unsafe bool IsCustomCodecSupported
@@ -51,12 +54,6 @@ namespace BRARERIX.Imaging
 			}
 			m_ppContainer = null;
 		}
-
-		public override string ToString()
-		{
-			return Name;
-		}
-
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
@@ -67,11 +64,6 @@ namespace BRARERIX.Imaging
 			}
 			callUnsafeDispose();
 		}
-
-		public void Dispose()
-		{
-			Dispose(true);
-			GC.SuppressFinalize(this);
-		}
+#endif
 	}
 }

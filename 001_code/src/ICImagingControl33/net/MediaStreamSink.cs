@@ -5,22 +5,10 @@ using static BRARERIX.Imaging.NativeMethods;
 
 namespace BRARERIX.Imaging
 {
-	public class MediaStreamSink : BaseSink
+	public partial class MediaStreamSink : BaseSink
 	{
+#if LEGACY_V33
 		private unsafe DShowLib__MediaStreamSink* m_ppSink;
-
-		private unsafe DShowLib.MediaStreamSink.tCreateData* m_pCreateData;
-
-		private FrameFilters m_pFrameFilters;
-
-		private MediaStreamContainer m_pContainer;
-
-		private AviCompressor m_pCodec;
-
-		private string m_pFilename;
-
-		private bool m_bFrameTimeCorrection;
-
 		public override BaseSinkTypes SinkType => BaseSinkTypes.BASESINKTYPE_MEDIASTREAMSINK;
 
 		public string Filename
@@ -251,15 +239,6 @@ namespace BRARERIX.Imaging
 			}
 			m_ppSink = null;
 		}
-
-		[return: MarshalAs(UnmanagedType.U1)]
-		internal override bool PostDetach()
-		{
-			base.PostDetach();
-			m_pFrameFilters.m_bReadOnly = false;
-			return true;
-		}
-
 		[HandleProcessCorruptedStateExceptions]
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
@@ -286,5 +265,6 @@ namespace BRARERIX.Imaging
 				}
 			}
 		}
+#endif
 	}
 }

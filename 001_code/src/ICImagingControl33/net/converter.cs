@@ -8,20 +8,7 @@ using System.Windows.Forms.Design;
 
 namespace BRARERIX.Imaging
 {
-	public class ICBaseMethodConverter : StringConverter
-	{
-		[return: MarshalAs(UnmanagedType.U1)]
-		public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
-		{
-			return true;
-		}
-
-		[return: MarshalAs(UnmanagedType.U1)]
-		public override bool GetStandardValuesExclusive(ITypeDescriptorContext context)
-		{
-			return true;
-		}
-	}
+#if LEGACY_V33
 	public class DeviceConverter : ICBaseMethodConverter
 	{
 		public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
@@ -41,27 +28,7 @@ namespace BRARERIX.Imaging
 			return null;
 		}
 	}
-	public class VideoFormatConverter : ICBaseMethodConverter
-	{
-		public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
-		{
-			return null;
-		}
-	}
-	public class VideoNormConverter : ICBaseMethodConverter
-	{
-		public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
-		{
-			return null;
-		}
-	}
-	public class InputChannelConverter : ICBaseMethodConverter
-	{
-		public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
-		{
-			return null;
-		}
-	}
+#endif
 	public class DeviceFrameRateConverter : ICBaseMethodConverter
 	{
 		public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)

@@ -6,13 +6,9 @@ using DShowLib;
 namespace BRARERIX.Imaging
 {
 	///<summary>Encapsulates a video capture device.</summary>
-	public class Device : System.IDisposable
+	public partial class Device : System.IDisposable
 	{
-		~Device()
-		{
-			Dispose(false);
-		}
-	
+#if LEGACY_V33
 		private unsafe void cleanup() 
 		{ 
 			if ( m_ObjRef != null )
@@ -41,12 +37,6 @@ namespace BRARERIX.Imaging
 			}
 		}
 
-		public void Dispose()		
-		{
-			Dispose(true);
-			GC.SuppressFinalize(this);
-		}
-
-		private unsafe VideoCaptureDeviceItem* m_ObjRef;
+#endif
 	}
 }

@@ -12,17 +12,13 @@ namespace BRARERIX.Imaging
 {
 	public partial class FrameFilter : IDisposable
 	{
-		internal unsafe FrameFilterPtr* getPtr()
-		{
-			return m_ppFilter;
-		}
-
 		// destructor
 		~FrameFilter()
 		{
 			Dispose(false);
 		}
 
+#if LEGACY_V33
 		unsafe void cleanup() 
 		{ 
 			if ( m_ppFilter != null ) 
@@ -59,7 +55,7 @@ namespace BRARERIX.Imaging
 			fs.Close();
 			this.FilterData = data;
 		}
-		
+
 		[return: MarshalAs(UnmanagedType.U1)]
 		private bool checkFilterError( DShowLib.tFilterError err, string param_name )
 		{
@@ -85,35 +81,6 @@ namespace BRARERIX.Imaging
             }
             
 		}
-
-		[HandleProcessCorruptedStateExceptions]
-		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
-		{	
-			if ( disposing )
-			{
-				m_pFilterInfo = null;
-	
-				if ( m_ppFilter != null ) 
-				{
-					m_ppFilter->Destruct();
-					NativeHeap.Delete( m_ppFilter );
-				}
-				m_ppFilter = (FrameFilterPtr*)0;
-			}
-			else
-			{
-				cleanup();
-			}
-		}
-
-		public void Dispose()		
-		{
-			Dispose(true);
-			GC.SuppressFinalize(this);
-		}
-
-		private unsafe FrameFilterPtr* m_ppFilter;
-		private FrameFilterInfo 	m_pFilterInfo;	// info object for this class, released in Dispose
-
+#endif
 	}
 }

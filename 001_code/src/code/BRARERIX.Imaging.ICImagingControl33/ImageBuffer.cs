@@ -9,9 +9,9 @@ using System.Runtime.ExceptionServices;
 namespace BRARERIX.Imaging
 {
 	///<summary>Wrapper class for memory buffer objects.</summary>
-	[Serializable]
 	public partial class ImageBuffer : IFrame, ISerializable, IDisposable
 	{
+#if LEGACY_V33
 		~ImageBuffer()
 		{
 			Dispose(false);
@@ -284,101 +284,8 @@ namespace BRARERIX.Imaging
 		{
 			throw new ArgumentOutOfRangeException("LineIndex", lineIndex, "LineIndex >= Lines");
 		}
-		
+#endif
 	}
 
 
-	///<summary>A more tightly typed collection detailing the capabilities of the 
-	///frame handlers.</summary>
-	public class FrameTypes : CollectionBase
-	{
-
-		///<summary>Copy the entries in this class to a predefined array type.</summary>
-		internal unsafe void copyToArr( DShowLib.FrameTypeInfoArray* arr )
-		{
-			for ( int i=0; i < this.InnerList.Count ; i++ )
-			{
-				FrameType f = (FrameType)this[i];
-				arr->push( f.getImpl() );
-			}	
-		}
-
-		///<summary>Index <c>FrameTypes</c>. </summary>
-		public FrameType this[int index]
-		{
-			get
-			{             
-				return (FrameType)List[index];
-			}
-			set
-			{
-				List[index] = value;
-			}
-		}
-
-		///<summary>Add a <c>FrameType</c> to the <c>FrameTypes</c> collection. </summary>
-		public int Add( FrameType value )
-		{
-			return List.Add( value );
-		}
-		
-		///<summary>Returns the index of the given <c>FrameType</c>.</summary>
-		public int IndexOf( FrameType value )
-		{
-			return List.IndexOf( value );
-		}
-
-		///<summary>Inserts a <c>FrameType</c> to the <c>FrameTypes</c> collection. </summary>
-		public void Insert( int index,  FrameType value )
-		{
-			List.Insert( index, value );
-		}
-
-		///<summary>Remove a <c>FrameType</c> from the <c>FrameTypes</c> collection. </summary>
-		public void Remove( FrameType value )
-		{
-			List.Remove( value );
-		}
-
-		///<summary>Returns true if the given <c>FrameType</c> is in the <c>FrameTypes</c>
-		///collection.</summary>
-		[return: MarshalAs(UnmanagedType.U1)]
-		public bool Contains( FrameType value )
-		{
-			// If value is not of type FrameType, this will return false.
-			return List.Contains( value );
-		}
-
-		///<summary>This collection is intended to be read only. Runtime checks are made to ensure that
-		///scripting languages do not modify the collection. </summary>
-		protected override void OnInsert( int index, Object value )
-		{
-			if ( m_bReadOnly )
-				throw new System.InvalidOperationException("FrameTypes collection is currently readonly.");	
-		}
-
-		///<summary>This collection is intended to be read only. Runtime checks are made to ensure that
-		///scripting languages do not modify the collection. </summary>
-		protected override void OnRemove( int index, Object value )
-		{
-			if ( m_bReadOnly )
-				throw new System.InvalidOperationException("FrameTypes collection is currently readonly.");	
-		}
-
-		///<summary>This collection is intended to be read only. Runtime checks are made to ensure that
-		///scripting languages do not modify the collection. </summary>
-		protected override void OnSet( int index, Object oldValue, Object newValue )
-		{
-			if ( m_bReadOnly )
-				throw new System.InvalidOperationException("FrameTypes collection is currently readonly.");	
-		}
-
-		protected override void OnValidate( Object value )
-		{
-			FrameType frameType = (FrameType)value;
-		}
-		
-		internal bool m_bReadOnly = false;
-	}
-	
 }

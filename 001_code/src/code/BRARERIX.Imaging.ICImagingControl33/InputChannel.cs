@@ -7,13 +7,9 @@ using DShowLib;
 namespace BRARERIX.Imaging
 {
 	///<summary>Encapsulates a channel input for analog frame grabbers.</summary>
-	public class InputChannel : IDisposable
+	public partial class InputChannel : IDisposable
 	{
-		~InputChannel()
-		{
-			Dispose(false);
-		}
-
+#if LEGACY_V33
 		///<summary>Input index.</summary>
 		public unsafe int Index
 		{
@@ -50,13 +46,6 @@ namespace BRARERIX.Imaging
 				cleanup();
 			}
 		}
-
-		public void Dispose()		
-		{
-			Dispose(true);
-			GC.SuppressFinalize(this);
-		}
-		
-		private unsafe AnalogChannelItem* m_ObjRef;
+#endif
 	}	
 }

@@ -7,13 +7,9 @@ using DShowLib;
 namespace BRARERIX.Imaging
 {
 	///<summary>Encapsulates a video format.</summary>
-	public class VideoFormat : IDisposable
+	public partial class VideoFormat : IDisposable
 	{
-		~VideoFormat()
-		{
-			Dispose(false);
-		}
-
+#if LEGACY_V33
 		///<summary>Returns the number of bits in a single pixel.</summary>
 		public unsafe int BitsPerPixel
 		{
@@ -59,13 +55,6 @@ namespace BRARERIX.Imaging
 				cleanup();
 			}
 		}
-
-		public void Dispose()
-		{
-			Dispose(true);
-			GC.SuppressFinalize(this);
-		}
-
-		private unsafe VideoFormatItem* m_ObjRef;
+#endif
 	}
 }

@@ -8,13 +8,9 @@ namespace BRARERIX.Imaging
 {
 	///<summary>Defines a video format that is supported by either the capture device or 
 	///the driver.</summary>
-	public class VideoFormatDesc : IDisposable
+	public partial class VideoFormatDesc : IDisposable
 	{
-		~VideoFormatDesc()
-		{
-			Dispose(false);
-		}
-
+#if LEGACY_V33
 		///<summary>Returns the size of the binning.</summary>
 		public unsafe int BinningFactor
 		{
@@ -62,13 +58,10 @@ namespace BRARERIX.Imaging
 				cleanup();
 			}
 		}
-
-		public void Dispose()		
-		{
-			Dispose(true);
-			GC.SuppressFinalize(this);
-		}
+#endif
 		
+#if LEGACY_V33
 		private unsafe VideoFormatDescItem* m_pObjRef;
+#endif
 	}	
 }

@@ -7,13 +7,9 @@ using DShowLib;
 namespace BRARERIX.Imaging
 {
 	///<summary>Encapsulates a video norm object for analog frame grabbers.</summary>
-	public class VideoNorm : IDisposable
+	public partial class VideoNorm : IDisposable
 	{
-		~VideoNorm()
-		{
-			Dispose(false);
-		}
-
+#if LEGACY_V33
 		private unsafe void cleanup()
 		{
 			if ( m_ObjRef != null )
@@ -41,13 +37,6 @@ namespace BRARERIX.Imaging
 				cleanup();
 			}
 		}
-
-		public void Dispose()		
-		{
-			Dispose(true);
-			GC.SuppressFinalize(this);
-		}
-		
-		private unsafe VideoNormItem* m_ObjRef;
+#endif
 	}
 }

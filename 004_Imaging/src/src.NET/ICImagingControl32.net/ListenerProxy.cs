@@ -8,17 +8,7 @@ namespace BRARERIX.Imaging
     /// </summary>    
     internal partial class ListenerProxy : System.MarshalByRefObject, IDisposable
     {
-        #region data members
-        private System.Threading.ManualResetEvent m_pCancelWait;
-        private ICImagingControl m_pParent;
-        private unsafe ListenerFwd* m_pListener;
-        #endregion
-
-        #region public methods
-        /// <summary>
-        /// Public constructor
-        /// </summary>
-        /// <param name="parent">Parent instance.</param>
+#if LEGACY_V32
         public unsafe ListenerProxy(ICImagingControl parent)
         {
             m_pParent = parent;
@@ -47,37 +37,10 @@ namespace BRARERIX.Imaging
             m_pParent = null;
             perform_pure_dispose(disposing);
         }
-
-        /// <summary>
-        /// Signal the cancel wait event.
-        /// </summary>
-        public void setCancelWaitEvent()
-        {
-            m_pCancelWait.Set();
-        }
-
-        /// <summary>
-        /// Reset the cancel wait event.
-        /// </summary>
-        public void resetCancelWaitEvent()
-        {
-            m_pCancelWait.Reset();
-        }
-
-        /// <summary>
-        /// Returns the listener instance.
-        /// </summary>
-        public  unsafe DShowLib.GrabberListener* getListener()
-        {
-            return (DShowLib.GrabberListener*)m_pListener;
-        }
-        #endregion
-
+#endif
         #region private methods
 
-        /// <summary>
-        /// Function called when the capture device is lost.
-        /// </summary>
+#if LEGACY_V32
         public void DeviceLost()
         {
             m_pParent.cleanup_prepared_stuff();
@@ -92,10 +55,6 @@ namespace BRARERIX.Imaging
                 m_pParent.BeginInvoke(asyncDeviceLostDelegate);
             }
         }
-
-        /// <summary>
-        /// Function called when a frame has been captured.
-        /// </summary>
         public void ImageAvailable(int index, int frmNumber)
         {
             if (m_pParent.ImageAvailableExecutionMode == EventExecutionMode.MultiThreaded)
@@ -113,25 +72,12 @@ namespace BRARERIX.Imaging
                 }
             }
         }
-
-        /// <summary>
-        /// Function called when one of the overlay bitmaps has been updated.
-        /// </summary>
-        public void OverlayUpdate(int pos, double sampleStartTime, double sampleEndTime)
-        {
-            m_pParent.InvokeOverlayUpdate(pos, sampleStartTime, sampleEndTime);
-        }
-
-        /// <summary>
-        /// Wait for the given wait handle or cancel.
-        /// </summary>
-        /// <param name="AsyncWaitHandle">Handle to wait for.</param>        
-        /// <returns>1 if the wait handle was signaled, else 0 if the wait was canceled.</returns>
         private int WaitOrCancel(WaitHandle AsyncWaitHandle)
         {
             WaitHandle[] waitHandles = { AsyncWaitHandle, m_pCancelWait };
             return WaitHandle.WaitAny(waitHandles) == 0 ? 1 : 0;
         }
+#endif
         #endregion
 
     }

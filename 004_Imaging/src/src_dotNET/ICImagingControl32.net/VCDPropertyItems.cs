@@ -1,3 +1,4 @@
+#if LEGACY_V32 // v3.2 copy of VCDPropertyItems, superseded by the v3.4 class (005_decompiled/src/ICImagingControl34/ICImagingControl34.cs); not compiled
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -369,3 +370,4 @@ namespace BRARERIX.Imaging
         #endregion
     }
 }
+#endif

@@ -14,19 +14,8 @@ namespace BRARERIX.Imaging
 	/// Wrapper for <see cref="DShowLib.AviCompressor"/>.
 	public partial class AviCompressor : IDisposable
 	{
+#if LEGACY_V34
 		internal unsafe NativeCompressor* m_ppObjRef;
-		internal unsafe _GUID* m_pUncompressedID;
-		internal string m_pUncompressedName;
-
-		/// <summary>Implicitly converts the aviCompressor object to a string representation with the compressor's name.</summary>
-		/// <param name="dev">The aviCompressor object to convert.</param>
-		/// <returns>A string containing the name of the compressor.</returns>
-		/// <exception cref="System.NullReferenceException">dev is a null reference.</exception>
-		public static implicit operator string(AviCompressor dev)
-		{
-			return dev.Name;
-		}
-
 		private void ClearAll()
 		{
 			/* Cleanup of members of reference type <see cref='System.String m_pUncompressedName'/> */
@@ -47,10 +36,6 @@ namespace BRARERIX.Imaging
 			UnsafeNativeMethods.@delete(m_pUncompressedID);
 			m_pUncompressedID = null;
 		}
-
-		/// <summary>
-		/// Specifies whether it is possible to show a property page for the codec.
-		/// </summary>
         public unsafe bool PropertyPageAvailable
         {
             [return: MarshalAs(UnmanagedType.U1)]
@@ -67,17 +52,6 @@ namespace BRARERIX.Imaging
                 return ret;
             }
         }
-		
-		/// <summary>
-		/// Shows the codec property page.
-		/// </summary>
-		/// <remarks>
-		/// This method opens a dialog where the codec can be configured. The configuration
-		/// is done for all currently selected codecs.
-		/// </remarks>
-		///
-		/// <exception cref="BRARERIX.Imaging.ICException">Thrown when no underlying native object is available.</exception>
-		///
         public unsafe void ShowPropertyPage()
         {
             NativeCompressor* m_ptr = m_ppObjRef;
@@ -89,43 +63,6 @@ namespace BRARERIX.Imaging
                 UnsafeNativeMethods.GetCompressor(m_ptr), 0
             );
         }
-
-		/// <summary>Specifies the compressor data size.</summary>
-		public unsafe int CompressorDataSize
-        {
-            get
-            {
-                if (m_ppObjRef == null)
-                {
-                    return 0;
-                }
-                return this.CompressorData.Length;
-            }
-        }
-
-		/// <summary>Returns a human readable string representation of the aviCompressor object.</summary>
-		/// <returns>A human readable string representation of the aviCompressor object.</returns>
-		public override string ToString()
-		{
-			return Name;
-		}
-
-		/// <summary>Specifies whether the compressor stands for uncompressed output.</summary>
-		[return: MarshalAs(UnmanagedType.U1)]
-        internal unsafe bool isUncompressed()
-        {
-            return m_ppObjRef == null;
-        }
-
-		/// <summary>
-		/// Releases the resources used by the <see cref="DShowLib.AviCompressor"/> instance.
-		/// If `disposing' equals true, the method has been called directly or indirectly by a
-		/// user's code. Managed and unmanaged resources can be disposed.
-		/// If `disposing' equals false, the method has been called by the runtime from inside
-		/// the finalizer and you should not reference other objects. Only unmanaged resources
-		/// can be disposed.
-		/// </summary>
-		/// <param name="disposing">Indicates whether disposing should be performed.</param>
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
@@ -138,16 +75,7 @@ namespace BRARERIX.Imaging
 				ClearNative();
 			}
 		}
-
-		/// <summary>
-		/// Disposes the <see cref="DShowLib.AviCompressor"/>.
-		/// Called by the GC or directly by the user.
-		/// </summary>
-		public void Dispose()
-		{
-			this.Dispose(true);
-			GC.SuppressFinalize(this);
-		}
+#endif
 	}
 	//###
 	//### Class MediaStreamContainer (wrapper for DShowLib::MediaStreamContainer
@@ -254,7 +182,7 @@ namespace BRARERIX.Imaging
     /// <summary>
     /// Wrapper for <see cref="DShowLib.MediaStreamSink"/>.
     /// </summary>
-    public class MediaStreamSink : BaseSink
+    public partial class MediaStreamSink : BaseSink
     {
 		private unsafe NativeMediaSink* m_ppSink;
 		private unsafe DShowLib.MediaStreamSink.tCreateData* m_pCreateData;
@@ -607,14 +535,11 @@ namespace BRARERIX.Imaging
         /// <summary>
         /// Called after <see cref="SinkGrabberManager.detach"/>.
         /// </summary>
-        /// <returns>true, when successful; otherwise, false.</returns>
 
-        [return: MarshalAs(UnmanagedType.U1)]
-        internal override bool PostDetach()
+        internal override void PostDetach()
         {
             base.PostDetach();
             m_pFrameFilters.m_bReadOnly = false;
-            return true;
         }
 
 		/// <summary>

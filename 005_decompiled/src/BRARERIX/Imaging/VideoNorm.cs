@@ -15,12 +15,7 @@ namespace BRARERIX.Imaging
 {
   public partial class VideoNorm : IDisposable
   {
-    private unsafe VideoNormItem* m_ObjRef;
-
-    public static implicit operator string(VideoNorm dev) => dev.Name;
-
-    public override string ToString() => this.Name;
-
+#if LEGACY_V34
     private void m_Dispose() => this.mf_Dispose();
 
     private unsafe void mf_Dispose()
@@ -42,11 +37,6 @@ namespace BRARERIX.Imaging
       else
         this.mf_Dispose();
     }
-
-    public void Dispose()
-    {
-      this.Dispose(true);
-      GC.SuppressFinalize((object) this);
-    }
+#endif
   }
 }

@@ -8,15 +8,18 @@ using System.Threading;
 
 internal partial class Module1
 {
+#if LEGACY_V34
   [FixedAddressValueType]
   internal static uint __exit_list_size_app_domain;
   [FixedAddressValueType]
   internal static unsafe delegate*<void>* __onexitbegin_app_domain;
   [FixedAddressValueType]
   internal static unsafe delegate*<void>* __onexitend_app_domain;
+#endif
   [FixedAddressValueType]
   internal static int LockDepth;
 
+#if LEGACY_V34
   [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Auto, EntryPoint = "DecodePointer")]
   [SecurityCritical]
   [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
@@ -28,6 +31,7 @@ internal partial class Module1
   [SuppressUnmanagedCodeSecurity]
   [SecurityCritical]
   public static extern unsafe void* EncodePointer(void* Ptr);
+#endif
 
   [SecurityCritical]
   [DebuggerStepThrough]
@@ -143,6 +147,7 @@ internal partial class Module1
     return added ? 0 : -1;
   }
 
+#if LEGACY_V34
   [SecurityCritical]
   [DebuggerStepThrough]
   internal static unsafe int _initatexit_m()
@@ -175,6 +180,7 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   internal static ModuleHandle GetThisModuleHandle() => typeof (b.ThisModule).Module.ModuleHandle;
+#endif
 
   [SecurityCritical]
   [DebuggerStepThrough]

@@ -26,6 +26,7 @@ namespace BRARERIX.Imaging{
         /// 
         /// Derivatives of the BaseSink must override/implement this method.
         /// </summary>
+        /// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/BaseSink/SinkType/*'/>
         public abstract BaseSinkTypes SinkType
         {
             get;
@@ -48,6 +49,7 @@ namespace BRARERIX.Imaging{
 		return true;
 		}
 	
+        ///<summary> Not directly accessible. NULL's out this.m_AttachedControl  </summary>
         internal virtual void PostDetach()
 		{
 		m_AttachedControl = null;

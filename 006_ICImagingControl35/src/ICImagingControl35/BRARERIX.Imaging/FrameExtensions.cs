@@ -6,7 +6,7 @@ namespace BRARERIX.Imaging{
     /// <summary>
     /// This is a collection of usefull extension methods for frames.
     /// </summary>
-    public sealed class FrameExtensions
+    public static partial class FrameExtensions
     {
         /// <summary>
         /// Wraps .NET Bitmap-object around the IFrame instance which means that the System.Drawing.Bitmap operates on the 
@@ -17,9 +17,12 @@ namespace BRARERIX.Imaging{
         /// 
         /// <seealso cref="CreateBitmapCopy"/>
         ///
-        public static unsafe Bitmap CreateBitmapWrap(IFrame frm)
+        public static unsafe Bitmap CreateBitmapWrap(this IFrame frm)
         {
             FrameType ft = frm.FrameType;
+            // libgdiplus (Mono) draws nothing from a 24 bpp Bitmap around external memory: hand out a GDI+-owned copy there
+            if (ft.PixelFormat == System.Drawing.Imaging.PixelFormat.Format24bppRgb && Type.GetType("Mono.Runtime") != null)
+                return CreateBitmapCopy(frm);
             int color; // color counter
             Bitmap rVal;
             int Stride;
@@ -61,7 +64,7 @@ namespace BRARERIX.Imaging{
         /// </summary>
         /// 
         /// <seealso cref="CreateBitmapWrap"/>
-        public static unsafe Bitmap CreateBitmapCopy( IFrame frm )
+        public static unsafe Bitmap CreateBitmapCopy( this IFrame frm )
         {
             Bitmap rVal;
 

@@ -4,6 +4,7 @@ namespace BRARERIX.Imaging{
     /// <summary>
     /// This class represents a specific video frame format. It can also be used to specify which formats are allowed by the device or the frame filters.
     /// </summary>
+    /// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameType/*'/>
     public partial class FrameType : IDisposable
     {
         private unsafe DShowLib.FrameTypeInfo* m_pInfo;
@@ -56,6 +57,7 @@ namespace BRARERIX.Imaging{
         /// <summary>
         /// The FourCC code (a special abbreviation) of the frame format
         /// </summary>
+        /// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameType/FourCC/*'/>
         public unsafe string FourCC
         {
             get
@@ -81,6 +83,7 @@ namespace BRARERIX.Imaging{
         /// <summary>
         /// The size of the buffer which is necessary to store the data of the frame. If no value is supplied it is calculated from the width, height and the bpp depth.
         /// </summary>
+        /// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameType/BufferSize/*'/>
         public unsafe int BufferSize
         {
             get
@@ -101,6 +104,7 @@ namespace BRARERIX.Imaging{
         /// <summary>
         /// The width of the frame in pixels
         /// </summary>
+        /// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameType/Width/*'/>
 
         public unsafe int Width
         {
@@ -116,6 +120,7 @@ namespace BRARERIX.Imaging{
         /// <summary>
         /// The height of the frame in pixels
         /// </summary>
+        /// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameType/Height/*'/>
         public unsafe int Height
         {
             get
@@ -130,6 +135,7 @@ namespace BRARERIX.Imaging{
         /// <summary>
         /// returns the width and height of this frame as a <see cref="System.Drawing.Size"/> object
         /// </summary>
+        /// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameType/Size/*'/>
         public unsafe System.Drawing.Size Size
         {
             get
@@ -146,6 +152,7 @@ namespace BRARERIX.Imaging{
         /// <summary>
         /// The media sub type of this frame. See also <see cref="MediaSubtypes"/>.
         /// </summary>
+        /// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameType/Subtype/*'/>
         public unsafe Guid Subtype
         {
             get
@@ -168,6 +175,7 @@ namespace BRARERIX.Imaging{
         /// <summary>
         /// The bits per pixel of this frame
         /// </summary>
+        /// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameType/BitsPerPixel/*'/>
         public unsafe int BitsPerPixel
         {
             get
@@ -178,6 +186,7 @@ namespace BRARERIX.Imaging{
         /// <summary>
         /// Indicates whether the frame is bottom up.
         /// </summary>
+        /// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameType/IsBottomUp/*'/>
         public unsafe bool IsBottomUp
         {
             get
@@ -185,6 +194,10 @@ namespace BRARERIX.Imaging{
                 return Native.getBottomUp( m_pInfo );
             }
         }
+        /// <summary>
+        /// Bitmap.PixelFormat for the image buffer
+        /// </summary>
+        /// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameType/PixelFormat/*'/>
         public unsafe System.Drawing.Imaging.PixelFormat PixelFormat
         {
             get
@@ -196,6 +209,7 @@ namespace BRARERIX.Imaging{
         /// <summary>
         /// Support for the == operator
         /// </summary>
+        /// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameType/op_Equality/*'/>
         public static unsafe bool operator==(FrameType left, FrameType right)
         {
             if(object.ReferenceEquals( left, right ))
@@ -219,6 +233,7 @@ namespace BRARERIX.Imaging{
         /// <summary>
         /// Support for the != operator.
         /// </summary>
+        /// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameType/op_Inequality/*'/>
         public static bool operator != (FrameType left, FrameType right)
         {
             return !( left == right );

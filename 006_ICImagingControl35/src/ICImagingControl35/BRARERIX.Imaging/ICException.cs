@@ -5,7 +5,7 @@ namespace BRARERIX.Imaging
 	/// <summary>
     /// This class represents a general exception to the base class that gets thrown by the IC Imaging Devlib library.
 	/// </summary>
-    public class ICException : System.Exception
+    public partial class ICException : System.Exception
     {
         /// <summary>
         /// The exceptions.

@@ -5,23 +5,26 @@ using System.Runtime.InteropServices;
 using DShowLib;
 
 namespace BRARERIX.Imaging;
-public class FilterInfoAttribute : Attribute
-{
-	private string m_Name;
+//###
+//### Class FrameFilterInfo (wrapper for ::DShowLib::FilterInfo 
+//###
 
-	public FilterInfoAttribute(string name)
-	{
-		m_Name = name;
-	}
-
-	public string Name => m_Name;
-}
+/// Wrapper class for <see cref="DShowLib.FilterInfo"/>.
 public partial class FrameFilterInfo : IDisposable
 {
 	private unsafe DShowLib.FilterInfo* m_pInfo;
 
 	private Type m_pNETFilterTypeRef;
 
+	/// <summary>
+	/// Releases the resources used by the <see cref="DShowLib.FrameFilterInfo"/> instance.
+	/// If `disposing' equals true, the method has been called directly or indirectly by a
+	/// user's code. Managed and unmanaged resources can be disposed.
+	/// If `disposing' equals false, the method has been called by the runtime from inside
+	/// the finalizer and you should not reference other objects. Only unmanaged resources
+	/// can be disposed.
+	/// </summary>
+	/// <param name="disposing">Indicates whether disposing should be performed.</param>
 	[HandleProcessCorruptedStateExceptions]
 	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
@@ -33,6 +36,10 @@ public partial class FrameFilterInfo : IDisposable
 		cleanupNative();
 	}
 
+	/// <summary>
+	/// Disposes the <see cref="DShowLib.FrameFilterInfo"/>.
+	/// Called by the GC or directly by the user.
+	/// </summary>
 	public void Dispose()
 	{
 		this.Dispose(true);
@@ -51,11 +58,20 @@ public partial class FrameFilterInfo : IDisposable
 		m_pInfo = null;
 	}
 
+	/// <summary>Returns a human readable string representation of the frame filter info object.</summary>
+	/// <returns>A human readable string representation of the frame filter info object.</returns>
 	public override string ToString()
 	{
 		return Name + " [" + ModuleName + "]";
 	}
 }
+//###
+//### Class FrameFilter (wrapper for DShowLib::FrameFilter)
+//###
+
+/// <summary>
+///  Wrapper class for <see cref="DShowLib.FrameFilter"/>.
+/// </summary>
 public partial class FrameFilter : IDisposable
 {
 	private unsafe ak* m_ppFilter;
@@ -90,6 +106,15 @@ public partial class FrameFilter : IDisposable
 		return FrameFilter.Create(name, null);
 	}
 
+	/// <summary>
+	/// Releases the resources used by the <see cref="DShowLib.FrameFilter"/> instance.
+	/// If `disposing' equals true, the method has been called directly or indirectly by a
+	/// user's code. Managed and unmanaged resources can be disposed.
+	/// If `disposing' equals false, the method has been called by the runtime from inside
+	/// the finalizer and you should not reference other objects. Only unmanaged resources
+	/// can be disposed.
+	/// </summary>
+	/// <param name="disposing">Indicates whether disposing should be performed.</param>
 	[HandleProcessCorruptedStateExceptions]
 	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
@@ -101,6 +126,10 @@ public partial class FrameFilter : IDisposable
 		cleanupNative();
 	}
 
+	/// <summary>
+	/// Disposes the <see cref="DShowLib.FrameFilter"/>.
+	/// Called by the GC or directly by the user.
+	/// </summary>
 	public void Dispose()
 	{
 		this.Dispose(true);
@@ -130,8 +159,18 @@ public partial class FrameFilter : IDisposable
 		m_ppFilter = null;
 	}
 
+	/// <summary>
+	/// Gets the name of the filter.
+	/// </summary>
 	public string Name => FilterInfo.Name;
 
+	/// <summary>
+	/// Saves the actual filter parameters of the filter to a file.
+	/// </summary>
+	/// <param name="filename">The filename of the file where the filter data should be written to.</param>
+	///
+	/// <seealso cref="LoadFilterData"/>
+	///
 	public void SaveFilterData(string filename)
 	{
 		FileStream fileStream = new FileStream(filename, FileMode.Create, FileAccess.Write);
@@ -143,6 +182,13 @@ public partial class FrameFilter : IDisposable
 		fileStream.Close();
 	}
 
+	/// <summary>
+	/// Loads filter parameters from a file to the filter.
+	/// </summary>
+	/// <param name="filename">The filename of the file that should be loaded.</param>
+	///
+	/// <seealso cref="SaveFilterData"/>
+	///
 	public void LoadFilterData(string filename)
 	{
 		FileStream fileStream = new FileStream(filename, FileMode.Open, FileAccess.Read);

@@ -17,6 +17,14 @@ public partial class FrameHandlerSink : BaseSink
 
 	private ImageBuffer[] m_pImageBuffersCache;
 
+	/// <summary>
+	/// Constructs a FrameHandlerSink. This sink type is used to add a frame
+	/// filter to the device.
+	/// </summary>
+	/// <param name="bSnapMode">Sets/retrieves the current snap mode.</param>
+	/// <param name="bufCount">Number of image buffers to create.</param>
+	/// <param name="frameType">Initial supported frame type.</param>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameHandlerSink/ctor/*'/>
 	public FrameHandlerSink([MarshalAs(UnmanagedType.U1)] bool bSnapMode, int bufCount, FrameType frameType)
 	{
 		bool initialized = false;
@@ -34,6 +42,13 @@ public partial class FrameHandlerSink : BaseSink
 		}
 	}
 
+	/// <summary>
+	/// Constructs a FrameHandlerSink. This sink type is used to add a frame
+	/// filter to the device.
+	/// </summary>
+	/// <param name="bSnapMode">Sets/retrieves the current snap mode.</param>
+	/// <param name="frameType">Initial supported frame type.</param>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameHandlerSink/ctor/*'/>
 	public FrameHandlerSink([MarshalAs(UnmanagedType.U1)] bool bSnapMode, FrameType frameType)
 	{
 		bool initialized = false;
@@ -51,6 +66,13 @@ public partial class FrameHandlerSink : BaseSink
 		}
 	}
 
+	/// <summary>
+	/// Constructs a FrameHandlerSink. This sink type is used to add a frame
+	/// filter to the device.
+	/// </summary>
+	/// <param name="bSnapMode">Sets/retrieves the current snap mode.</param>
+	/// <param name="bufCount">Number of image buffers to create.</param>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameHandlerSink/ctor/*'/>
 	public FrameHandlerSink([MarshalAs(UnmanagedType.U1)] bool bSnapMode, int bufCount)
 	{
 		bool initialized = false;
@@ -68,6 +90,12 @@ public partial class FrameHandlerSink : BaseSink
 		}
 	}
 
+	/// <summary>
+	/// Constructs a FrameHandlerSink. This sink type is used to add a frame
+	/// filter to the device.
+	/// </summary>
+	/// <param name="frameType">Initial supported frame type.</param>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameHandlerSink/ctor/*'/>
 	public FrameHandlerSink(FrameType frameType)
 	{
 		bool initialized = false;
@@ -85,6 +113,12 @@ public partial class FrameHandlerSink : BaseSink
 		}
 	}
 
+	/// <summary>
+	/// Constructs a FrameHandlerSink. This sink type is used to add a frame
+	/// filter to the device.
+	/// </summary>
+	/// <param name="bufCount">Number of image buffers to create.</param>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameHandlerSink/ctor/*'/>
 	public FrameHandlerSink(int bufCount)
 	{
 		bool initialized = false;
@@ -102,6 +136,12 @@ public partial class FrameHandlerSink : BaseSink
 		}
 	}
 
+	/// <summary>
+	/// Constructs a FrameHandlerSink. This sink type is used to add a frame
+	/// filter to the device.
+	/// </summary>
+	/// <param name="bSnapMode">Sets/retrieves the current snap mode.</param>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameHandlerSink/ctor/*'/>
 	public FrameHandlerSink([MarshalAs(UnmanagedType.U1)] bool bSnapMode)
 	{
 		bool initialized = false;
@@ -119,6 +159,11 @@ public partial class FrameHandlerSink : BaseSink
 		}
 	}
 
+	/// <summary>
+	/// Constructs a FrameHandlerSink. This sink type is used to add a frame
+	/// filter to the device.
+	/// </summary>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameHandlerSink/ctor/*'/>
 	public FrameHandlerSink()
 	{
 		bool initialized = false;
@@ -187,6 +232,12 @@ public partial class FrameHandlerSink : BaseSink
 		m_ppSink = null;
 	}
 
+	/// <summary>
+	/// Sets or returns snap mode enabled flag.
+	/// If SnapMode is false, all frames will be delivered to the Callback method.
+	/// If true, no frames will be delivered until a SnapImage call.
+	/// </summary>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameHandlerSink/SnapMode/*'/>
 	public unsafe bool SnapMode
 	{
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -209,21 +260,49 @@ public partial class FrameHandlerSink : BaseSink
 		}
 	}
 
+	/// <summary>
+	/// By calling this method a frame will be delivered to the event handler.
+	/// </summary>
+	/// <param name="timeout">Number of milliseconds to wait for new frame.
+	/// -1 for infinite waiting.</param>
+	/// <exception cref="BRARERIXSnapTimeoutException">The timeout has elapsed.</exception>
+	/// <exception cref="BRARERIXSnapException">Another error occured.</exception>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameHandlerSink/SnapImage/*'/>
 	public void SnapImage(int timeout)
 	{
 		SnapImageSequence(1, timeout);
 	}
 
+	/// <summary>
+	/// By calling this method a frame will be delivered to the event handler.
+	/// </summary>
+	/// <exception cref="Exception"/>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameHandlerSink/SnapImage_1/*'/>
 	public void SnapImage()
 	{
 		this.SnapImage(-1);
 	}
 
+	/// <summary>
+	/// By calling this method, a sequence of frames will be delivered to the
+	/// event handler.
+	/// </summary>
+	/// <param name="count">Number of frames to deliver.</param>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameHandlerSink/SnapImageSequence_1/*'/>
 	public void SnapImageSequence(int count)
 	{
 		SnapImageSequence(count, -1);
 	}
 
+	/// <summary>
+	/// Sets/returns the number of ImageBuffers to use.
+	/// WARNING: This method changes the behavior so that ICImagingControl will not automatically
+	/// create the required image buffers for the current attached sink.
+	/// The BufferCount value will no longer update when ICImagingControl changes
+	/// a BufferCount.
+	/// </summary>
+	/// <exception cref="ICException">The devices is in live mode when this property is set.</exception>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameHandlerSink/BufferCount/*'/>
 	public int BufferCount
 	{
 		get
@@ -240,6 +319,10 @@ public partial class FrameHandlerSink : BaseSink
 		}
 	}
 
+	/// <summary>
+	/// Returns the number of frames send to the event handler.
+	/// </summary>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameHandlerSink/FrameCount/*'/>
 	public unsafe int FrameCount
 	{
 		get
@@ -252,10 +335,22 @@ public partial class FrameHandlerSink : BaseSink
 		}
 	}
 
+	/// <summary>
+	/// Returns the sink type of the sink.
+	/// </summary>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameHandlerSink/SinkType/*'/>
 	public override BaseSinkTypes SinkType => BaseSinkTypes.BASESINKTYPE_FRAMEHANDLERSINK;
 
+	/// <summary>
+	/// The collection of frame types.
+	/// </summary>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameHandlerSink/FrameTypes/*'/>
 	public FrameTypes FrameTypes => m_pFrameTypes;
 
+	/// <summary>
+	/// Returns the current frame type. Not valid after device has been stopped.
+	/// </summary>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameHandlerSink/FrameType/*'/>
 	public FrameType FrameType
 	{
 		get
@@ -273,6 +368,10 @@ public partial class FrameHandlerSink : BaseSink
 		}
 	}
 
+	/// <summary>
+	/// Checks whether the device is in live mode, thus ImageBuffers is filled with elements.
+	/// </summary>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameHandlerSink/ImageBufferValid/*'/>
 	public unsafe bool ImageBuffersAvailable
 	{
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -286,6 +385,10 @@ public partial class FrameHandlerSink : BaseSink
 		}
 	}
 
+	/// <summary>
+	/// The collection of all frame filters.
+	/// </summary>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameHandlerSink/FrameFilters/*'/>
 	public FrameFilters FrameFilters => m_pFrameFilters;
 
 	internal override void PostDetach()
@@ -295,6 +398,7 @@ public partial class FrameHandlerSink : BaseSink
 		m_pFrameTypes.m_bReadOnly = false;
 	}
 
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameHandlerSink/init/*'/>
 	private unsafe void init([MarshalAs(UnmanagedType.U1)] bool bSnapMode, FrameType f, int bufCount)
 	{
 		m_pFrameTypes = new FrameTypes();

@@ -6,8 +6,7 @@ using System.Runtime.Serialization;
 using System.Security.Permissions;
 
 namespace BRARERIX.Imaging;
-[Serializable]
-public class ImageBuffer : IFrame, ISerializable, IDisposable
+public partial class ImageBuffer : IFrame, ISerializable, IDisposable
 {
 	private unsafe ag* m_ppBuffer;
 
@@ -59,6 +58,14 @@ public class ImageBuffer : IFrame, ISerializable, IDisposable
 		throw new ArgumentOutOfRangeException("LineIndex", lineIndex, "LineIndex >= Lines");
 	}
 
+	/// <summary>
+	/// Populates a <see cref="SerializationInfo"/>
+	/// with the data needed to serialize this image buffer.
+	/// </summary>
+	/// <param name="info">
+	/// SerializationInfo to populate with data.</param>
+	/// <param name="context">StreamingContext for this serialization.</param>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/ImageBuffer/GetObjectData/*'/>
 	[SecurityPermission(SecurityAction.LinkDemand, Flags = SecurityPermissionFlag.SerializationFormatter)]
 	public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
 	{
@@ -103,6 +110,14 @@ public class ImageBuffer : IFrame, ISerializable, IDisposable
 		FrameExtensions.SaveAsBitmap((IFrame)this, filename, fmt);
 	}
 
+	/// <summary>
+	/// Saves the image buffer as a bitmap. If the <see cref="ImageBuffer.Index"/>
+	/// property is valid, a filename will be created from the filename specified
+	/// and the index. The created file name is equal to "{Filename without extension}_index.{extension}".
+	/// If index is invalid (-1), the data will be saved to the filename specified.
+	/// </summary>
+	/// <param name="filename">Path where to save the image.</param>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/ImageBuffer/SaveAsBitmap/*'/>
 	public void SaveAsBitmap(string filename)
 	{
 		FrameExtensions.SaveAsBitmap((IFrame)this, filename);
@@ -118,21 +133,42 @@ public class ImageBuffer : IFrame, ISerializable, IDisposable
 		FrameExtensions.SaveAsTiff(this, filename);
 	}
 
+	/// <summary>
+	/// Locks this image buffer.
+	/// </summary>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/ImageBuffer/Lock/*'/>
 	public unsafe void Lock()
 	{
 		Module1.azq(Module1.bqf(m_ppBuffer));
 	}
 
+	/// <summary>
+	/// Unlocks this image buffer.
+	/// </summary>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/ImageBuffer/Unlock/*'/>
 	public unsafe void Unlock()
 	{
 		Module1.azp(Module1.bqf(m_ppBuffer));
 	}
 
+	/// <summary>
+	/// Unlocks this image buffer.
+	/// <bf/>WARNING: Do not use unless you are absolutely sure that no other people try to use this image buffer.
+	/// </summary>
+	/// <remarks>
+	/// If ForceUnlock is called at least one time for this image buffer, the locked state is not automatically
+	/// removed when a new image is delivered from the capture device.
+	/// </remarks>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/ImageBuffer/ForceUnlock/*'/>
 	public unsafe void ForceUnlock()
 	{
 		Module1.azn(Module1.bqf(m_ppBuffer));
 	}
 
+	/// <summary>
+	/// Returns the lock state of this image buffer.
+	/// </summary>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/ImageBuffer/Locked/*'/>
 	public unsafe bool Locked
 	{
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -142,6 +178,11 @@ public class ImageBuffer : IFrame, ISerializable, IDisposable
 		}
 	}
 
+	/// <summary>
+	/// Returns whether the image buffer was locked at least one time.
+	/// Set after Lock have been called.
+	/// </summary>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/ImageBuffer/WasLockedFlag/*'/>
 	public unsafe bool WasLockedFlag
 	{
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -155,6 +196,10 @@ public class ImageBuffer : IFrame, ISerializable, IDisposable
 
 	public virtual double SampleEndTime => (double)buffer_wrapper_.FrameMetadata.SampleEndTimeValue / 10000000.0;
 
+	/// <summary>
+	/// Creates a System.Drawing.Bitmap image buffer.
+	/// </summary>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/ImageBuffer/Bitmap/*'/>
 	public Bitmap Bitmap
 	{
 		get
@@ -173,16 +218,37 @@ public class ImageBuffer : IFrame, ISerializable, IDisposable
 		}
 	}
 
+	/// <summary>
+	/// Number of lines in the image buffer.
+	/// </summary>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/ImageBuffer/Lines/*'/>
 	public int Lines => m_Lines;
 
+	/// <summary>
+	/// Number of pixel in one line in the image buffer.
+	/// </summary>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/ImageBuffer/PixelPerLine/*'/>
 	public int PixelPerLine => m_PixelPerLine;
 
+	/// <summary>
+	/// Returns the number of bytes of one line in the image buffer.
+	/// </summary>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/ImageBuffer/BytesPerLine/*'/>
 	public int BytesPerLine => m_BytePerLine;
 
 	public Size Size => new Size(m_PixelPerLine, m_Lines);
 
+	/// <summary>
+	/// Bits per pixel of the image buffer.
+	/// </summary>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/ImageBuffer/BitsPerPixel/*'/>
 	public int BitsPerPixel => FrameType.BitsPerPixel;
 
+	/// <summary>
+	/// Returns the index in the sequence of frames, that were saved the last time.
+	/// Required to sync the image timestamps with other data.
+	/// </summary>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/ImageBuffer/Index/*'/>
 	public unsafe int Index
 	{
 		get
@@ -196,18 +262,40 @@ public class ImageBuffer : IFrame, ISerializable, IDisposable
 		}
 	}
 
+	/// <summary>
+	/// Returns a pointer to the raw image data. Only for users, that are very
+	/// familiar with unsafe code and pointers.
+	/// </summary>
+	/// <returns>Pointer to the image data.</returns>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/ImageBuffer/GetImageData/*'/>
 	[Obsolete("Use ImageBuffer.Ptr")]
 	public unsafe byte* GetImageData()
 	{
 		return m_Ptr;
 	}
 
+	/// <summary>
+	/// Returns the pointer to image data as a System.IntPtr.
+	/// Use this together with convenient functions.
+	/// In order to access the memory, use the System.Runtime.InteropServices.Marshal class.
+	/// </summary>
+	/// <returns>IntPtr to the image data</returns>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/ImageBuffer/GetImageDataPtr/*'/>
 	[Obsolete("Use ImageBuffer.GetIntPtr()")]
 	public unsafe IntPtr GetImageDataPtr()
 	{
 		return (IntPtr)(void*)m_Ptr;
 	}
 
+	/// <summary>
+	/// Accesses the image data directly using a pointer.
+	/// </summary>
+	/// <param name="ByteIndex">Index of a byte in a line.
+	/// For an RGB-32 data stream (which is the same as ARGB), the first element
+	/// would contain blue, the second green, the third red and the fourth unused.</param>
+	/// <param name="LineIndex">Index of a line.</param>
+	/// <returns>Value of a byte.</returns>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/ImageBuffer/Item/*'/>
 	public unsafe byte this[int ByteIndex, int LineIndex]
 	{
 		get
@@ -236,6 +324,14 @@ public class ImageBuffer : IFrame, ISerializable, IDisposable
 		}
 	}
 
+	/// <summary>
+	/// Accesses the image data directly.
+	/// </summary>
+	/// <param name="ByteIndex">Index of a byte in a line.
+	/// For an RGB-32 data stream (which is the same as ARGB), the first element
+	/// would contain blue, the second green, the third red and the fourth unused.</param>
+	/// <returns>Value of a byte.</returns>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/ImageBuffer/Item/*'/>
 	public unsafe byte this[int ByteIndex]
 	{
 		get
@@ -256,21 +352,55 @@ public class ImageBuffer : IFrame, ISerializable, IDisposable
 		}
 	}
 
+	/// <summary>
+	/// Accesses the image data directly.
+	/// </summary>
+	/// <param name="ByteIndex">Index of a byte in a line.
+	/// For an RGB-32 data stream (which is the same as ARGB), the first element
+	/// would contain blue, the second green, the third red and the fourth unused.</param>
+	/// <param name="LineIndex">Index of a line.</param>
+	/// <returns>Value of a byte.</returns>
+	/// <seealso cref="ImageBuffer.this[int, int]"/>
 	public unsafe byte GetByteData(int ByteIndex, int LineIndex)
 	{
 		return m_Ptr[m_BytePerLine * LineIndex + ByteIndex];
 	}
 
+	/// <summary>
+	/// Accesses the image data directly.
+	/// </summary>
+	/// <param name="ByteIndex">Index of a byte in a line.
+	/// For an RGB-32 data stream (which is the same as ARGB), the first element
+	/// would contain blue, the second green, the third red and the fourth unused.</param>
+	/// <returns>Value of a byte.</returns>
+	/// <seealso cref="ImageBuffer.this[int]"/>
 	public unsafe byte GetByteData(int ByteIndex)
 	{
 		return m_Ptr[ByteIndex];
 	}
 
+	/// <summary>
+	/// Accesses the image data directly.
+	/// </summary>
+	/// <param name="ByteIndex">Index of a byte in a line.
+	/// For an RGB-32 data stream (which is the same as ARGB), the first element
+	/// would contain blue, the second green, the third red and the fourth unused.</param>
+	/// <param name="LineIndex">Index of a line.</param>
+	/// <param name="value">value to set</param>
+	/// <seealso cref="ImageBuffer.this[int, int]"/>
 	public unsafe void SetByteData(int ByteIndex, int LineIndex, byte value)
 	{
 		m_Ptr[m_BytePerLine * LineIndex + ByteIndex] = value;
 	}
 
+	/// <summary>
+	/// Accesses the image data directly.
+	/// </summary>
+	/// <param name="ByteIndex">Index of a byte in a line.
+	/// For an RGB-32 data stream (which is the same as ARGB), the first element
+	/// would contain blue, the second green, the third red and the fourth unused.</param>
+	/// <param name="value">value to set</param>
+	/// <seealso cref="ImageBuffer.this[int]"/>
 	public unsafe void SetByteData(int ByteIndex, byte value)
 	{
 		m_Ptr[ByteIndex] = value;
@@ -278,8 +408,10 @@ public class ImageBuffer : IFrame, ISerializable, IDisposable
 
 	public virtual FrameType FrameType => buffer_wrapper_.FrameType;
 
+	///<summary> Returns the buffer as an unsafe byte array pointer</summary>
 	public virtual unsafe byte* Ptr => m_Ptr;
 
+	///<summary> Returns the buffer as an IntPtr type</summary>
 	public virtual unsafe IntPtr GetIntPtr()
 	{
 		return new IntPtr(m_Ptr);

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using DShowLib;
 
 namespace BRARERIX.Imaging;
-public class OverlayBitmap : IDisposable
+public partial class OverlayBitmap : IDisposable
 {
 	private unsafe aj* m_ppOverlayBitmap;
 
@@ -76,6 +76,16 @@ public class OverlayBitmap : IDisposable
 		m_ppOverlayBitmap = null;
 	}
 
+	/// <summary>
+	/// Draws a single pixel line.
+	/// </summary>
+	/// <param name="clr">Color value of the line.</param>
+	/// <param name="x0">X-Coordinate of the first point.</param>
+	/// <param name="y0">Y-Coordinate of the first point.</param>
+	/// <param name="x1">X-Coordinate of the second point.</param>
+	/// <param name="y1">Y-Coordinate of the second point.</param>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/OverlayBitmap/DrawLine/*'/>
+	/// <remarks>WARNING: There has to be carefully considered  when GetGraphics and DrawLine will be used alternatively.</remarks>
 	public unsafe void DrawLine(Color clr, int x0, int y0, int x1, int y1)
 	{
 		DShowLib.OverlayBitmap* value = Module1.bae(m_ppOverlayBitmap);
@@ -83,6 +93,10 @@ public class OverlayBitmap : IDisposable
 		Module1.bik(value, color, x0, y0, x1, y1);
 	}
 
+	/// <summary>
+	/// The color in the bitmap that will not be drawn in the image overlay.
+	/// </summary>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/OverlayBitmap/DropOutColor/*'/>
 	public unsafe Color DropOutColor
 	{
 		get
@@ -98,6 +112,10 @@ public class OverlayBitmap : IDisposable
 		}
 	}
 
+	/// <summary>
+	/// Enables/disables the overlay bitmap.
+	/// </summary>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/OverlayBitmap/Enable/*'/>
 	public unsafe bool Enable
 	{
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -112,6 +130,11 @@ public class OverlayBitmap : IDisposable
 		}
 	}
 
+	/// <summary>
+	/// Fills the entire overlay bitmap with the specified color value.
+	/// </summary>
+	/// <param name="clr">Color value as R-8,G-8,B-8. For 24 bit color mode: B in bits 0-7, G in bits 8-15, R in bits 16-23.</param>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/OverlayBitmap/Fill/*'/>
 	public unsafe void Fill(Color clr)
 	{
 		DShowLib.OverlayBitmap* value = Module1.bae(m_ppOverlayBitmap);
@@ -119,6 +142,10 @@ public class OverlayBitmap : IDisposable
 		Module1.bia(value, color);
 	}
 
+	/// <summary>
+	/// Measn that the origin of the overlay is located in the lower left instead of the upper left.
+	/// </summary>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/OverlayBitmap/FlipVertical/*'/>
 	public unsafe bool FlipVertical
 	{
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -133,6 +160,10 @@ public class OverlayBitmap : IDisposable
 		}
 	}
 
+	/// <summary>
+	/// The background color value used when fonts are drawn.
+	/// </summary>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/OverlayBitmap/FontBackColor/*'/>
 	public unsafe Color FontBackColor
 	{
 		get
@@ -148,6 +179,11 @@ public class OverlayBitmap : IDisposable
 		}
 	}
 
+	/// <summary>
+	/// Enables/disables the font transparent attribute. True means that the background of the Graphics object will be drawn transparent,
+	/// false opaque.
+	/// </summary>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/OverlayBitmap/FontTransparent/*'/>
 	public unsafe bool FontTransparent
 	{
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -162,6 +198,12 @@ public class OverlayBitmap : IDisposable
 		}
 	}
 
+	/// <summary>
+	/// Attaches a device context and returns a graphics object that can be used for GDI/GDI+ operations.
+	/// </summary>
+	/// <returns>Graphics object or null.</returns>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/OverlayBitmap/GetGraphics/*'/>
+	/// <remarks>WARNING: There has to be carefully considered  when GetGraphics and DrawLine will be used alternatively.</remarks>
 	public unsafe Graphics GetGraphics()
 	{
 		Module1.bht(Module1.bae(m_ppOverlayBitmap));
@@ -173,6 +215,12 @@ public class OverlayBitmap : IDisposable
 		return null;
 	}
 
+	/// <summary>
+	/// Detaches an attached device context.
+	/// </summary>
+	/// <param name="gr">The Graphics object returned by GetGraphics.</param>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/OverlayBitmap/ReleaseGraphics/*'/>
+	/// <remarks>WARNING: There has to be carefully considered  when GetGraphics and DrawLine will be used alternatively.</remarks>
 	public unsafe void ReleaseGraphics(Graphics gr)
 	{
 		Module1.bhr(Module1.bae(m_ppOverlayBitmap));
@@ -182,8 +230,18 @@ public class OverlayBitmap : IDisposable
 		}
 	}
 
+	/// <summary>
+	/// Returns the path position of this overlay bitmap - Foreground or Background.
+	/// </summary>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/OverlayBitmap/PathPosition/*'/>
 	public unsafe PathPositions PathPosition => (PathPositions)Module1.bfg(Module1.bae(m_ppOverlayBitmap));
 
+	/// <summary>
+	/// Sets/returns the current overlay color mode. Currently GDI methods do not support 24 bit overlay bitmaps.
+	/// </summary>
+	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/OverlayBitmap/ColorMode/*'/>
+	/// <remarks>Changing the overlay color mode while the device is in live mode may lead to undefined behavior.</remarks>
+	/// <exception cref="ICException">If the device is in live mode. Changing the overlay color mode while the device is in live mode may lead to undefined behavior.</exception>
 	public unsafe OverlayColorModes ColorMode
 	{
 		get

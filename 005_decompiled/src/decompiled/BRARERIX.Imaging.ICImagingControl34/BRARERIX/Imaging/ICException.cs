@@ -14,67 +14,9 @@ namespace BRARERIX.Imaging
 {
   public partial class ICException : Exception
   {
-    private ICException.ErrorCodes m_ErrorCode;
-
-    public ICException.ErrorCodes ErrorCode => this.m_ErrorCode;
-
     private static string GetErrorDesc(ICException.ErrorCodes e)
     {
-      switch (e)
-      {
-        case ICException.ErrorCodes.ModeAlreadyActive:
-          return "Mode already active";
-        case ICException.ErrorCodes.NoDeviceOpen:
-          return "No device opened.\nYou cannot alter device specific behavior without opening a device.";
-        case ICException.ErrorCodes.DeviceLost:
-          return "Device is lost. This may happen when the user unplugs the device from the computer.";
-        case ICException.ErrorCodes.OptionNotAvailable:
-          return "Option is not available";
-        case ICException.ErrorCodes.DeviceNotFound:
-          return "Device not found";
-        case ICException.ErrorCodes.OptionNotAvailableInLiveMode:
-          return "Option is not available in live mode";
-        case ICException.ErrorCodes.OptionNotAvailableOutsideLiveMode:
-          return "Option is only available in live mode";
-        case ICException.ErrorCodes.OptionNotAvailableWithoutFrameHandlerSink:
-          return "No frame handler sink set.\nCertain functionality does only work, when a FrameHandlerSink is set in the main object.";
-        case ICException.ErrorCodes.OptionNotAvailable_LiveDisplayDefault:
-          return "This option is not available, because LiveDisplayDefault is set.";
-        case ICException.ErrorCodes.NotAvailableOutsideSnapMode:
-          return "The requested operation is not available when SnapMode is false.";
-        case ICException.ErrorCodes.NotAvailableInImageAvailableExecutionModeInvoke:
-          return "The requested operation is not available when ICImagingControl.ImageAvailableExecutionMode is set to EventExecutionMode.Invoke.\r\nCalling SnapImage() would cause a deadlock.";
-        case ICException.ErrorCodes.ObjectInvalid:
-          return "Object is invalid.";
-        case ICException.ErrorCodes.VCDPropertyGetFailed:
-          return "A get operation on a VCDProperty object failed.";
-        case ICException.ErrorCodes.VCDPropertySetFailed:
-          return "A set operation on a VCDProperty object failed.";
-        case ICException.ErrorCodes.FrameFilterNotFound:
-          return "The specified frame filter could not be found.";
-        case ICException.ErrorCodes.FrameFilterParamNotFound:
-          return "A parameter with this name is not available.";
-        case ICException.ErrorCodes.FrameFilterParamIncompatibleValue:
-          return "The parameter you passed, or requested is incompatible to the parameter.";
-        case ICException.ErrorCodes.FrameFilterParamInvalidState:
-          return "The filter is in a state, where you cannot use this parameter.";
-        case ICException.ErrorCodes.NoImageBufferAvailable:
-          return "There is no ImageBuffer available to return.";
-        case ICException.ErrorCodes.MediaSampleInfoNotAvailable:
-          return "The selected device does not provide a MediaSampleInfo.";
-        case ICException.ErrorCodes.MultiFrameSetMediaSampleInfoNotAvailable:
-          return "The selected device does not provide a MultiFrameSetMediaSampleInfo.";
-        case ICException.ErrorCodes.TimeoutElapsed:
-          return "Timeout elapsed";
-        case ICException.ErrorCodes.DataIncompatible:
-          return "Passed data does not fit to the compressor";
-        case ICException.ErrorCodes.SerialNumberInvalid:
-          return "Serial number invalid";
-        case ICException.ErrorCodes.FileNotFound:
-          return "File not found.";
-        default:
-          return "Unknown error occurred";
-      }
+      return global::Module1.errorCodeToString(e);
     }
 
     private static string CreateErrorDescString(ICException.ErrorCodes e, string specific_text)
@@ -137,16 +79,22 @@ namespace BRARERIX.Imaging
       }
     }
 
-    internal static unsafe Exception create(DShowLib.Error* err) => ICException.create(ICException.TranslateBaseErrorCode((int) Module1.air(err)), ICException.CreateErrorDesc(err));
+#if LEGACY_V34
+    private ICException.ErrorCodes m_ErrorCode;
 
-    internal static Exception create(ICException.ErrorCodes e, string param0, Exception inner) => e != ICException.ErrorCodes.OutOfMemory ? (Exception) new ICException(e, param0, inner) : (Exception) new OutOfMemoryException();
-
-    internal static Exception create(ICException.ErrorCodes e, Exception inner) => ICException.create(e, (string) null, inner);
+    public ICException.ErrorCodes ErrorCode => this.m_ErrorCode;
 
     internal static Exception create(ICException.ErrorCodes e, string param0) => ICException.create(e, param0, (Exception) null);
 
     internal static Exception create(ICException.ErrorCodes e) => ICException.create(e, (string) null, (Exception) null);
 
+    internal static unsafe Exception create(DShowLib.Error* err) => ICException.create(ICException.TranslateBaseErrorCode((int) Module1.air(err)), ICException.CreateErrorDesc(err));
+
+#endif
+    internal static Exception create(ICException.ErrorCodes e, string param0, Exception inner) => e != ICException.ErrorCodes.OutOfMemory ? (Exception) new ICException(e, param0, inner) : (Exception) new OutOfMemoryException();
+
+    internal static Exception create(ICException.ErrorCodes e, Exception inner) => ICException.create(e, (string) null, inner);
+#if LEGACY_V34
     public enum ErrorCodes
     {
       Unknown = 1,
@@ -178,5 +126,6 @@ namespace BRARERIX.Imaging
       FileNotFound = 27, // 0x0000001B
       OutOfMemory = 28, // 0x0000001C
     }
+#endif
   }
 }

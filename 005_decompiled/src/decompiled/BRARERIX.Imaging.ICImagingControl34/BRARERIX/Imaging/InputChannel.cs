@@ -15,13 +15,8 @@ namespace BRARERIX.Imaging
 {
   public partial class InputChannel : IDisposable
   {
-    private unsafe AnalogChannelItem* m_ObjRef;
-
-    public static implicit operator string(InputChannel dev) => dev.Name;
-
+#if LEGACY_V34
     public unsafe int Index => Module1.aps(this.m_ObjRef);
-
-    public override string ToString() => this.Name;
 
     private void m_Dispose() => this.mf_Dispose();
 
@@ -44,11 +39,6 @@ namespace BRARERIX.Imaging
       else
         this.mf_Dispose();
     }
-
-    public void Dispose()
-    {
-      this.Dispose(true);
-      GC.SuppressFinalize((object) this);
-    }
+#endif
   }
 }

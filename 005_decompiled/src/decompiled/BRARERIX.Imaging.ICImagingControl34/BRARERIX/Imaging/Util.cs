@@ -10,7 +10,7 @@ using System.Xml.Serialization;
 #nullable disable
 namespace BRARERIX.Imaging
 {
-  internal class Util
+  internal partial class Util
   {
     internal static unsafe int copyCArrayFromSystemByteArray(byte* pData, uint* len, byte[] srcArray)
     {
@@ -83,7 +83,7 @@ namespace BRARERIX.Imaging
         return ICImagingControlColorformats.ICBY8;
       if (value == MediaSubtypes.Y16)
         return ICImagingControlColorformats.ICY16;
-      return value == MediaSubtypes.RGB64 ? ICImagingControlColorformats.ICRGB64 : ICImagingControlColorformats.ICUndefined;
+      return value == MediaSubtypes.RGB64 ? ICImagingControlColorformats.ICRGB64 : ICImagingControlColorformats.IncompatibleColorformat;
     }
 
     internal static Guid convMediaSubType(ICImagingControlColorformats value)

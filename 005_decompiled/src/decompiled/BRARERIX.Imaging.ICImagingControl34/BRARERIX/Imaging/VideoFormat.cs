@@ -15,12 +15,7 @@ namespace BRARERIX.Imaging
 {
   public partial class VideoFormat : IDisposable
   {
-    private unsafe VideoFormatItem* m_ObjRef;
-
-    public static implicit operator string(VideoFormat dev) => dev.Name;
-
-    public override string ToString() => this.Name;
-
+#if LEGACY_V34
     public unsafe int BitsPerPixel => (int) Module1.app(this.m_ObjRef);
 
     [Obsolete("BinningFactor is deprecated, use BinningFactorHorizontal and BinningFactorVertical instead")]
@@ -55,11 +50,6 @@ namespace BRARERIX.Imaging
       else
         this.mf_Dispose();
     }
-
-    public void Dispose()
-    {
-      this.Dispose(true);
-      GC.SuppressFinalize((object) this);
-    }
+#endif
   }
 }

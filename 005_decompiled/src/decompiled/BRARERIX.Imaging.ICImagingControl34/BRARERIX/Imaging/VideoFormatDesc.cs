@@ -15,9 +15,8 @@ namespace BRARERIX.Imaging
 {
   public partial class VideoFormatDesc : IDisposable
   {
+#if LEGACY_V34
     private unsafe NativeAnchor* m_pObjRef;
-
-    public override string ToString() => this.Name;
 
     [Obsolete("BinningFactor is deprecated, use BinningFactorHorizontal and BinningFactorVertical instead")]
     public unsafe int BinningFactor => Module1.apd(Module1.aoq(this.m_pObjRef));
@@ -55,11 +54,6 @@ namespace BRARERIX.Imaging
       else
         this.mf_Dispose();
     }
-
-    public void Dispose()
-    {
-      this.Dispose(true);
-      GC.SuppressFinalize((object) this);
-    }
+#endif
   }
 }

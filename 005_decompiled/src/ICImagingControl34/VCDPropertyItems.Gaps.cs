@@ -1,0 +1,20 @@
+namespace BRARERIX.Imaging {
+	using System;
+
+	public unsafe partial class VCDPropertyItems {
+		/// <summary>
+		/// Builds the property items of the device currently opened by the grabber.
+		/// Without a device, or if the device has no properties, the collection is empty.
+		/// </summary>
+		internal VCDPropertyItems(DShowLib.Grabber* pGrabber) {
+			this.m_ppElement = GrabberFunctions.gGetVCDPropertyItems(pGrabber);
+			if (this.m_ppElement == null) {
+				return;
+			}
+			int count = NativeModule.GetVCDItemCount(this.m_ppElement);
+			for (int i = 0; i < count; i++) {
+				this.InnerList.Add(new VCDPropertyItem(NativeModule.GetVCDItem(this.m_ppElement, i)));
+			}
+		}
+	}
+}

@@ -1,0 +1,48 @@
+using System;
+
+namespace BRARERIX.Imaging{
+    public partial class FrameType
+    {
+        /// <summary>
+        /// Constructs a FrameType object with media subtype, size and buffer size.
+        /// </summary>
+        /// <param name="subtype">Specifies to media subtype <see cref="MediaSubtypes"/></param>
+        /// <param name="width">The width of the frame in pixels</param>
+        /// <param name="height">The height of the frame in pixels</param>
+        /// <param name="bufferSize">The buffer size in bytes; 0 lets <see cref="BufferSize"/> calculate it</param>
+        public unsafe FrameType(Guid subtype, int width, int height, int bufferSize)
+        {
+            var uCPtr = (DShowLib.FrameTypeInfo*)Native.@new(28u);
+            bool nObj = false;
+            try
+            {
+                m_pInfo = uCPtr == null ? (DShowLib.FrameTypeInfo*)0 : Native.constructFrameTypeInfo(uCPtr, subtype, width, height, bufferSize);
+                nObj = true;
+            }
+            finally
+            {
+                if(!nObj)
+                    Native.delete(uCPtr, 28u);
+            }
+        }
+
+        /// <summary>
+        /// Constructs a FrameType object holding a copy of the native frame type info.
+        /// </summary>
+        internal unsafe FrameType(DShowLib.FrameTypeInfo* info)
+        {
+            var uCPtr = (DShowLib.FrameTypeInfo*)Native.@new(28u);
+            bool nObj = false;
+            try
+            {
+                m_pInfo = uCPtr == null ? (DShowLib.FrameTypeInfo*)0 : Native.copyFrameTypeInfo(uCPtr, info);
+                nObj = true;
+            }
+            finally
+            {
+                if(!nObj)
+                    Native.delete(uCPtr, 28u);
+            }
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+
+namespace BRARERIX.Imaging{
+    public partial class InputChannel
+    {
+        /// <summary>
+        /// Creates the wrapper of a native input channel item. The new object owns the item and releases it on Dispose.
+        /// </summary>
+        internal unsafe InputChannel(DShowLib.AnalogChannelItem* item)
+        {
+            m_ObjRef = item;
+        }
+
+        /// <summary>
+        /// Returns the name of the input channel.
+        /// </summary>
+        public unsafe string Name
+        {
+            get
+            {
+                return Native.getItemName(m_ObjRef);
+            }
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+
+namespace BRARERIX.Imaging{
+    public partial class VideoNorm
+    {
+        /// <summary>
+        /// Creates the wrapper of a native video norm item. The new object owns the item and releases it on Dispose.
+        /// </summary>
+        internal unsafe VideoNorm(DShowLib.VideoNormItem* item)
+        {
+            m_ObjRef = item;
+        }
+
+        /// <summary>
+        /// Returns the name of the video norm, e.g. "PAL_B".
+        /// </summary>
+        public unsafe string Name
+        {
+            get
+            {
+                return Native.getItemName(m_ObjRef);
+            }
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+
+namespace BRARERIX.Imaging
+{
+    public static partial class VCDGUIDs
+    {
+        // The GUIDs declared in standart.cs whose values the repository holds only as VCDIDs strings.
+        // Fields whose value is known nowhere keep Guid.Empty.
+        static VCDGUIDs()
+        {
+            VCDElement_AutoMinValue = new Guid(VCDIDs.VCDElement_AutoMinValue);
+            VCDID_FlipHorizontal = new Guid(VCDIDs.VCDID_FlipHorizontal);
+            VCDID_FlipVertical = new Guid(VCDIDs.VCDID_FlipVertical);
+            VCDElement_TriggerMaskTime = new Guid(VCDIDs.VCDElement_TriggerMaskTime);
+            VCDElement_TriggerDebounceTime = new Guid(VCDIDs.VCDElement_TriggerDebounceTime);
+            VCDElement_TriggerNoiseSuppressionTime = new Guid(VCDIDs.VCDElement_TriggerNoiseSuppressionTime);
+        }
+    }
+}

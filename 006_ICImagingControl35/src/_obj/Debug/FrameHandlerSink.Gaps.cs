@@ -1,0 +1,112 @@
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace BRARERIX.Imaging;
+public partial class FrameHandlerSink
+{
+	private unsafe DShowLib.MemBufferCollection* m_pImageBuffersCollection;
+
+	internal override unsafe SinkPtr* getBasePtr(SinkPtr* p0)
+	{
+		if (!Module1.bir(m_ppSink, 0))
+		{
+			Module1.FrameHandlerSink_create(m_ppSink, m_pFrameTypes, m_BufferCountToCreate, m_bSnapMode);
+		}
+		return DShowLib.cpp_bridge.assignSinkPtr(p0, m_ppSink);
+	}
+
+	/// <summary>
+	/// The image buffers of the ring buffer. The buffers are created when the device is prepared for live mode;
+	/// null when there are none.
+	/// </summary>
+	public unsafe ImageBuffer[] ImageBuffers
+	{
+		get
+		{
+			if (!Module1.bir(m_ppSink, 0))
+			{
+				return null;
+			}
+			DShowLib.MemBufferCollection* coll = Module1.FrameHandlerSink_getMemBufferCollection(Module1.bit(m_ppSink));
+			if (coll == null)
+			{
+				return null;
+			}
+			if (m_pImageBuffersCache == null || coll != m_pImageBuffersCollection)
+			{
+				int count = Module1.MemBufferCollection_getBufferCount(coll);
+				ImageBuffer[] buffers = new ImageBuffer[count];
+				for (int i = 0; i < count; i++)
+				{
+					ag* ptr = (ag*)Module1.@new(8u);
+					bool created = false;
+					try
+					{
+						buffers[i] = new ImageBuffer(Module1.MemBufferCollection_getBuffer(coll, i, ptr));
+						created = true;
+					}
+					finally
+					{
+						if (!created)
+						{
+							Module1.delete(ptr, 8u);
+						}
+					}
+				}
+				m_pImageBuffersCache = buffers;
+				m_pImageBuffersCollection = coll;
+			}
+			return m_pImageBuffersCache;
+		}
+	}
+
+	/// <summary>
+	/// The image buffer that received the last frame; null when no frame has been received.
+	/// </summary>
+	public unsafe ImageBuffer LastAcquiredBuffer
+	{
+		get
+		{
+			ImageBuffer[] buffers = ImageBuffers;
+			if (buffers == null)
+			{
+				return null;
+			}
+			int index = Module1.FrameHandlerSink_getLastAcqIndex(Module1.bit(m_ppSink));
+			if (index < 0 || index >= buffers.Length)
+			{
+				return null;
+			}
+			return buffers[index];
+		}
+	}
+
+	/// <summary>
+	/// Delivers a sequence of frames into the image buffers and waits until they are all copied.
+	/// </summary>
+	/// <param name="count">Number of frames to deliver.</param>
+	/// <param name="timeout">Number of milliseconds to wait; -1 for infinite waiting.</param>
+	/// <exception cref="ICException">The sink is not attached to a live device, is not in snap mode,
+	/// is called on the UI thread in ImageAvailableExecutionMode Invoke, or the timeout has elapsed.</exception>
+	public unsafe void SnapImageSequence(int count, int timeout)
+	{
+		ICImagingControl ctrl = m_AttachedControl;
+		if (ctrl == null || !Module1.bir(m_ppSink, 0))
+		{
+			throw ICException.create(ICException.ErrorCodes.OptionNotAvailableOutsideLiveMode);
+		}
+		if (!SnapMode)
+		{
+			throw ICException.create(ICException.ErrorCodes.NotAvailableOutsideSnapMode);
+		}
+		if (ctrl.ImageAvailableExecutionMode == EventExecutionMode.Invoke && ctrl.IsHandleCreated && !ctrl.InvokeRequired)
+		{
+			throw ICException.create(ICException.ErrorCodes.NotAvailableInImageAvailableExecutionModeInvoke);
+		}
+		if (!Module1.FrameHandlerSink_snapImages(Module1.bit(m_ppSink), count, timeout))
+		{
+			throw ICException.create(ICException.ErrorCodes.TimeoutElapsed);
+		}
+	}
+}

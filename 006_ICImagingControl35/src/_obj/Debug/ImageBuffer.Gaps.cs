@@ -1,0 +1,17 @@
+namespace BRARERIX.Imaging;
+public partial class ImageBuffer
+{
+	internal unsafe ImageBuffer(ag* ppBuffer)
+	{
+		m_ppBuffer = ppBuffer;
+		m_SerializedBmp = null;
+		m_SerializedIndex = -1;
+		buffer_wrapper_ = new TISIFrame_from_DSNS_wrapper((DShowLib.IFrame*)Module1.bqf(ppBuffer));
+		FrameType frameType = buffer_wrapper_.FrameType;
+		m_Ptr = buffer_wrapper_.Ptr;
+		m_Lines = frameType.Height;
+		m_PixelPerLine = frameType.Width;
+		m_BytePerLine = frameType.BytesPerLine;
+		m_BytesInBuffer = (uint)frameType.BufferSize;
+	}
+}

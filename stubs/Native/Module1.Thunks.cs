@@ -1,0 +1,148 @@
+// Stand-in for the obfuscated C++/CLI thunks that the wrappers inside namespace BRARERIX.Imaging call as `Module1.x`
+// (they bind to BRARERIX.Imaging.Module1, the class of 001's FrameFilterAdapter.cs_dirty.cs, not to the global Module1).
+// The obfuscated names are per-version renaming tables: the v3.2 names (004 Imaging/*.cs) and the v3.5 names (006 _obj/Debug)
+// mean different things. Smart pointers are cells holding a GCHandle; raw objects are cells from NativeCell.RawOf.
+// Device/sink/overlay/codec behaviour throws NotImplementedException until the simulated camera exists.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+
+namespace BRARERIX.Imaging
+{
+    internal static unsafe partial class Module1
+    {
+        /// <summary>Reference count of ControlSetup.InitLibrary/ExitLibrary.</summary>
+        internal static int s_LibInitCount;
+
+    // ---- v3.2 (004 Imaging/*.cs) ----
+    internal static void* AllocateMemory(ulong size) => NativeCell.Alloc(size);
+    internal static void delete(void* p) => NativeCell.Free(p);
+    internal static bool aia() => throw new NotImplementedException();
+    internal static void ShutdownOverlay() => throw new NotImplementedException();
+    // smart_ptr<FrameHandlerSink> (NativeCell16A) / smart_ptr<MediaStreamSink> (NativeCell16B): only the raw-pointer ctor overload (callers pass null)
+    internal static NativeCell16A* aid(NativeCell16A* cell, DShowLib.FrameHandlerSink* p) { NativeCell.Bind(cell, NativeCell.Get<object>(p)); return cell; }
+    internal static void aie(NativeCell16A* cell) => NativeCell.Release(cell);
+    internal static DShowLib.FrameHandlerSink* aig(NativeCell16A* cell) => (DShowLib.FrameHandlerSink*)NativeCell.RawOf(NativeCell.Get<object>(cell));
+    internal static bool aii(NativeCell16A* cell, DShowLib.FrameHandlerSink* p) => NativeCell.Get<object>(cell) != NativeCell.Get<object>(p);
+    internal static uint aiu(DShowLib.FrameHandlerSink* sink) => throw new NotImplementedException();
+    internal static void ajc(DShowLib.FrameHandlerSink* sink, bool snapMode) => throw new NotImplementedException();
+    internal static bool ajd(DShowLib.FrameHandlerSink* sink) => throw new NotImplementedException();
+    internal static NativeCell16B* afz(NativeCell16B* cell, DShowLib.MediaStreamSink* p) { NativeCell.Bind(cell, NativeCell.Get<object>(p)); return cell; }
+    internal static void aga(NativeCell16B* cell) => NativeCell.Release(cell);
+    // smart_ptr<MediaStreamContainer>, smart_ptr<AviCompressor>
+    internal static void tx(NativeMediaStreamContainer* p) => NativeCell.Release(p);
+    internal static DShowLib.MediaStreamContainer* afx(NativeMediaStreamContainer* p) => (DShowLib.MediaStreamContainer*)NativeCell.RawOf(NativeCell.Get<object>(p));
+    internal static bool agk(DShowLib.MediaStreamContainer* container) => throw new NotImplementedException();
+    internal static void tz(NativeAviCompressor* p) => NativeCell.Release(p);
+    // smart_com<IVCD...> destructors
+    internal static void tr(NativeElement* p) => NativeCell.Release(p);
+    internal static void tv(PropertyElementNative* p) => NativeCell.Release(p);
+    internal static void aac(NativeItemList* p) => NativeCell.Release(p);
+    internal static void akx(RangePropertyNative* p) => NativeCell.Release(p);
+    internal static void alb(SwitchPropertyNative* p) => NativeCell.Release(p);
+    internal static void alf(ButtonPropertyNative* p) => NativeCell.Release(p);
+    internal static void alj(MapStringsPropertyNative* p) => NativeCell.Release(p);
+    internal static void aln(AbsoluteValuePropertyNative* p) => NativeCell.Release(p);
+    // frame filter vector / frame type array
+    internal static void afs(NativeFrameFilterVector* v, ulong capacity) => NativeCell.GetOrBind(v, () => new List<IntPtr>());
+    internal static void afr(NativeFrameFilterVector* v, DShowLib.IFrameFilter** f) => NativeCell.GetOrBind(v, () => new List<IntPtr>()).Add((IntPtr)(*f));
+    internal static DShowLib.IFrameFilter** ye(bm* p) => (DShowLib.IFrameFilter**)p;
+    internal static void aft(DShowLib.FrameTypeInfoArray* arr, DShowLib.FrameTypeInfo* info) => NativeCell.GetOrBind(arr, () => new List<DShowLib.FrameTypeInfo>()).Add(*info);
+    // smart_ptr<OverlayBitmap> (NativeOverlayBitmap) and DShowLib::OverlayBitmap members
+    internal static NativeOverlayBitmap* aha(NativeOverlayBitmap* dst, NativeOverlayBitmap* src) { NativeCell.Copy(dst, src); return dst; }
+    internal static void afp(NativeOverlayBitmap* p) => NativeCell.Release(p);
+    internal static DShowLib.OverlayBitmap* aag(NativeOverlayBitmap* p) => (DShowLib.OverlayBitmap*)NativeCell.RawOf(NativeCell.Get<object>(p));
+    internal static DShowLib.tPathPosition afo(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
+    internal static bool ahd(DShowLib.OverlayBitmap* ob, DShowLib.OverlayBitmap.tOVBColorMode mode) => throw new NotImplementedException();
+    internal static DShowLib.OverlayBitmap.tOVBColorMode ahe(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
+    internal static bool ahf(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
+    internal static HDC__* ahg(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
+    internal static bool ahh(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
+    internal static void ahi(DShowLib.OverlayBitmap* ob, bool transparent) => throw new NotImplementedException();
+    internal static bool ahj(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
+    internal static void ahk(DShowLib.OverlayBitmap* ob, uint color) => throw new NotImplementedException();
+    internal static uint ahl(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
+    internal static bool ahm(DShowLib.OverlayBitmap* ob, bool flip) => throw new NotImplementedException();
+    internal static bool ahn(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
+    internal static bool aho(DShowLib.OverlayBitmap* ob, uint color) => throw new NotImplementedException();
+    internal static bool ahp(DShowLib.OverlayBitmap* ob, bool enable) => throw new NotImplementedException();
+    internal static bool ahq(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
+    internal static bool ahr(DShowLib.OverlayBitmap* ob, uint color) => throw new NotImplementedException();
+    internal static uint ahs(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
+    internal static bool ahy(DShowLib.OverlayBitmap* ob, uint color, int x0, int y0, int x1, int y1) => throw new NotImplementedException();
+
+    // ---- v3.5 (006 _obj/Debug/*.cs) ----
+    internal static void* @new(uint size) => NativeCell.Alloc(size);
+    internal static void delete(void* p, uint size) => NativeCell.Free(p);
+    // smart_ptr<MemBuffer> (ag) and DShowLib::MemBuffer
+    internal static void azr(ag* p) => NativeCell.Release(p);
+    internal static DShowLib.MemBuffer* bqf(ag* p) => (DShowLib.MemBuffer*)NativeCell.RawOf(NativeCell.Get<object>(p));
+    internal static void azq(DShowLib.MemBuffer* buffer) => throw new NotImplementedException();
+    internal static void azp(DShowLib.MemBuffer* buffer) => throw new NotImplementedException();
+    internal static void azn(DShowLib.MemBuffer* buffer) => throw new NotImplementedException();
+    internal static bool azo(DShowLib.MemBuffer* buffer) => throw new NotImplementedException();
+    internal static bool azm(DShowLib.MemBuffer* buffer) => throw new NotImplementedException();
+    internal static int azl(DShowLib.MemBuffer* buffer) => throw new NotImplementedException();
+    // smart_ptr<FrameHandlerSink> (ah) and DShowLib::FrameHandlerSink
+    internal static ah* bjv(ah* p, int nullPtr) { *(IntPtr*)p = IntPtr.Zero; return p; }
+    internal static void bjt(ah* p) => NativeCell.Release(p);
+    internal static bool bir(ah* p, int nullPtr) => !NativeCell.IsEmpty(p);
+    internal static DShowLib.FrameHandlerSink* bit(ah* p) => (DShowLib.FrameHandlerSink*)NativeCell.RawOf(NativeCell.Get<object>(p));
+    internal static bool bjs(DShowLib.FrameHandlerSink* sink) => throw new NotImplementedException();
+    internal static void bjr(DShowLib.FrameHandlerSink* sink, bool snapMode) => throw new NotImplementedException();
+    internal static int bjj(DShowLib.FrameHandlerSink* sink) => throw new NotImplementedException();
+    internal static void FrameHandlerSink_create(ah* p, FrameTypes frameTypes, int bufferCount, bool snapMode) => throw new NotImplementedException();
+    internal static DShowLib.MemBufferCollection* FrameHandlerSink_getMemBufferCollection(DShowLib.FrameHandlerSink* sink) => throw new NotImplementedException();
+    internal static int MemBufferCollection_getBufferCount(DShowLib.MemBufferCollection* coll) => throw new NotImplementedException();
+    internal static ag* MemBufferCollection_getBuffer(DShowLib.MemBufferCollection* coll, int index, ag* buffer) => throw new NotImplementedException();
+    internal static int FrameHandlerSink_getLastAcqIndex(DShowLib.FrameHandlerSink* sink) => throw new NotImplementedException();
+    internal static bool FrameHandlerSink_snapImages(DShowLib.FrameHandlerSink* sink, int count, int timeout) => throw new NotImplementedException();
+    // smart_ptr<OverlayBitmap> (aj) and DShowLib::OverlayBitmap
+    internal static aj* bhm(aj* dst, aj* src) { *(IntPtr*)dst = IntPtr.Zero; NativeCell.Copy(dst, src); return dst; }
+    internal static void bfh(aj* p) => NativeCell.Release(p);
+    internal static DShowLib.OverlayBitmap* bae(aj* p) => (DShowLib.OverlayBitmap*)NativeCell.RawOf(NativeCell.Get<object>(p));
+    internal static void bik(DShowLib.OverlayBitmap* ob, uint color, int x0, int y0, int x1, int y1) => throw new NotImplementedException();
+    internal static uint bie(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
+    internal static void bid(DShowLib.OverlayBitmap* ob, uint color) => throw new NotImplementedException();
+    internal static bool bic(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
+    internal static void bib(DShowLib.OverlayBitmap* ob, bool enable) => throw new NotImplementedException();
+    internal static void bia(DShowLib.OverlayBitmap* ob, uint color) => throw new NotImplementedException();
+    internal static bool bhz(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
+    internal static void bhy(DShowLib.OverlayBitmap* ob, bool flip) => throw new NotImplementedException();
+    internal static uint bhx(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
+    internal static void bhw(DShowLib.OverlayBitmap* ob, uint color) => throw new NotImplementedException();
+    internal static bool bhv(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
+    internal static void bhu(DShowLib.OverlayBitmap* ob, bool transparent) => throw new NotImplementedException();
+    internal static void bht(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
+    internal static HDC__* bhs(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
+    internal static void bhr(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
+    internal static uint bfg(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
+    internal static uint bhq(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
+    internal static bool bhp(DShowLib.OverlayBitmap* ob, DShowLib.OverlayBitmap.tOVBColorMode mode) => throw new NotImplementedException();
+    // smart_ptr<Codec> (am) and DShowLib::Codec
+    internal static void bhc(am* p) => NativeCell.Release(p);
+    internal static DShowLib.Codec* bfm(am* p) => (DShowLib.Codec*)NativeCell.RawOf(NativeCell.Get<object>(p));
+    internal static void bgy(DShowLib.Codec* codec, int hwnd) => throw new NotImplementedException();
+    internal static bool bgz(DShowLib.Codec* codec) => throw new NotImplementedException();
+    // smart_ptr<IFrameFilter> (ak)
+    internal static void awk(ak* p) => NativeCell.Release(p);
+    // ---- v3.4 (005 callers) ----
+    /// <summary>operator new(size).</summary>
+    internal static void* ang(uint size) => NativeCell.Alloc(size);
+
+    // ---- members of the global Module1 that code in namespace BRARERIX.Imaging calls as Module1.x ----
+    internal static void findFiltersInAssembly(Assembly assembly, ArrayList filterList) => global::Module1.findFiltersInAssembly(assembly, filterList);
+    internal static string getRelativeSearchPath() => global::Module1.getRelativeSearchPath();
+
+    // ---- helpers of 001's FrameFilterAdapter.cs_dirty.cs ----
+    internal static void pushBackFrameTypeInfo(DShowLib.FrameTypeInfoArray* arr, DShowLib.FrameTypeInfo* info) => NativeCell.GetOrBind(arr, () => new List<DShowLib.FrameTypeInfo>()).Add(*info);
+    internal static void fillParamDesc(FrameFilterImpl.BaseParamInfo info, DShowLib.IParameterCtrl.ParamDesc* desc) => global::Module1.fill_param_desc(info, desc);
+    /// <summary>Media container subtypes: AVI is the DirectShow MEDIASUBTYPE_Avi; OGM and Matroska are the stand-in's values.</summary>
+    internal static readonly _GUID MEDIASUBTYPE_Avi = ToGUID(new Guid("E436EB88-524F-11CE-9F53-0020AF0BA770"));
+    internal static readonly _GUID MEDIASUBTYPE_OGM = ToGUID(new Guid("D2855FA9-61A7-4DB0-B979-71F297C17A04"));
+    internal static readonly _GUID MEDIASUBTYPE_Matroska = ToGUID(new Guid("1AC0BEBD-4D2B-45AD-BCEB-F2C41C5E3788"));
+    private static _GUID ToGUID(Guid g) => *(_GUID*)&g;
+    }
+}
