@@ -102,35 +102,6 @@ internal partial class Module1
         return (void*)instance;
     }
 
-#if LEGACY_V32
-    internal static void findFiltersInAssembly(System.Reflection.Assembly assembly, System.Collections.ArrayList filterList)
-    {
-        try
-        {
-            int index;
-            object[] attributes;
-            System.Type type;
-            System.Type[] types = assembly.GetTypes();
-            index = 0;
-            while (index < types.Length)
-            {
-                type = types[index];
-                attributes = type.GetCustomAttributes(typeof(BRARERIX.Imaging.FilterInfoAttribute), false);
-                if (attributes.Length > 0)
-                {
-                    BRARERIX.Imaging.FilterInfoAttribute info = attributes[0] as BRARERIX.Imaging.FilterInfoAttribute;
-                    filterList.Add(new BRARERIX.Imaging.FrameFilterInfo(info.Name, assembly.GetName().Name, type));
-                }
-                index = index + 1;
-            }
-        }
-        catch (System.Reflection.ReflectionTypeLoadException)
-        {
-            System.Diagnostics.Debug.WriteLine("findFiltersInAssembly(): Unable to load assembly");
-        }
-    }
-
-#endif
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe void ReleaseDeviceLostHandle(cf* handle)

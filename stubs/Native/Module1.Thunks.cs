@@ -19,7 +19,12 @@ namespace BRARERIX.Imaging
     // ---- v3.2 (004 Imaging/*.cs) ----
     internal static void* AllocateMemory(ulong size) => NativeCell.Alloc(size);
     internal static void delete(void* p) => NativeCell.Free(p);
-    internal static bool aia() => throw new NotImplementedException();
+    /// <summary>Library exit (v3.2): the stand-in library always shuts down.</summary>
+    internal static bool aia()
+    {
+        LibFunctions.ExitLibrary();
+        return true;
+    }
     internal static void ShutdownOverlay() => throw new NotImplementedException();
     // smart_ptr<FrameHandlerSink> (NativeCell16A) / smart_ptr<MediaStreamSink> (NativeCell16B): only the raw-pointer ctor overload (callers pass null)
     internal static NativeCell16A* aid(NativeCell16A* cell, DShowLib.FrameHandlerSink* p) { NativeCell.Bind(cell, NativeCell.Get<object>(p)); return cell; }

@@ -185,27 +185,6 @@ namespace BRARERIX.Imaging
             return (BRARERIX.Imaging.FrameFilterImpl)gcHandle.Target;
         }
 
-#if LEGACY_V33
-        internal static void findFiltersInAssembly(Assembly assembly, ArrayList filterList)
-        {
-            try
-            {
-                foreach (Type type in assembly.GetTypes())
-                {
-                    Object[] attr = type.GetCustomAttributes(typeof(FilterInfoAttribute), false);
-                    if (attr.Length > 0)
-                    {
-                        FilterInfoAttribute filterInfo = attr[0] as FilterInfoAttribute;
-                        filterList.Add(new FrameFilterInfo(filterInfo.Name, assembly.GetName().Name, type));
-                    }
-                }
-            }
-            catch (System.Reflection.ReflectionTypeLoadException)
-            {
-                Debug.WriteLine("findFiltersInAssembly(): Unable to load assembly");
-            }
-        }
-#endif
 
         [SecurityCritical]
         [DebuggerStepThrough]
@@ -303,20 +282,6 @@ namespace BRARERIX.Imaging
             return AppDomain.CurrentDomain.BaseDirectory;
         }
 
-#if LEGACY_V33
-        internal static string getRelativeSearchPath()
-        {
-            string relSearchPath = AppDomain.CurrentDomain.RelativeSearchPath;
-            if (relSearchPath == null)
-            {
-                return null;
-            }
-            else
-            {
-                return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, relSearchPath);
-            }
-        }
-#endif
 
         [SecuritySafeCritical]
         internal unsafe static Guid toManagedGuid(_GUID* guid)

@@ -8,27 +8,6 @@ using System.Windows.Forms.Design;
 
 namespace BRARERIX.Imaging
 {
-#if LEGACY_V33
-	public class DeviceConverter : ICBaseMethodConverter
-	{
-		public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
-		{
-			if (context != null)
-			{
-				ICImagingControl iCImagingControl = (ICImagingControl)context.Instance;
-				ArrayList arrayList = new ArrayList();
-				arrayList.Add("");
-				Device[] devices = iCImagingControl.Devices;
-				for (int i = 0; i < devices.Length; i++)
-				{
-					arrayList.Add(devices[i].Name);
-				}
-				return new TypeConverter.StandardValuesCollection(arrayList);
-			}
-			return null;
-		}
-	}
-#endif
 	public class DeviceFrameRateConverter : ICBaseMethodConverter
 	{
 		public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)

@@ -9,43 +9,5 @@ namespace BRARERIX.Imaging
 	///<summary>Encapsulates a channel input for analog frame grabbers.</summary>
 	public partial class InputChannel : IDisposable
 	{
-#if LEGACY_V33
-		///<summary>Input index.</summary>
-		public unsafe int Index
-		{
-			get
-			{
-				return m_ObjRef->getIndex();
-			}
-		}
-
-		private unsafe void cleanup()
-		{
-			if ( m_ObjRef != null )
-			{
-				m_ObjRef->Destruct();
-				NativeHeap.Delete( m_ObjRef );
-			}
-			m_ObjRef = (AnalogChannelItem*)0;
-		}
-
-		[HandleProcessCorruptedStateExceptions]
-		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
-		{	
-			if ( disposing )
-			{
-				if ( m_ObjRef != null )
-				{
-					m_ObjRef->Destruct();
-					NativeHeap.Delete( m_ObjRef );
-				}
-				m_ObjRef = (AnalogChannelItem*)0;
-			}
-			else
-			{
-				cleanup();
-			}
-		}
-#endif
 	}	
 }

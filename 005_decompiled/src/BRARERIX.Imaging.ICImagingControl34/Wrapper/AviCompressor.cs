@@ -14,68 +14,6 @@ namespace BRARERIX.Imaging
 	/// Wrapper for <see cref="DShowLib.AviCompressor"/>.
 	public partial class AviCompressor : IDisposable
 	{
-#if LEGACY_V34
-		internal unsafe NativeCompressor* m_ppObjRef;
-		private void ClearAll()
-		{
-			/* Cleanup of members of reference type <see cref='System.String m_pUncompressedName'/> */
-			m_pUncompressedName = null;
-			/* Cleanup of members with native code */
-			ClearNative();
-		}
-		
-		private unsafe void ClearNative()
-		{
-			NativeCompressor* pObjRef = m_ppObjRef;
-			if (pObjRef != null)
-			{
-				UnsafeNativeMethods.DestroyCompressor(pObjRef);
-				UnsafeNativeMethods.@delete(pObjRef);
-			}
-			m_ppObjRef = null;
-			UnsafeNativeMethods.@delete(m_pUncompressedID);
-			m_pUncompressedID = null;
-		}
-        public unsafe bool PropertyPageAvailable
-        {
-            [return: MarshalAs(UnmanagedType.U1)]
-            get
-            {
-                NativeCompressor* m_ptr = m_ppObjRef;
-                if (m_ptr == null)
-                {
-                    return false;
-                }
-                bool ret = UnsafeNativeMethods.CompressorPropertyPageAvailable(
-                    UnsafeNativeMethods.GetCompressor(m_ptr)
-                );
-                return ret;
-            }
-        }
-        public unsafe void ShowPropertyPage()
-        {
-            NativeCompressor* m_ptr = m_ppObjRef;
-            if (m_ptr == null)
-            {
-                throw ICException.create(ICException.ErrorCodes.OptionNotAvailable);
-            }
-            UnsafeNativeMethods.ShowCompressorPropertyPage(
-                UnsafeNativeMethods.GetCompressor(m_ptr), 0
-            );
-        }
-		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
-		{
-			if (disposing)
-			{
-				ClearAll();
-			}
-			else
-			{
-				ClearNative();
-			}
-		}
-#endif
 	}
 	//###
 	//### Class MediaStreamContainer (wrapper for DShowLib::MediaStreamContainer

@@ -8,30 +8,9 @@ using System.Threading;
 
 internal partial class Module1
 {
-#if LEGACY_V34
-  [FixedAddressValueType]
-  internal static uint __exit_list_size_app_domain;
-  [FixedAddressValueType]
-  internal static unsafe delegate*<void>* __onexitbegin_app_domain;
-  [FixedAddressValueType]
-  internal static unsafe delegate*<void>* __onexitend_app_domain;
-#endif
   [FixedAddressValueType]
   internal static int LockDepth;
 
-#if LEGACY_V34
-  [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Auto, EntryPoint = "DecodePointer")]
-  [SecurityCritical]
-  [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-  [SuppressUnmanagedCodeSecurity]
-  public static extern unsafe void* DecodePointer(void* Ptr);
-
-  [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Auto, EntryPoint = "EncodePointer")]
-  [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-  [SuppressUnmanagedCodeSecurity]
-  [SecurityCritical]
-  public static extern unsafe void* EncodePointer(void* Ptr);
-#endif
 
   [SecurityCritical]
   [DebuggerStepThrough]
@@ -147,40 +126,6 @@ internal partial class Module1
     return added ? 0 : -1;
   }
 
-#if LEGACY_V34
-  [SecurityCritical]
-  [DebuggerStepThrough]
-  internal static unsafe int _initatexit_m()
-  {
-    int num1 = 0;
-    if (Module1.TryInitializeLock())
-    {
-      IntPtr hglobal = Marshal.AllocHGlobal(128);
-      Module1.vy = (delegate*<void>*) Module1.EncodePointer(hglobal.ToPointer());
-      Module1.vz = Module1.vy;
-      Module1.vx = 32U;
-      num1 = 1;
-    }
-    return num1;
-  }
-
-  [SecurityCritical]
-  [DebuggerStepThrough]
-  internal static unsafe int _initatexit_app_domain()
-  {
-    if (Module1.TryInitializeLock())
-    {
-      IntPtr hglobal = Marshal.AllocHGlobal(128);
-      Module1.__onexitbegin_app_domain = (delegate*<void>*) Module1.EncodePointer(hglobal.ToPointer());
-      Module1.__onexitend_app_domain = Module1.__onexitbegin_app_domain;
-      Module1.__exit_list_size_app_domain = 32U;
-    }
-    return 1;
-  }
-
-  [DebuggerStepThrough]
-  internal static ModuleHandle GetThisModuleHandle() => typeof (b.ThisModule).Module.ModuleHandle;
-#endif
 
   [SecurityCritical]
   [DebuggerStepThrough]

@@ -79,53 +79,8 @@ namespace BRARERIX.Imaging
       }
     }
 
-#if LEGACY_V34
-    private ICException.ErrorCodes m_ErrorCode;
-
-    public ICException.ErrorCodes ErrorCode => this.m_ErrorCode;
-
-    internal static Exception create(ICException.ErrorCodes e, string param0) => ICException.create(e, param0, (Exception) null);
-
-    internal static Exception create(ICException.ErrorCodes e) => ICException.create(e, (string) null, (Exception) null);
-
-    internal static unsafe Exception create(DShowLib.Error* err) => ICException.create(ICException.TranslateBaseErrorCode((int) Module1.air(err)), ICException.CreateErrorDesc(err));
-
-#endif
     internal static Exception create(ICException.ErrorCodes e, string param0, Exception inner) => e != ICException.ErrorCodes.OutOfMemory ? (Exception) new ICException(e, param0, inner) : (Exception) new OutOfMemoryException();
 
     internal static Exception create(ICException.ErrorCodes e, Exception inner) => ICException.create(e, (string) null, inner);
-#if LEGACY_V34
-    public enum ErrorCodes
-    {
-      Unknown = 1,
-      ModeAlreadyActive = 2,
-      NoDeviceOpen = 3,
-      DeviceLost = 4,
-      OptionNotAvailable = 5,
-      DeviceNotFound = 6,
-      OptionNotAvailableInLiveMode = 7,
-      OptionNotAvailableOutsideLiveMode = 8,
-      OptionNotAvailableWithoutFrameHandlerSink = 9,
-      OptionNotAvailable_LiveDisplayDefault = 10, // 0x0000000A
-      NotAvailableOutsideSnapMode = 11, // 0x0000000B
-      NotAvailableInImageAvailableExecutionModeInvoke = 12, // 0x0000000C
-      ObjectInvalid = 13, // 0x0000000D
-      VCDPropertyGetFailed = 14, // 0x0000000E
-      VCDPropertySetFailed = 15, // 0x0000000F
-      FrameFilterNotFound = 16, // 0x00000010
-      FrameFilterParamNotFound = 17, // 0x00000011
-      FrameFilterParamIncompatibleValue = 18, // 0x00000012
-      FrameFilterParamInvalidState = 19, // 0x00000013
-      NoImageBufferAvailable = 20, // 0x00000014
-      MediaSampleInfoNotAvailable = 21, // 0x00000015
-      MultiFrameSetMediaSampleInfoNotAvailable = 22, // 0x00000016
-      TimeoutElapsed = 23, // 0x00000017
-      DataIncompatible = 24, // 0x00000018
-      ArgumentError = 25, // 0x00000019
-      SerialNumberInvalid = 26, // 0x0000001A
-      FileNotFound = 27, // 0x0000001B
-      OutOfMemory = 28, // 0x0000001C
-    }
-#endif
   }
 }
