@@ -1256,7 +1256,7 @@ namespace BRARERIX.Imaging
                 }
             }
 
-            throw new ArgumentException("AviCompressorName", "Codec name not found.");
+            throw new ArgumentException("Codec name not found.", "AviCompressorName");
         }
 
         [Obsolete("Use the MediaStreamSink")]

@@ -57,7 +57,7 @@ namespace DShowLib
         public static SinkPtr* assignSinkPtr(SinkPtr* dst, FrameSnapSink_t* src) { NativeCell.Copy(dst, src); return dst; }
         public static SinkPtr* assignSinkPtr(SinkPtr* dst, FrameNotificationSink_t* src) { NativeCell.Copy(dst, src); return dst; }
         public static void releaseSinkPtr(SinkPtr* p) => NativeCell.Release(p);
-        public static void setSinkModeRunning(SinkPtr* p, bool running) => throw new NotImplementedException();
+        public static void setSinkModeRunning(SinkPtr* p, bool running) { SimSink s = NativeCell.Get<SimSink>(p); if (s != null) s.Running = running; }
 
         // ---- 3.5 sinks (simulated camera) ----
         public static FrameNotificationSinkListener* FrameNotificationSinkListener_new(Action<BRARERIX.Imaging.IFrame> frameReceived) => throw new NotImplementedException();

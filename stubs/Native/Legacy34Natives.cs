@@ -1,7 +1,7 @@
 // Stand-in for the native helper classes of the 3.3/3.4 C++/CLI assemblies that the kept 001/005 wrapper code calls:
 // NativeHeap (3.3/3.4 native heap), Runtime and unsafe_ICImagingControl (3.4 VCD smart-pointer destructors and
 // the native heap), UnsafeNativeMethods (3.4 media container / media sink smart pointers). Smart pointers are cells
-// holding a GCHandle (NativeCell); the codec behaviour throws NotImplementedException until the simulated camera exists.
+// holding a GCHandle (NativeCell); the containers are those of the simulated system (stubs/Sim/SimAviWriter.cs).
 using System;
 
 /// <summary>Native heap of the 3.3/3.4 wrappers.</summary>
@@ -40,7 +40,7 @@ namespace BRARERIX.Imaging
         public static void @delete(void* p) => NativeCell.Free(p);
         public static void DestroyMediaContainer(NativeMediaContainer* p) => NativeCell.Release(p);
         public static DShowLib.MediaStreamContainer* GetMediaContainer(NativeMediaContainer* p) => (DShowLib.MediaStreamContainer*)NativeCell.RawOf(NativeCell.Get<object>(p));
-        public static bool ContainerIsCustomCodecSupported(DShowLib.MediaStreamContainer* container) => throw new NotImplementedException();
+        public static bool ContainerIsCustomCodecSupported(DShowLib.MediaStreamContainer* container) => NativeCell.Get<SimContainer>(container)?.CustomCodecSupported ?? false;
         /// <summary>Construct an empty smart_ptr&lt;MediaStreamSink&gt; (the sink is created at attach time).</summary>
         public static NativeMediaSink* ConstructMediaSink(NativeMediaSink* p, int nullPtr)
         {

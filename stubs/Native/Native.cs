@@ -130,41 +130,68 @@ internal static unsafe class Native
     public static string getErrorString(ICException.ErrorCodes e) => Module1.errorCodeToString(e);
 
     // ---- device / format / norm / channel items (device layer) ----
-    public static ulong getDeviceSerialNumber(VideoCaptureDeviceItem* item) => throw new NotImplementedException();
-    public static int getAnalogChannelIndex(AnalogChannelItem* item) => throw new NotImplementedException();
-    public static uint getBitsPerPixel(VideoFormatItem* item) => throw new NotImplementedException();
-    public static int getBinningFactor(VideoFormatItem* item) => throw new NotImplementedException();
-    public static int getHorizontalBinningFactor(VideoFormatItem* item) => throw new NotImplementedException();
-    public static int getVerticalBinningFactor(VideoFormatItem* item) => throw new NotImplementedException();
-    public static int getHorizontalSkippingFactor(VideoFormatItem* item) => throw new NotImplementedException();
-    public static int getVerticalSkippingFactor(VideoFormatItem* item) => throw new NotImplementedException();
-    public static bool isROIFormat(VideoFormatItem* item) => throw new NotImplementedException();
-    public static VideoFormatItem* getStreamInfo(VideoFormatDescPtr* desc) => throw new NotImplementedException();
-    public static VideoFormatItem* createVideoFormat(VideoFormatDescPtr* desc, int width, int height) => throw new NotImplementedException();
-    public static string getItemName(VideoCaptureDeviceItem* item) => throw new NotImplementedException();
-    public static string getItemName(VideoFormatItem* item) => throw new NotImplementedException();
-    public static string getItemName(VideoFormatDescPtr* item) => throw new NotImplementedException();
-    public static string getItemName(VideoNormItem* item) => throw new NotImplementedException();
-    public static string getItemName(AnalogChannelItem* item) => throw new NotImplementedException();
+    public static ulong getDeviceSerialNumber(VideoCaptureDeviceItem* item) => NativeCell.Get<SimDeviceInfo>(item).Serial;
+    public static int getAnalogChannelIndex(AnalogChannelItem* item) => (int)NativeCell.Get<SimItem>(item).Value;
+    public static uint getBitsPerPixel(VideoFormatItem* item) => NativeCell.Get<SimVideoFormat>(item).BitsPerPixel;
+    public static int getBinningFactor(VideoFormatItem* item) => 1;
+    public static int getHorizontalBinningFactor(VideoFormatItem* item) => 1;
+    public static int getVerticalBinningFactor(VideoFormatItem* item) => 1;
+    public static int getHorizontalSkippingFactor(VideoFormatItem* item) => 1;
+    public static int getVerticalSkippingFactor(VideoFormatItem* item) => 1;
+    public static bool isROIFormat(VideoFormatItem* item) => true;
+    public static VideoFormatItem* getStreamInfo(VideoFormatDescPtr* desc) => NativeCell.New<VideoFormatItem>(NativeCell.Get<SimVideoFormat>(desc));
+    public static VideoFormatItem* createVideoFormat(VideoFormatDescPtr* desc, int width, int height)
+    {
+        SimVideoFormat d = NativeCell.Get<SimVideoFormat>(desc);
+        return NativeCell.New<VideoFormatItem>(new SimVideoFormat(d.ColorName, d.Subtype, width, height));
+    }
+    public static string getItemName(VideoCaptureDeviceItem* item) => NativeCell.Get<SimDeviceInfo>(item).Name;
+    public static string getItemName(VideoFormatItem* item) => NativeCell.Get<SimVideoFormat>(item).Name;
+    public static string getItemName(VideoFormatDescPtr* item) => NativeCell.Get<SimVideoFormat>(item).ColorName;
+    public static string getItemName(VideoNormItem* item) => NativeCell.Get<SimItem>(item).Name;
+    public static string getItemName(AnalogChannelItem* item) => NativeCell.Get<SimItem>(item).Name;
 
     // ---- DShowLib::IFrame accessors (frames of the simulated camera) ----
-    public static byte* getPtr(DShowLib.IFrame* frame) => throw new NotImplementedException();
-    public static FrameTypeInfo* getFrameType(DShowLib.IFrame* frame) => throw new NotImplementedException();
-    public static uint getActualDataSize(DShowLib.IFrame* frame) => throw new NotImplementedException();
-    public static void setActualDataSize(DShowLib.IFrame* frame, uint size) => throw new NotImplementedException();
-    public static FrameMetaData* getFrameMetaData(DShowLib.IFrame* frame) => throw new NotImplementedException();
-    public static byte[] getAdditionalData(DShowLib.IFrame* frame) => throw new NotImplementedException();
-    public static FrameMetaDataContainer* getFrameMetaDataContainer(DShowLib.IFrame* frame) => throw new NotImplementedException();
+    public static byte* getPtr(DShowLib.IFrame* frame) => NativeCell.Get<SimFrame>(frame).Data;
+    public static FrameTypeInfo* getFrameType(DShowLib.IFrame* frame) => NativeCell.Get<SimFrame>(frame).Type;
+    public static uint getActualDataSize(DShowLib.IFrame* frame) => (uint)NativeCell.Get<SimFrame>(frame).ActualSize;
+    public static void setActualDataSize(DShowLib.IFrame* frame, uint size) => NativeCell.Get<SimFrame>(frame).ActualSize = (int)size;
+    public static FrameMetaData* getFrameMetaData(DShowLib.IFrame* frame) => NativeCell.Get<SimFrame>(frame).Meta;
+    public static byte[] getAdditionalData(DShowLib.IFrame* frame) => NativeCell.Get<SimFrame>(frame).AdditionalData;
+    public static FrameMetaDataContainer* getFrameMetaDataContainer(DShowLib.IFrame* frame) => (FrameMetaDataContainer*)NativeCell.Get<SimFrame>(frame).Meta;
 
     // ---- media stream containers, codecs and the media stream sink (codec / sink layer) ----
-    public static NativeMediaContainer* createContainer(BRARERIX.Imaging.MediaStreamContainer.StandardContainer container) => throw new NotImplementedException();
-    public static string getContainerName(NativeMediaContainer* container) => throw new NotImplementedException();
-    public static NativeMediaContainer*[] enumContainers() => throw new NotImplementedException();
-    public static SinkPtr* MediaStreamSink_create(SinkPtr* p, NativeMediaSink* sink, BRARERIX.Imaging.MediaStreamSink owner) => throw new NotImplementedException();
-    public static string getCodecName(am* codec) => throw new NotImplementedException();
-    public static byte[] getCodecData(am* codec) => throw new NotImplementedException();
-    public static bool setCodecData(am* codec, byte[] data) => throw new NotImplementedException();
-    public static am*[] enumCodecs() => throw new NotImplementedException();
+    /// <summary>A new container of a standard kind; null when the stand-in cannot write it.</summary>
+    public static NativeMediaContainer* createContainer(BRARERIX.Imaging.MediaStreamContainer.StandardContainer container)
+    {
+        SimContainer c = SimContainer.Of(container);
+        return c == null ? null : NativeCell.New<NativeMediaContainer>(c);
+    }
+    public static string getContainerName(NativeMediaContainer* container) => NativeCell.Get<SimContainer>(container)?.Name;
+    public static NativeMediaContainer*[] enumContainers()
+    {
+        var list = new NativeMediaContainer*[SimContainer.All.Length];
+        for (int i = 0; i < list.Length; i++)
+            list[i] = NativeCell.New<NativeMediaContainer>(SimContainer.All[i]);
+        return list;
+    }
+    /// <summary>Creates the native sink of <paramref name="owner"/> in <paramref name="sink"/> when it has none, and copies it into <paramref name="p"/>.</summary>
+    public static SinkPtr* MediaStreamSink_create(SinkPtr* p, NativeMediaSink* sink, BRARERIX.Imaging.MediaStreamSink owner)
+    {
+        NativeCell.Bind(p, NativeCell.GetOrBind(sink, () => new SimMediaStreamSink(owner)));
+        return p;
+    }
+    public static string getCodecName(am* codec) => NativeCell.Get<SimCodec>(codec).Name;
+    public static byte[] getCodecData(am* codec) => NativeCell.Get<SimCodec>(codec).Data;
+    public static bool setCodecData(am* codec, byte[] data) => NativeCell.Get<SimCodec>(codec).SetData(data);
+    public static am*[] enumCodecs()
+    {
+        SimCodec[] codecs = SimCodec.Installed();
+        var list = new am*[codecs.Length];
+        for (int i = 0; i < list.Length; i++)
+            list[i] = NativeCell.New<am>(codecs[i]);
+        return list;
+    }
 
     // ---- item destructors: drop the managed object held by the cell (memory is freed by delete) ----
     public static void releaseDeviceItem(VideoCaptureDeviceItem* item) => NativeCell.Release(item);

@@ -16,5 +16,18 @@ namespace BRARERIX.Imaging {
 				this.InnerList.Add(new VCDPropertyItem(NativeModule.GetVCDItem(this.m_ppElement, i)));
 			}
 		}
+
+		/// <summary>
+		/// The categories of the device's properties and the items in each category.
+		/// Null if the collection has no device.
+		/// </summary>
+		public VCDCategoryMap CategoryMap {
+			get {
+				if (this.m_ppElement == null) {
+					return null;
+				}
+				return new VCDCategoryMap(NativeModule.GetVCDCategoryMap(this.m_ppElement));
+			}
+		}
 	}
 }

@@ -7,12 +7,21 @@ public partial class FrameHandlerSink
 {
 	private unsafe DShowLib.MemBufferCollection* m_pImageBuffersCollection;
 
+	internal override bool PreAttach(ICImagingControl ctrl)
+	{
+		base.PreAttach(ctrl);
+		m_pFrameFilters.m_bReadOnly = true;
+		m_pFrameTypes.m_bReadOnly = true;
+		return true;
+	}
+
 	internal override unsafe SinkPtr* getBasePtr(SinkPtr* p0)
 	{
 		if (!Module1.bir(m_ppSink, 0))
 		{
 			Module1.FrameHandlerSink_create(m_ppSink, m_pFrameTypes, m_BufferCountToCreate, m_bSnapMode);
 		}
+		Module1.FrameHandlerSink_setup(Module1.bit(m_ppSink), m_BufferCountToCreate, m_pFrameFilters);
 		return DShowLib.cpp_bridge.assignSinkPtr(p0, m_ppSink);
 	}
 
