@@ -29,7 +29,7 @@ namespace Dialog_Wizard
 
         public Dictionary<string, string> Parameters
         {
-            get { return new Dictionary<string, string> { { "$devicestate$", icImagingControl.DeviceState } }; }
+            get { return new Dictionary<string, string> { { "$devicestate$", icImagingControl.DeviceValid ? icImagingControl.DeviceState : "" } }; }
         }
     }
 }

@@ -3,7 +3,6 @@
 // and the property page (a plain WinForms dialog over the tree).
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
@@ -107,16 +106,16 @@ internal sealed class SimVcdTree
 
     private static SimVcdNode Element(Guid id, string name, params SimVcdInterface[] interfaces) => new SimVcdNode(id, name, interfaces);
 
-    private SimVcdInterface Range(int min, int max, int def, Func<double> get, Action<double> set, Func<bool> auto = null)
+    private static SimVcdInterface Range(int min, int max, int def, Func<double> get, Action<double> set, Func<bool> auto = null)
         => new SimVcdInterface(VCDGUIDs.VCDInterface_Range) { Min = min, Max = max, Default = def, Get = get, SetValue = set, IsReadOnly = auto };
 
-    private SimVcdInterface Absolute(double min, double max, double def, string dim, AbsDimFunction fn, Func<double> get, Action<double> set, Func<bool> auto)
+    private static SimVcdInterface Absolute(double min, double max, double def, string dim, AbsDimFunction fn, Func<double> get, Action<double> set, Func<bool> auto)
         => new SimVcdInterface(VCDGUIDs.VCDInterface_AbsoluteValue) { Min = min, Max = max, Default = def, DimType = dim, DimFunction = fn, Get = get, SetValue = set, IsReadOnly = auto };
 
-    private SimVcdInterface Switch(Func<bool> get, Action<bool> set)
+    private static SimVcdInterface Switch(Func<bool> get, Action<bool> set)
         => new SimVcdInterface(VCDGUIDs.VCDInterface_Switch) { Max = 1, Get = () => get() ? 1 : 0, SetValue = v => set(v != 0) };
 
-    private SimVcdInterface Button(Action push)
+    private static SimVcdInterface Button(Action push)
         => new SimVcdInterface(VCDGUIDs.VCDInterface_Button) { Get = () => 0, SetValue = v => push() };
 
     /// <summary>All interfaces with the item and element they belong to.</summary>
