@@ -1,6 +1,6 @@
 // Stand-in for the native DShowLib "cpp_bridge" helper functions of the 3.5 C++/CLI assembly (3.5 sinks, user frames,
 // VARIANT access). The per-frame data holder and the VARIANT functions have their real behaviour; the sink objects
-// belong to the simulated camera and throw NotImplementedException for now.
+// are the simulated camera's (stubs/Sim/SimFrameSinks.cs).
 using System;
 using System.Runtime.InteropServices;
 using BRARERIX.Imaging;
@@ -60,30 +60,32 @@ namespace DShowLib
         public static void setSinkModeRunning(SinkPtr* p, bool running) { SimSink s = NativeCell.Get<SimSink>(p); if (s != null) s.Running = running; }
 
         // ---- 3.5 sinks (simulated camera) ----
-        public static FrameNotificationSinkListener* FrameNotificationSinkListener_new(Action<BRARERIX.Imaging.IFrame> frameReceived) => throw new NotImplementedException();
-        public static FrameNotificationSinkListener* FrameNotificationSinkListener_new(IFrameNotificationSinkListener listener) => throw new NotImplementedException();
-        public static void FrameNotificationSinkListener_delete(FrameNotificationSinkListener* fwd) => throw new NotImplementedException();
-        public static FrameNotificationSink_t* FrameNotificationSink_new(FrameNotificationSinkListener* fwd, FrameTypes frameTypes) => throw new NotImplementedException();
-        public static void FrameNotificationSink_Free(FrameNotificationSink_t* sink) => throw new NotImplementedException();
+        public static FrameNotificationSinkListener* FrameNotificationSinkListener_new(Action<BRARERIX.Imaging.IFrame> frameReceived) => NativeCell.New<FrameNotificationSinkListener>(new SimNotificationListener(null, frameReceived));
+        public static FrameNotificationSinkListener* FrameNotificationSinkListener_new(IFrameNotificationSinkListener listener) => NativeCell.New<FrameNotificationSinkListener>(new SimNotificationListener(listener, null));
+        public static void FrameNotificationSinkListener_delete(FrameNotificationSinkListener* fwd) { NativeCell.Release(fwd); NativeCell.Free(fwd); }
+        public static FrameNotificationSink_t* FrameNotificationSink_new(FrameNotificationSinkListener* fwd, FrameTypes frameTypes) => NativeCell.New<FrameNotificationSink_t>(new SimNotificationSink(NativeCell.Get<SimNotificationListener>(fwd), frameTypes));
+        public static void FrameNotificationSink_Free(FrameNotificationSink_t* sink) => FreeSink(sink);
         public static void FrameNotificationSink_delete(FrameNotificationSink_t* sink) => NativeCell.Free(sink);
 
-        public static FrameQueueSinkListener* FrameQueueSinkListener_new(IFrameQueueSinkListener listener, BRARERIX.Imaging.FrameQueueSink sink) => throw new NotImplementedException();
-        public static void FrameQueueSinkListener_delete(FrameQueueSinkListener* fwd) => throw new NotImplementedException();
-        public static FrameQueueSink_t* FrameQueueSink_new(FrameQueueSinkListener* fwd, FrameTypes frameTypes) => throw new NotImplementedException();
-        public static void FrameQueueSink_Free(FrameQueueSink_t* sink) => throw new NotImplementedException();
+        public static FrameQueueSinkListener* FrameQueueSinkListener_new(IFrameQueueSinkListener listener, BRARERIX.Imaging.FrameQueueSink sink) => NativeCell.New<FrameQueueSinkListener>(new SimQueueListener(listener, sink));
+        public static void FrameQueueSinkListener_delete(FrameQueueSinkListener* fwd) { NativeCell.Release(fwd); NativeCell.Free(fwd); }
+        public static FrameQueueSink_t* FrameQueueSink_new(FrameQueueSinkListener* fwd, FrameTypes frameTypes) => NativeCell.New<FrameQueueSink_t>(new SimQueueSink(NativeCell.Get<SimQueueListener>(fwd), frameTypes));
+        public static void FrameQueueSink_Free(FrameQueueSink_t* sink) => FreeSink(sink);
         public static void FrameQueueSink_delete(FrameQueueSink_t* sink) => NativeCell.Free(sink);
-        public static FrameTypeInfo* FrameQueueSink_getOutputFrameType(FrameQueueSink_t* sink) => throw new NotImplementedException();
-        public static void FrameQueueSink_queueBuffer(FrameQueueSink_t* sink, IFrameQueueBuffer buffer) => throw new NotImplementedException();
-        public static IFrameQueueBuffer FrameQueueSink_popOutputBuffer(FrameQueueSink_t* sink) => throw new NotImplementedException();
+        public static FrameTypeInfo* FrameQueueSink_getOutputFrameType(FrameQueueSink_t* sink) => NativeCell.Get<SimQueueSink>(sink).OutputFrameType;
+        public static void FrameQueueSink_queueBuffer(FrameQueueSink_t* sink, IFrameQueueBuffer buffer) => NativeCell.Get<SimQueueSink>(sink).Queue(buffer);
+        public static IFrameQueueBuffer FrameQueueSink_popOutputBuffer(FrameQueueSink_t* sink) => NativeCell.Get<SimQueueSink>(sink).Pop();
 
-        public static FrameSnapSink_t* FrameSnapSink_new(FrameTypes frameTypes) => throw new NotImplementedException();
-        public static FrameTypeInfo* FrameSnapSink_getOutputFrameType(FrameSnapSink_t* sink) => throw new NotImplementedException();
-        public static bool FrameSnapSink_snapSingle(FrameSnapSink_t* sink, IFrameQueueBuffer buffer, int timeoutMs) => throw new NotImplementedException();
-        public static bool FrameSnapSink_snapSequence(FrameSnapSink_t* sink, IFrameQueueBuffer[] buffers, int timeoutMs) => throw new NotImplementedException();
-        public static bool FrameQueueSink_isCancelRequested(FrameQueueSink_t* sink) => throw new NotImplementedException();
-        public static uint FrameQueueSink_pInputQueue_getSize(FrameQueueSink_t* sink) => throw new NotImplementedException();
-        public static uint FrameQueueSink_pOutputQueue_getSize(FrameQueueSink_t* sink) => throw new NotImplementedException();
-        public static void FrameSnapSink_Free(FrameSnapSink_t* sink) => throw new NotImplementedException();
+        public static FrameSnapSink_t* FrameSnapSink_new(FrameTypes frameTypes) => NativeCell.New<FrameSnapSink_t>(new SimSnapSink(frameTypes));
+        public static FrameTypeInfo* FrameSnapSink_getOutputFrameType(FrameSnapSink_t* sink) => NativeCell.Get<SimSnapSink>(sink).OutputFrameType;
+        public static bool FrameSnapSink_snapSingle(FrameSnapSink_t* sink, IFrameQueueBuffer buffer, int timeoutMs) => NativeCell.Get<SimSnapSink>(sink).Snap(new[] { buffer }, timeoutMs);
+        public static bool FrameSnapSink_snapSequence(FrameSnapSink_t* sink, IFrameQueueBuffer[] buffers, int timeoutMs) => NativeCell.Get<SimSnapSink>(sink).Snap(buffers, timeoutMs);
+        public static bool FrameQueueSink_isCancelRequested(FrameQueueSink_t* sink) => NativeCell.Get<SimQueueSink>(sink).CancelRequested;
+        public static uint FrameQueueSink_pInputQueue_getSize(FrameQueueSink_t* sink) => (uint)NativeCell.Get<SimQueueSink>(sink).InputCount;
+        public static uint FrameQueueSink_pOutputQueue_getSize(FrameQueueSink_t* sink) => (uint)NativeCell.Get<SimQueueSink>(sink).OutputCount;
+        public static void FrameSnapSink_Free(FrameSnapSink_t* sink) => FreeSink(sink);
+        /// <summary>Release the sink object of the cell (the memory is freed by the _delete function).</summary>
+        static void FreeSink(void* cell) { NativeCell.Get<SimFrameSinkBase>(cell)?.Free(); NativeCell.Release(cell); }
         public static void FrameSnapSink_delete(FrameSnapSink_t* sink) => NativeCell.Free(sink);
     }
 }

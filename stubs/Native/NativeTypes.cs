@@ -376,11 +376,26 @@ namespace DShowLib
         }
         public void delete()
         {
+            NativeCell.Free((void*)h);
             fixed (MediaSampleInfoDataStore* p = &this)
                 NativeCell.Free(p);
         }
-        /// <summary>Take the sample info of the frame (device layer).</summary>
-        public bool assign_safe_from_unsafe(IFrame* frame) => throw new NotImplementedException();
+        /// <summary>Take the sample info of the frame from its metadata (false when there is no frame).</summary>
+        public bool assign_safe_from_unsafe(IFrame* frame)
+        {
+            SimFrame f = NativeCell.Get<SimFrame>(frame);
+            if (f == null)
+                return false;
+            if (h == IntPtr.Zero)
+                h = (IntPtr)NativeCell.Alloc((ulong)sizeof(MediaSampleInfo));
+            MediaSampleInfo* m = (MediaSampleInfo*)h;
+            m->driver_frame_number = f.Meta->DriverFrameNumber;
+            m->driver_frame_first_packet_time = f.Meta->DriverFirstPacketTime;
+            m->driver_frame_last_packet_time = f.Meta->DriverLastPacketTime;
+            m->device_time_stamp = f.Meta->DeviceTimeStamp;
+            m->device_frame_number = f.Meta->DeviceFrameNumber;
+            return true;
+        }
     }
 
     /// <summary>DShowLib::FrameTypeInfoArray: the cell holds a managed list of FrameTypeInfo.</summary>

@@ -37,25 +37,26 @@ internal sealed unsafe class SimFilterChain
         m_outTypes = new FrameType[n];
         for (int i = 0; i < n; i++)
         {
-            FrameFilterImpl f = m_filters[i];
+            // call_GetSupportedInputTypes: the frame's own type, else the first listed type the converter makes from it
             ArrayList inputs = new ArrayList();
-            f.GetSupportedInputTypes(inputs);
-            Guid st = subtype;
-            if (!inputs.Contains(null) && inputs.Count > 0 && !Accepts(inputs, st, width, height))
-            {
-                FrameType conv = null;
-                foreach (FrameType t in inputs)
-                    if (conv == null && t != null && Convertible(st) && Convertible(t.Subtype) && Accepts(new ArrayList { t }, t.Subtype, width, height))
-                        conv = t;
-                if (conv == null)
-                    return false;
-                st = conv.Subtype;
-                m_in[i] = new SimFrame(st, width, height, 0);
-            }
+            m_filters[i].GetSupportedInputTypes(inputs);
+            FrameType take = null;
+            foreach (FrameType t in inputs)
+                if (take == null && t.Subtype == subtype && Fits(t, width, height))
+                    take = t;
+            foreach (FrameType t in inputs)
+                if (take == null && Convertible(subtype) && Convertible(t.Subtype) && Fits(t, width, height))
+                    m_in[i] = new SimFrame((take = t).Subtype, width, height, 0);
+            if (take == null)
+                return false;
+
+            // call_GetTransformOutputTypes: the first output type the filter gives for that input (0 x 0: the input's size)
+            Guid st = take.Subtype;
             FrameType inType = new FrameType(st, width, height, (int)(width * height * Native.BitsPerPixelOf(st) / 8));
             ArrayList outs = new ArrayList();
-            if (!f.GetTransformOutputTypes(inType, outs) || outs.Count == 0 || !(outs[0] is FrameType o) || Native.BitsPerPixelOf(o.Subtype) == 0)
+            if (!m_filters[i].GetTransformOutputTypes(inType, outs) || outs.Count == 0 || Native.BitsPerPixelOf(((FrameType)outs[0]).Subtype) == 0)
                 return false;
+            FrameType o = (FrameType)outs[0];
             subtype = o.Subtype;
             if (o.Width != 0) width = o.Width;
             if (o.Height != 0) height = o.Height;
@@ -66,20 +67,14 @@ internal sealed unsafe class SimFilterChain
         return true;
     }
 
-    static bool Accepts(ArrayList types, Guid st, int w, int h)
-    {
-        foreach (FrameType t in types)
-            if (t != null && t.Subtype == st && (t.Width == 0 || t.Width == w) && (t.Height == 0 || t.Height == h))
-                return true;
-        return false;
-    }
+    static bool Fits(FrameType t, int w, int h) => (t.Width == 0 || t.Width == w) && (t.Height == 0 || t.Height == h);
 
     static bool Convertible(Guid st) => st == MediaSubtypes.RGB32 || st == MediaSubtypes.RGB24 || st == MediaSubtypes.RGB8 || st == MediaSubtypes.Y800 || st == MediaSubtypes.Y16;
 
     /// <summary>call_NotifyStart of each filter with its negotiated types.</summary>
     public void Start()
     {
-        if (m_started || m_outTypes == null)
+        if (m_started)
             return;
         m_started = true;
         for (int i = 0; i < m_filters.Length; i++)
@@ -130,44 +125,53 @@ internal sealed unsafe class SimFilterChain
     }
 }
 
-/// <summary>The frame-filter part of the grabber: the device and display chains, negotiated at prepare and run in the frame loop.</summary>
+/// <summary>The frame-filter part of the grabber: the device, display and sink chains, negotiated at prepare, run in the frame loop.</summary>
 internal sealed unsafe partial class SimGrabber
 {
-    SimFilterChain m_devChain, m_dispChain;
+    SimFilterChain m_devChain, m_dispChain, m_sinkChain;
 
     static SimFilterChain Chain(List<object> filters) => new SimFilterChain(filters.ConvertAll(o => (FrameFilterImpl)o));
 
     partial void GetDeviceFilterOutputType(ref Guid subtype, ref int width, ref int height)
     {
-        StopFilters();
         m_devChain = Chain(DeviceFilters);
-        if (!m_devChain.Negotiate(ref subtype, ref width, ref height))
-            throw ICException.create(ICException.ErrorCodes.DataIncompatible, "A device frame filter does not take the video format.");
         m_dispChain = Chain(DisplayFilters);
+        m_sinkChain = null;
+        if (!m_devChain.Negotiate(ref subtype, ref width, ref height))
+            throw ICException.create(ICException.ErrorCodes.DataIncompatible, "A device frame filter takes no frame of the video format.");
         Guid st = subtype;
         int w = width, h = height;
         if (!m_dispChain.Negotiate(ref st, ref w, ref h))
-            throw ICException.create(ICException.ErrorCodes.DataIncompatible, "A display frame filter does not take the frame type.");
+            throw ICException.create(ICException.ErrorCodes.DataIncompatible, "A display frame filter takes no frame of the device path.");
         m_devChain.Start();
         m_dispChain.Start();
     }
 
-    /// <summary>Live stopped: the filters are told so.</summary>
-    void StopFilters()
+    partial void PrepareSinkFilters(SimSink sink, ref Guid subtype, ref int width, ref int height)
+    {
+        var impls = new List<FrameFilterImpl>();
+        if (sink.FrameFilters != null)
+            foreach (FrameFilter f in sink.FrameFilters)
+                impls.Add(f.getImpl());
+        m_sinkChain = new SimFilterChain(impls);
+        if (!m_sinkChain.Negotiate(ref subtype, ref width, ref height))
+        {
+            LiveStopped();
+            throw ICException.create(ICException.ErrorCodes.DataIncompatible, "A frame filter of the sink takes no frame of the sink's type.");
+        }
+        m_sinkChain.Start();
+    }
+
+    partial void LiveStopped()
     {
         m_devChain?.Stop();
         m_dispChain?.Stop();
+        m_sinkChain?.Stop();
     }
 
-    partial void RunDeviceFilters(ref SimFrame frame)
-    {
-        if (m_devChain != null && m_devChain.Count > 0)
-            frame = m_devChain.Run(frame);
-    }
+    partial void RunDeviceFilters(ref SimFrame frame) => frame = m_devChain.Run(frame);
 
-    partial void RunDisplayFilters(ref SimFrame frame)
-    {
-        if (m_dispChain != null && m_dispChain.Count > 0)
-            frame = m_dispChain.Run(frame);
-    }
+    partial void RunSinkFilters(ref SimFrame frame) => frame = m_sinkChain.Run(frame);
+
+    partial void RunDisplayFilters(ref SimFrame frame) => frame = m_dispChain.Run(frame);
 }

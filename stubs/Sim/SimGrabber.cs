@@ -365,6 +365,7 @@ internal sealed unsafe partial class SimGrabber : IDisposable
         f.Meta->DeviceTimeStamp = (ulong)(m_clock.ElapsedTicks * 1000000 / Stopwatch.Frequency);
 
         RunDeviceFilters(ref f);                        // (a) device frame filters
+        if (f == null) return;                          //     (null: a filter dropped the frame)
         ApplyOverlay(PathPositions.Device, f);          // (b) overlay of the Device path
 
         SimSink sink = Sink;
@@ -373,8 +374,9 @@ internal sealed unsafe partial class SimGrabber : IDisposable
             SimFrame s = m_sinkFrame;
             SimFrame.Convert(f, s);
             RunSinkFilters(ref s);                      // the sink's frame filters (FrameHandlerSink.FrameFilters)
-            ApplyOverlay(PathPositions.Sink, s);
-            if (!sink.Running || sink.Deliver(s))       // (c) hand the frame to the sink
+            if (s != null)                              //     (null: a filter dropped the frame)
+                ApplyOverlay(PathPositions.Sink, s);
+            if (s == null || !sink.Running || sink.Deliver(s))   // (c) hand the frame to the sink
                 Interlocked.Increment(ref Delivered);
             else
                 Interlocked.Increment(ref Dropped);
@@ -393,6 +395,7 @@ internal sealed unsafe partial class SimGrabber : IDisposable
         if (ctl == null || Interlocked.CompareExchange(ref m_displayPending, 1, 0) != 0)
             return;
         RunDisplayFilters(ref f);
+        if (f == null) { Interlocked.Exchange(ref m_displayPending, 0); return; }   // a filter dropped the frame
         SimFrame d = m_dispFrame;
         if (d.Width != f.Width || d.Height != f.Height)
             m_dispFrame = d = new SimFrame(MediaSubtypes.RGB32, f.Width, f.Height, 0);

@@ -1,7 +1,11 @@
 using System;
 using System.Collections;
+using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 #pragma warning disable 618 // MemorySnapImage is obsolete, but still part of the API
@@ -107,6 +111,7 @@ namespace BRARERIX.Imaging.Tests
         public FilterTests()
         {
             ic.Device = Camera;
+            ic.VideoFormat = "RGB24 (320x240)";
             ic.LiveDisplay = false;
         }
 
@@ -124,17 +129,31 @@ namespace BRARERIX.Imaging.Tests
             return ic.ImageActiveBuffer;
         }
 
-        /// <summary>The camera's blue channel is x ^ y; an inverted frame holds its complement.</summary>
+        private static readonly int[] Samples = { 0, 5, 100, 239 };
+
+        /// <summary>The camera's blue channel at (x, y) is x ^ y; an inverted frame holds its complement.</summary>
+        private static int InvertedBlue(int x, int y) => 255 - ((x ^ y) & 255);
+
         private static void AssertInverted(ImageBuffer buffer)
         {
             Assert.Equal(24, buffer.BitsPerPixel);
-            foreach (int x in new[] { 0, 5, 200, 639 })
+            foreach (int x in Samples)
             {
-                foreach (int line in new[] { 0, 17, 300, 479 })
+                foreach (int line in Samples)
                 {
                     int y = buffer.FrameType.IsBottomUp ? buffer.Lines - 1 - line : line;
-                    Assert.Equal(255 - ((x ^ y) & 255), buffer[x * 3, line]);
+                    Assert.Equal(InvertedBlue(x, y), buffer[x * 3, line]);
                 }
+            }
+        }
+
+        private static bool DisplayShowsInverted(Control control)
+        {
+            Application.DoEvents();
+            using (Bitmap shown = new Bitmap(control.Width, control.Height))
+            {
+                control.DrawToBitmap(shown, new Rectangle(0, 0, control.Width, control.Height));
+                return Samples.All(x => Samples.All(y => shown.GetPixel(x, y).B == InvertedBlue(x, y)));
             }
         }
 
@@ -165,7 +184,7 @@ namespace BRARERIX.Imaging.Tests
 
             AssertInverted(Snap());
             Assert.Equal(MediaSubtypes.RGB24, impl.StartedWith.Subtype);
-            Assert.Equal(new System.Drawing.Size(640, 480), impl.StartedWith.Size);
+            Assert.Equal(new Size(320, 240), impl.StartedWith.Size);
 
             ic.LiveStop();
             Assert.True(impl.Stopped);
@@ -178,6 +197,33 @@ namespace BRARERIX.Imaging.Tests
             sink.FrameFilters.Add(ic.FrameFilterCreate(InvertFilter.FilterName));
 
             AssertInverted(Snap());
+        }
+
+        [Fact]
+        public void DisplayFrameFilter_InvertsTheLiveDisplay()
+        {
+            using (Form form = new Form { ClientSize = new Size(400, 300) })
+            {
+                ic.Dock = DockStyle.Fill;
+                form.Controls.Add(ic);
+                form.Show();
+                try
+                {
+                    ic.DisplayFrameFilters.Add(ic.FrameFilterCreate(InvertFilter.FilterName));
+                    ic.LiveDisplay = true;
+                    ic.LiveStart();
+
+                    Stopwatch watch = Stopwatch.StartNew();
+                    while (!DisplayShowsInverted(ic) && watch.ElapsedMilliseconds < 5000)
+                        Thread.Sleep(10);
+                    Assert.True(DisplayShowsInverted(ic));
+                }
+                finally
+                {
+                    ic.LiveStop();
+                    form.Controls.Remove(ic);
+                }
+            }
         }
 
         [Fact]
