@@ -33,7 +33,6 @@ namespace DShowLib
         public static void FrameSecondaryDataHolder_delete(FrameSecondaryDataHolder* p) => NativeCell.Free(p);
         public static FrameMetadata FrameSecondaryDataHolder_fm(FrameSecondaryDataHolder* p) => p == null ? new FrameMetadata() : Module1.as_framemetadata(&p->meta);
         public static byte[] FrameSecondaryDataHolder_af_data_Get(FrameSecondaryDataHolder* p) => p == null ? null : NativeCell.Get<byte[]>(&p->additionalData);
-        public static void FrameSecondaryDataHolder_af_data_Set(FrameSecondaryDataHolder* p, byte[] data) => NativeCell.Bind(&p->additionalData, data);
         public static FrameMetaDataContainer* FrameSecondaryDataHolder_fm_container(FrameSecondaryDataHolder* p) => p == null ? null : (FrameMetaDataContainer*)&p->meta;
 
         public static void UserFrame_CopyFrom(UserFrame dst, BRARERIX.Imaging.IFrame src) => Native.copyFrame(dst, src);

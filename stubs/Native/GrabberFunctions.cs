@@ -50,13 +50,11 @@ internal static unsafe class GrabberFunctions
     // Functions the missing members of ICImagingControl need (006-analysis §3.10).
     public static DShowLib.Grabber* gNew() => NativeCell.New<DShowLib.Grabber>(new SimGrabber());
     public static void gAddListener(DShowLib.Grabber* g, DShowLib.GrabberListener* l, ECallbackFlags flags) { G(g).AddListener(L(l), flags); }
-    public static void gRemoveListener(DShowLib.Grabber* g, DShowLib.GrabberListener* l) { G(g).RemoveListener(L(l)); }
     public static DShowLib.GrabberListener* gNewListener(DeviceLostDelegate deviceLost, ImageAvailableDelegate imageAvailable, OverlayUpdateDelegate overlayUpdate, DeviceListChangedDelegate deviceListChanged) => NativeCell.New<DShowLib.GrabberListener>(new SimListener(deviceLost, imageAvailable, overlayUpdate, deviceListChanged));
     public static void gDeleteListener(DShowLib.GrabberListener* l) { NativeCell.Release(l); NativeCell.Free(l); }
     public static aj* gGetOverlay(DShowLib.Grabber* g, aj* overlay, PathPositions position) { NativeCell.Bind(overlay, G(g).Overlays[position == PathPositions.Device ? 0 : position == PathPositions.Sink ? 1 : 2]); return overlay; }
     public static bool gOpenDev(DShowLib.Grabber* g, string name) => G(g).OpenDev(name);
     public static bool gCloseDev(DShowLib.Grabber* g) => G(g).CloseDev();
-    public static string gGetDevName(DShowLib.Grabber* g) => G(g).Dev?.Name ?? "";
     public static VideoCaptureDeviceItem* gGetDev(DShowLib.Grabber* g) => G(g).Dev == null ? null : NativeCell.New<VideoCaptureDeviceItem>(G(g).Dev);
     public static int gGetDeviceCount() => SimLibrary.Devices.Length;
     public static VideoCaptureDeviceItem* gGetDeviceItem(int index) { SimDeviceInfo[] d = SimLibrary.Devices; return index < d.Length ? NativeCell.New<VideoCaptureDeviceItem>(d[index]) : null; }
@@ -71,9 +69,7 @@ internal static unsafe class GrabberFunctions
     public static bool gSetInputChannel(DShowLib.Grabber* g, string channel) => SetNamed(G(g).Dev?.Channels, channel, ref G(g).ChannelIndex);
     public static AnalogChannelItem* gGetInputChannel(DShowLib.Grabber* g) => G(g).IsOpen && G(g).Dev.Channels.Length > 0 ? NativeCell.New<AnalogChannelItem>(Named(G(g).Dev.Channels)[G(g).ChannelIndex]) : null;
     public static bool gIsFrameRateListAvailable(DShowLib.Grabber* g) => G(g).IsOpen && G(g).Dev.FrameRates.Length > 0;
-    public static float[] gGetFrameRates(DShowLib.Grabber* g) => G(g).IsOpen ? Array.ConvertAll(G(g).Dev.FrameRates, f => (float)f) : new float[0];
     public static Size gGetVideoDataDim(DShowLib.Grabber* g) => G(g).VideoSize;
-    public static Size gGetLiveDisplayOutputSize(DShowLib.Grabber* g) => G(g).LiveDisplayDefault ? G(g).VideoSize : G(g).DisplaySize;
     public static Point gGetLiveDisplayPosition(DShowLib.Grabber* g) => G(g).DisplayPosition;
     public static string gSaveDeviceState(DShowLib.Grabber* g) => SimDeviceState.Save(G(g));
     public static bool gLoadDeviceState(DShowLib.Grabber* g, string xml, bool openDevice) => SimDeviceState.Load(G(g), xml, openDevice);

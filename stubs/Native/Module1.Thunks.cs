@@ -2,7 +2,7 @@
 // (they bind to BRARERIX.Imaging.Module1, the class of 001's FrameFilterAdapter.cs_dirty.cs, not to the global Module1).
 // The obfuscated names are per-version renaming tables: the v3.2 names (004 Imaging/*.cs) and the v3.5 names (006 _obj/Debug)
 // mean different things. Smart pointers are cells holding a GCHandle; raw objects are cells from NativeCell.RawOf.
-// Device/sink/overlay/codec behaviour throws NotImplementedException until the simulated camera exists.
+// Device/sink/overlay/codec behaviour is the simulated camera's (stubs/Sim).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,7 +17,6 @@ namespace BRARERIX.Imaging
         internal static int s_LibInitCount;
 
     // ---- v3.2 (004 Imaging/*.cs) ----
-    internal static void* AllocateMemory(ulong size) => NativeCell.Alloc(size);
     internal static void delete(void* p) => NativeCell.Free(p);
     /// <summary>Library exit (v3.2): the stand-in library always shuts down.</summary>
     internal static bool aia()
@@ -25,58 +24,24 @@ namespace BRARERIX.Imaging
         LibFunctions.ExitLibrary();
         return true;
     }
-    internal static void ShutdownOverlay() => throw new NotImplementedException();
+    /// <summary>Overlay shutdown at library exit (v3.2): the stand-in's overlays belong to their grabbers and need none.</summary>
+    internal static void ShutdownOverlay() { }
     // smart_ptr<FrameHandlerSink> (NativeCell16A) / smart_ptr<MediaStreamSink> (NativeCell16B): only the raw-pointer ctor overload (callers pass null)
     internal static NativeCell16A* aid(NativeCell16A* cell, DShowLib.FrameHandlerSink* p) { NativeCell.Bind(cell, NativeCell.Get<object>(p)); return cell; }
     internal static void aie(NativeCell16A* cell) => NativeCell.Release(cell);
-    internal static DShowLib.FrameHandlerSink* aig(NativeCell16A* cell) => (DShowLib.FrameHandlerSink*)NativeCell.RawOf(NativeCell.Get<object>(cell));
-    internal static bool aii(NativeCell16A* cell, DShowLib.FrameHandlerSink* p) => NativeCell.Get<object>(cell) != NativeCell.Get<object>(p);
-    internal static uint aiu(DShowLib.FrameHandlerSink* sink) => throw new NotImplementedException();
-    internal static void ajc(DShowLib.FrameHandlerSink* sink, bool snapMode) => throw new NotImplementedException();
-    internal static bool ajd(DShowLib.FrameHandlerSink* sink) => throw new NotImplementedException();
     internal static NativeCell16B* afz(NativeCell16B* cell, DShowLib.MediaStreamSink* p) { NativeCell.Bind(cell, NativeCell.Get<object>(p)); return cell; }
     internal static void aga(NativeCell16B* cell) => NativeCell.Release(cell);
     // smart_ptr<MediaStreamContainer>, smart_ptr<AviCompressor>
     internal static void tx(NativeMediaStreamContainer* p) => NativeCell.Release(p);
-    internal static DShowLib.MediaStreamContainer* afx(NativeMediaStreamContainer* p) => (DShowLib.MediaStreamContainer*)NativeCell.RawOf(NativeCell.Get<object>(p));
-    internal static bool agk(DShowLib.MediaStreamContainer* container) => throw new NotImplementedException();
     internal static void tz(NativeAviCompressor* p) => NativeCell.Release(p);
     // smart_com<IVCD...> destructors
     internal static void tr(NativeElement* p) => NativeCell.Release(p);
     internal static void tv(PropertyElementNative* p) => NativeCell.Release(p);
-    internal static void aac(NativeItemList* p) => NativeCell.Release(p);
     internal static void akx(RangePropertyNative* p) => NativeCell.Release(p);
     internal static void alb(SwitchPropertyNative* p) => NativeCell.Release(p);
     internal static void alf(ButtonPropertyNative* p) => NativeCell.Release(p);
     internal static void alj(MapStringsPropertyNative* p) => NativeCell.Release(p);
     internal static void aln(AbsoluteValuePropertyNative* p) => NativeCell.Release(p);
-    // frame filter vector / frame type array
-    internal static void afs(NativeFrameFilterVector* v, ulong capacity) => NativeCell.GetOrBind(v, () => new List<IntPtr>());
-    internal static void afr(NativeFrameFilterVector* v, DShowLib.IFrameFilter** f) => NativeCell.GetOrBind(v, () => new List<IntPtr>()).Add((IntPtr)(*f));
-    internal static DShowLib.IFrameFilter** ye(bm* p) => (DShowLib.IFrameFilter**)p;
-    internal static void aft(DShowLib.FrameTypeInfoArray* arr, DShowLib.FrameTypeInfo* info) => NativeCell.GetOrBind(arr, () => new List<DShowLib.FrameTypeInfo>()).Add(*info);
-    // smart_ptr<OverlayBitmap> (NativeOverlayBitmap) and DShowLib::OverlayBitmap members
-    internal static NativeOverlayBitmap* aha(NativeOverlayBitmap* dst, NativeOverlayBitmap* src) { NativeCell.Copy(dst, src); return dst; }
-    internal static void afp(NativeOverlayBitmap* p) => NativeCell.Release(p);
-    internal static DShowLib.OverlayBitmap* aag(NativeOverlayBitmap* p) => (DShowLib.OverlayBitmap*)NativeCell.RawOf(NativeCell.Get<object>(p));
-    internal static DShowLib.tPathPosition afo(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
-    internal static bool ahd(DShowLib.OverlayBitmap* ob, DShowLib.OverlayBitmap.tOVBColorMode mode) => throw new NotImplementedException();
-    internal static DShowLib.OverlayBitmap.tOVBColorMode ahe(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
-    internal static bool ahf(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
-    internal static HDC__* ahg(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
-    internal static bool ahh(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
-    internal static void ahi(DShowLib.OverlayBitmap* ob, bool transparent) => throw new NotImplementedException();
-    internal static bool ahj(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
-    internal static void ahk(DShowLib.OverlayBitmap* ob, uint color) => throw new NotImplementedException();
-    internal static uint ahl(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
-    internal static bool ahm(DShowLib.OverlayBitmap* ob, bool flip) => throw new NotImplementedException();
-    internal static bool ahn(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
-    internal static bool aho(DShowLib.OverlayBitmap* ob, uint color) => throw new NotImplementedException();
-    internal static bool ahp(DShowLib.OverlayBitmap* ob, bool enable) => throw new NotImplementedException();
-    internal static bool ahq(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
-    internal static bool ahr(DShowLib.OverlayBitmap* ob, uint color) => throw new NotImplementedException();
-    internal static uint ahs(DShowLib.OverlayBitmap* ob) => throw new NotImplementedException();
-    internal static bool ahy(DShowLib.OverlayBitmap* ob, uint color, int x0, int y0, int x1, int y1) => throw new NotImplementedException();
 
     // ---- v3.5 (006 _obj/Debug/*.cs) ----
     internal static void* @new(uint size) => NativeCell.Alloc(size);

@@ -1,6 +1,6 @@
 // Stand-in for the native helper functions of the C++/CLI assembly (the "Native" free functions that wrap DShowLib
 // FrameTypeInfo, VideoFormatItem, VideoCaptureDeviceItem ... and the native heap). Pure functions have their real
-// behaviour; the ones that need a device throw NotImplementedException until the simulated camera exists.
+// behaviour; the ones that need a device forward to the simulated camera (stubs/Sim).
 using System;
 using System.Drawing.Imaging;
 using BRARERIX.Imaging;

@@ -284,7 +284,7 @@ namespace DShowLib
     public struct OverlayBitmap
     {
         internal IntPtr h;
-        public enum tOVBColorMode { eBESTFIT, eCOLOR, eGRAYSCALE }
+        public enum tOVBColorMode { eBESTFIT, eGRAYSCALE, eCOLOR }
     }
 
     /// <summary>DShowLib::IParameterCtrl: the parameter interface of a frame filter.</summary>
@@ -415,14 +415,5 @@ namespace DShowLib
     {
         [FieldOffset(0)] public fixed char name[34];
         [FieldOffset(68)] public fixed char module[260];
-    }
-
-    /// <summary>VARIANT accessors used by the 3.4 frame filter parameters.</summary>
-    public static unsafe class FilterNativeMethods
-    {
-        public static int get_variant_I4(_variant_t* v) => v->lVal;
-        public static void set_variant_I4(_variant_t* v, int val) { v->vt = 3; v->llVal = 0; v->lVal = val; }
-        public static double get_variant_R8(_variant_t* v) => v->dblVal;
-        public static void set_variant_R8(_variant_t* v, double val) { v->vt = 5; v->dblVal = val; }
     }
 }

@@ -18,7 +18,7 @@ internal sealed unsafe class SimOverlay
     IntPtr m_hdc;
 
     public uint DropOutColor, FontBackColor;
-    /// <summary>The value of OverlayBitmap.ColorMode (an OverlayColorModes, passed through the native enum unchanged).</summary>
+    /// <summary>The value of OverlayBitmap.ColorMode (tOVBColorMode, numbered as OverlayColorModes).</summary>
     public uint ColorMode;
     public volatile bool Enable, FlipVertical;
     public bool FontTransparent = true;
