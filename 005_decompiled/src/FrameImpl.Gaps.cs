@@ -62,7 +62,7 @@ namespace BRARERIX.Imaging
             get
             {
                 checkValid();
-                return global::Module1.as_framemetadata( Native.getFrameMetaData( m_pFrame ) );
+                return Module1.as_framemetadata( Native.getFrameMetaData( m_pFrame ) );
             }
         }
 

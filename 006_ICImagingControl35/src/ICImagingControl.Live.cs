@@ -69,7 +69,7 @@ namespace BRARERIX.Imaging
 
             if (!GrabberFunctions.gStartLive(g, m_bShowLiveDisplay))
             {
-                ICException.ErrorCodes err = global::Module1.DShowErrorToErrorCode(GrabberFunctions.gGetLastError(g));
+                ICException.ErrorCodes err = Module1.DShowErrorToErrorCode(GrabberFunctions.gGetLastError(g));
                 if (!wasPrepared)
                 {
                     GrabberFunctions.gStopLive(g);
@@ -225,7 +225,7 @@ namespace BRARERIX.Imaging
 
         private static void throw_last_error(DShowLib.Grabber* g)
         {
-            throw ICException.create(global::Module1.DShowErrorToErrorCode(GrabberFunctions.gGetLastError(g)));
+            throw ICException.create(Module1.DShowErrorToErrorCode(GrabberFunctions.gGetLastError(g)));
         }
 
         #endregion

@@ -1,5 +1,5 @@
-// Stand-in for the obfuscated C++/CLI thunks that the wrappers inside namespace BRARERIX.Imaging call as `Module1.x`
-// (they bind to BRARERIX.Imaging.Module1, the class of 001's FrameFilterAdapter.cs_dirty.cs, not to the global Module1).
+// Stand-in for the obfuscated C++/CLI thunks of the global Module1 that the wrappers call as `Module1.x`
+// (the class that 001's FrameFilterAdapter.cs_dirty.cs and 004's Module1.cs also extend; 004's extern declarations of them are partial).
 // The obfuscated names are per-version renaming tables: the v3.2 names (004 Imaging/*.cs) and the v3.5 names (006 _obj/Debug)
 // mean different things. Smart pointers are cells holding a GCHandle; raw objects are cells from NativeCell.RawOf.
 // Device/sink/overlay/codec behaviour is the simulated camera's (stubs/Sim).
@@ -9,43 +9,42 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Threading;
 
-namespace BRARERIX.Imaging
-{
+using BRARERIX.Imaging;
+
     internal static unsafe partial class Module1
     {
         /// <summary>Reference count of ControlSetup.InitLibrary/ExitLibrary.</summary>
         internal static int s_LibInitCount;
 
     // ---- v3.2 (004 Imaging/*.cs) ----
-    internal static void delete(void* p) => NativeCell.Free(p);
+    internal static unsafe partial void delete(void* p) => NativeCell.Free(p);
     /// <summary>Library exit (v3.2): the stand-in library always shuts down.</summary>
-    internal static bool aia()
+    internal static partial bool aia()
     {
         LibFunctions.ExitLibrary();
         return true;
     }
     /// <summary>Overlay shutdown at library exit (v3.2): the stand-in's overlays belong to their grabbers and need none.</summary>
-    internal static void ShutdownOverlay() { }
+    internal static partial void ShutdownOverlay() { }
     // smart_ptr<FrameHandlerSink> (NativeCell16A) / smart_ptr<MediaStreamSink> (NativeCell16B): only the raw-pointer ctor overload (callers pass null)
-    internal static NativeCell16A* aid(NativeCell16A* cell, DShowLib.FrameHandlerSink* p) { NativeCell.Bind(cell, NativeCell.Get<object>(p)); return cell; }
-    internal static void aie(NativeCell16A* cell) => NativeCell.Release(cell);
-    internal static NativeCell16B* afz(NativeCell16B* cell, DShowLib.MediaStreamSink* p) { NativeCell.Bind(cell, NativeCell.Get<object>(p)); return cell; }
-    internal static void aga(NativeCell16B* cell) => NativeCell.Release(cell);
+    internal static unsafe partial NativeCell16A* aid(NativeCell16A* cell, DShowLib.FrameHandlerSink* p) { NativeCell.Bind(cell, NativeCell.Get<object>(p)); return cell; }
+    internal static unsafe partial void aie(NativeCell16A* cell) => NativeCell.Release(cell);
+    internal static unsafe partial NativeCell16B* afz(NativeCell16B* cell, DShowLib.MediaStreamSink* p) { NativeCell.Bind(cell, NativeCell.Get<object>(p)); return cell; }
+    internal static unsafe partial void aga(NativeCell16B* cell) => NativeCell.Release(cell);
     // smart_ptr<MediaStreamContainer>, smart_ptr<AviCompressor>
-    internal static void tx(NativeMediaStreamContainer* p) => NativeCell.Release(p);
-    internal static void tz(NativeAviCompressor* p) => NativeCell.Release(p);
+    internal static unsafe partial void tx(NativeMediaStreamContainer* p) => NativeCell.Release(p);
+    internal static unsafe partial void tz(NativeAviCompressor* p) => NativeCell.Release(p);
     // smart_com<IVCD...> destructors
-    internal static void tr(NativeElement* p) => NativeCell.Release(p);
-    internal static void tv(PropertyElementNative* p) => NativeCell.Release(p);
-    internal static void akx(RangePropertyNative* p) => NativeCell.Release(p);
-    internal static void alb(SwitchPropertyNative* p) => NativeCell.Release(p);
-    internal static void alf(ButtonPropertyNative* p) => NativeCell.Release(p);
-    internal static void alj(MapStringsPropertyNative* p) => NativeCell.Release(p);
-    internal static void aln(AbsoluteValuePropertyNative* p) => NativeCell.Release(p);
+    internal static unsafe partial void tr(NativeElement* p) => NativeCell.Release(p);
+    internal static unsafe partial void tv(PropertyElementNative* p) => NativeCell.Release(p);
+    internal static unsafe partial void akx(RangePropertyNative* p) => NativeCell.Release(p);
+    internal static unsafe partial void alb(SwitchPropertyNative* p) => NativeCell.Release(p);
+    internal static unsafe partial void alf(ButtonPropertyNative* p) => NativeCell.Release(p);
+    internal static unsafe partial void alj(MapStringsPropertyNative* p) => NativeCell.Release(p);
+    internal static unsafe partial void aln(AbsoluteValuePropertyNative* p) => NativeCell.Release(p);
 
     // ---- v3.5 (006 _obj/Debug/*.cs) ----
     internal static void* @new(uint size) => NativeCell.Alloc(size);
-    internal static void delete(void* p, uint size) => NativeCell.Free(p);
     // smart_ptr<MemBuffer> (ag) and DShowLib::MemBuffer
     internal static void azr(ag* p) => NativeCell.Release(p);
     internal static DShowLib.MemBuffer* bqf(ag* p) => (DShowLib.MemBuffer*)NativeCell.RawOf(NativeCell.Get<object>(p));
@@ -105,17 +104,12 @@ namespace BRARERIX.Imaging
     /// <summary>operator new(size).</summary>
     internal static void* ang(uint size) => NativeCell.Alloc(size);
 
-    // ---- members of the global Module1 that code in namespace BRARERIX.Imaging calls as Module1.x ----
-    internal static void findFiltersInAssembly(Assembly assembly, ArrayList filterList) => global::Module1.findFiltersInAssembly(assembly, filterList);
-    internal static string getRelativeSearchPath() => global::Module1.getRelativeSearchPath();
-
     // ---- helpers of 001's FrameFilterAdapter.cs_dirty.cs ----
     internal static void pushBackFrameTypeInfo(DShowLib.FrameTypeInfoArray* arr, DShowLib.FrameTypeInfo* info) => NativeCell.GetOrBind(arr, () => new List<DShowLib.FrameTypeInfo>()).Add(*info);
-    internal static void fillParamDesc(FrameFilterImpl.BaseParamInfo info, DShowLib.IParameterCtrl.ParamDesc* desc) => global::Module1.fill_param_desc(info, desc);
+    internal static void fillParamDesc(FrameFilterImpl.BaseParamInfo info, DShowLib.IParameterCtrl.ParamDesc* desc) => Module1.fill_param_desc(info, desc);
     /// <summary>Media container subtypes: AVI is the DirectShow MEDIASUBTYPE_Avi; OGM and Matroska are the stand-in's values.</summary>
     internal static readonly _GUID MEDIASUBTYPE_Avi = ToGUID(new Guid("E436EB88-524F-11CE-9F53-0020AF0BA770"));
     internal static readonly _GUID MEDIASUBTYPE_OGM = ToGUID(new Guid("D2855FA9-61A7-4DB0-B979-71F297C17A04"));
     internal static readonly _GUID MEDIASUBTYPE_Matroska = ToGUID(new Guid("1AC0BEBD-4D2B-45AD-BCEB-F2C41C5E3788"));
     private static _GUID ToGUID(Guid g) => *(_GUID*)&g;
     }
-}

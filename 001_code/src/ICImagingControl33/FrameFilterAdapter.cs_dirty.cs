@@ -8,8 +8,8 @@ using System.Threading;
 using System.IO;
 using DShowLib;
 
-namespace BRARERIX.Imaging
-{
+using BRARERIX.Imaging;
+using MediaStreamContainer = BRARERIX.Imaging.MediaStreamContainer;
     static partial class Module1
     {
         internal unsafe static void copyFrameTypesToArray(ArrayList pList, DShowLib.FrameTypeInfoArray* arr)
@@ -292,4 +292,3 @@ namespace BRARERIX.Imaging
                 bytes[12], bytes[13], bytes[14], bytes[15]);
         }
     }
-}

@@ -19,7 +19,7 @@ namespace BRARERIX.Imaging{
                 }
             }
 
-            public unsafe FrameMetadata FrameMetadata => global::Module1.as_framemetadata( Native.getFrameMetaData( get_ref() ) );
+            public unsafe FrameMetadata FrameMetadata => Module1.as_framemetadata( Native.getFrameMetaData( get_ref() ) );
 
             public unsafe byte[] AdditionalFrameDataBlob => Native.getAdditionalData( get_ref() );
 

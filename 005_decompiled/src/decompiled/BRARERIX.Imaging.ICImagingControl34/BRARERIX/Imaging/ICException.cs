@@ -16,7 +16,7 @@ namespace BRARERIX.Imaging
   {
     private static string GetErrorDesc(ICException.ErrorCodes e)
     {
-      return global::Module1.errorCodeToString(e);
+      return Module1.errorCodeToString(e);
     }
 
     private static string CreateErrorDescString(ICException.ErrorCodes e, string specific_text)
