@@ -4,9 +4,6 @@
 // mean different things. Smart pointers are cells holding a GCHandle; raw objects are cells from NativeCell.RawOf.
 // Device/sink/overlay/codec behaviour is the simulated camera's (stubs/Sim).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Reflection;
 using System.Threading;
 
 using BRARERIX.Imaging;
@@ -104,9 +101,6 @@ using BRARERIX.Imaging;
     /// <summary>operator new(size).</summary>
     internal static void* ang(uint size) => NativeCell.Alloc(size);
 
-    // ---- helpers of 001's FrameFilterAdapter.cs_dirty.cs ----
-    internal static void pushBackFrameTypeInfo(DShowLib.FrameTypeInfoArray* arr, DShowLib.FrameTypeInfo* info) => NativeCell.GetOrBind(arr, () => new List<DShowLib.FrameTypeInfo>()).Add(*info);
-    internal static void fillParamDesc(FrameFilterImpl.BaseParamInfo info, DShowLib.IParameterCtrl.ParamDesc* desc) => Module1.fill_param_desc(info, desc);
     /// <summary>Media container subtypes: AVI is the DirectShow MEDIASUBTYPE_Avi; OGM and Matroska are the stand-in's values.</summary>
     internal static readonly _GUID MEDIASUBTYPE_Avi = ToGUID(new Guid("E436EB88-524F-11CE-9F53-0020AF0BA770"));
     internal static readonly _GUID MEDIASUBTYPE_OGM = ToGUID(new Guid("D2855FA9-61A7-4DB0-B979-71F297C17A04"));

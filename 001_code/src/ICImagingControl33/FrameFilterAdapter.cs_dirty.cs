@@ -19,7 +19,7 @@ using MediaStreamContainer = BRARERIX.Imaging.MediaStreamContainer;
                 FrameType m = pList[i] as FrameType;
                 if (m != null)
                 {
-                    pushBackFrameTypeInfo(arr, m.getImpl());
+                    arr->push_back(m.getImpl());
                 }
             }
         }
@@ -129,7 +129,7 @@ using MediaStreamContainer = BRARERIX.Imaging.MediaStreamContainer;
             {
                 return false;
             }
-            fillParamDesc(info, pPD);
+            fill_param_desc(info, pPD);
             return true;
         }
 
