@@ -238,6 +238,12 @@ internal partial class NativeMethods
                 {
                     break;
                 }
+                // a format without a reader of its own (UPC_EAN_EXTENSION) makes ZXing read with all its
+                // readers: only what was decoded as the pass's format is taken
+                if (result.BarcodeFormat != s_zxingFormat[format])
+                {
+                    continue;
+                }
                 Found same = found.Find(f => same_place(f.Result, result));
                 if (same != null)
                 {

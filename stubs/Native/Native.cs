@@ -103,13 +103,9 @@ internal static unsafe class Native
         int n = Math.Min(src.ActualDataSize, dt.BufferSize);
         Buffer.MemoryCopy(src.Ptr, dst.Ptr, dt.BufferSize, n);
         dst.ActualDataSize = n;
-        UserFrame uf = dst as UserFrame;
-        if (uf != null)
-        {
-            FrameMetaData* m = (FrameMetaData*)uf.getFrameMetadataContainer();
-            if (m != null)
-                WriteMetadata(m, src.FrameMetadata);
-        }
+        FrameMetaData* m = (FrameMetaData*)dst.getFrameMetadataContainer();
+        if (m != null)
+            WriteMetadata(m, src.FrameMetadata);
     }
 
     internal static void WriteMetadata(FrameMetaData* m, FrameMetadata fm)
@@ -175,10 +171,15 @@ internal static unsafe class Native
             list[i] = NativeCell.New<NativeMediaContainer>(SimContainer.All[i]);
         return list;
     }
-    /// <summary>Creates the native sink of <paramref name="owner"/> in <paramref name="sink"/> when it has none, and copies it into <paramref name="p"/>.</summary>
+    /// <summary>Creates the native sink of <paramref name="owner"/> in <paramref name="sink"/> when it has none, gives it the
+    /// sink's frame filters and copies it into <paramref name="p"/>. A container that has no native container is refused.</summary>
     public static SinkPtr* MediaStreamSink_create(SinkPtr* p, NativeMediaSink* sink, BRARERIX.Imaging.MediaStreamSink owner)
     {
-        NativeCell.Bind(p, NativeCell.GetOrBind(sink, () => new SimMediaStreamSink(owner)));
+        if (owner.StreamContainer?.getPtr() == null)
+            throw ICException.create(ICException.ErrorCodes.DataIncompatible, "The sink's container cannot be written.");
+        SimMediaStreamSink s = NativeCell.GetOrBind(sink, () => new SimMediaStreamSink(owner));
+        s.FrameFilters = owner.FrameFilters;
+        NativeCell.Bind(p, s);
         return p;
     }
     public static string getCodecName(am* codec) => NativeCell.Get<SimCodec>(codec).Name;

@@ -326,6 +326,8 @@ internal sealed unsafe partial class SimGrabber : IDisposable
             if (vcd != null && vcd.TriggerEnable)
             {
                 m_wake.WaitOne(100);
+                start = m_clock.ElapsedTicks;           // when the trigger mode ends, frames follow at the frame rate from then
+                produced = 0;
                 if (m_stop) break;
                 if (!m_triggered) continue;
                 m_triggered = false;
@@ -373,7 +375,7 @@ internal sealed unsafe partial class SimGrabber : IDisposable
         {
             SimFrame s = m_sinkFrame;
             SimFrame.Convert(f, s);
-            RunSinkFilters(ref s);                      // the sink's frame filters (FrameHandlerSink.FrameFilters)
+            RunSinkFilters(ref s);                      // the sink's frame filters (FrameHandlerSink/MediaStreamSink.FrameFilters)
             if (s != null)                              //     (null: a filter dropped the frame)
                 ApplyOverlay(PathPositions.Sink, s);
             if (s == null || !sink.Running || sink.Deliver(s))   // (c) hand the frame to the sink
@@ -406,12 +408,13 @@ internal sealed unsafe partial class SimGrabber : IDisposable
         for (int y = 0; y < d.Height; y++)
             Buffer.MemoryCopy(d.Row(y), (byte*)bd.Scan0 + y * bd.Stride, bd.Stride, d.Stride);
         bmp.UnlockBits(bd);
+        Thread run = m_worker;                          // a frame of a stopped live run is not presented
         try
         {
             ctl.BeginInvoke((Action)(() =>
             {
                 Interlocked.Exchange(ref m_displayPending, 0);
-                if (m_live) ctl.PresentLiveFrame(bmp); else bmp.Dispose();
+                if (m_live && m_worker == run) ctl.PresentLiveFrame(bmp); else bmp.Dispose();
             }));
         }
         catch (Exception)

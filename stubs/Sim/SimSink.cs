@@ -14,7 +14,7 @@ internal abstract class SimSink
     /// <summary>The frame types the sink accepts (null or empty: the device's type).</summary>
     public abstract FrameTypes FrameTypes { get; }
 
-    /// <summary>The frame filters of the sink (FrameHandlerSink.FrameFilters), null when the sink has none.</summary>
+    /// <summary>The frame filters of the sink (FrameHandlerSink/MediaStreamSink.FrameFilters), null when the sink has none.</summary>
     public FrameFilters FrameFilters;
 
     /// <summary>Live is prepared: frames of <paramref name="type"/> will follow.</summary>

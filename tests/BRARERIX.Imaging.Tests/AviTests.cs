@@ -154,8 +154,10 @@ namespace BRARERIX.Imaging.Tests
             var sink = new MediaStreamSink(MediaStreamContainer.MediaStreamContainers[0], AviCompressor.AviCompressors[0], file);
             try
             {
+                sink.FrameFilters.Add(ic.FrameFilterCreate(InvertFilter.FilterName));
                 ic.Sink = sink;
                 ic.LiveStart();
+                Assert.Throws<InvalidOperationException>(() => sink.FrameFilters.Clear());
                 for (int i = 0; i < 3; i++)
                     Shoot(ic);
                 ic.LiveStop();
@@ -166,8 +168,14 @@ namespace BRARERIX.Imaging.Tests
                 Assert.Equal(3, avi.StreamLength);
                 Assert.Equal(new[] { "00db", "00db", "00db" }, avi.Frames.Select(f => f.id));
                 Assert.Equal(avi.Frames.Select(f => (f.id, f.offset, f.data.Length)), avi.Index);
-                int first = FrameNumber(avi.Frames[0].data, 320, 240);
-                Assert.Equal(new[] { first, first + 1, first + 2 }, avi.Frames.Select(f => FrameNumber(f.data, 320, 240)));
+                int[] numbers = avi.Frames.Select(f => FrameNumber(f.data.Select(b => (byte)~b).ToArray(), 320, 240)).ToArray();
+                Assert.Equal(new[] { numbers[0], numbers[0] + 1, numbers[0] + 2 }, numbers);
+
+                // a container that cannot be written is refused when live starts, and nothing is written
+                File.Delete(file);
+                sink.StreamContainer = new MediaStreamContainer(MediaStreamContainer.StandardContainer.OGMContainer);
+                Assert.Equal(ICException.ErrorCodes.DataIncompatible, Assert.Throws<ICException>(() => ic.LiveStart()).ErrorCode);
+                Assert.False(File.Exists(file));
             }
             finally
             {

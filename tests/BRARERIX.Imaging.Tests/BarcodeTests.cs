@@ -86,6 +86,10 @@ namespace BRARERIX.Imaging.Tests
                 scanner.SetFormats(BarcodeFormat.QrCode | BarcodeFormat.Ean13);
                 results = scanner.FindBarcodes(image);
                 Assert.Equal(BarcodeFormat.QrCode, Assert.Single(results).Type);
+
+                // a format that the image does not hold gives nothing, not the others under its name
+                scanner.SetFormats(BarcodeFormat.UpcEanExtension);
+                Assert.Empty(scanner.FindBarcodes(image));
             }
         }
 

@@ -102,6 +102,9 @@ namespace BRARERIX.Imaging.Tests
                     ImageBuffer last = ic.ImageActiveBuffer;
                     ulong n = last.FrameMetadata.DeviceFrameNumber;
                     Assert.Equal(24, ic.ImageBitsPerPixel);
+                    ImageBuffer other = Array.Find(ic.ImageBuffers, b => b.FrameMetadata.DeviceFrameNumber != n);
+                    other.CopyFrom(last);
+                    Assert.Equal(n, other.FrameMetadata.DeviceFrameNumber);
 
                     string bmpFile = Path.Combine(dir, "snap.bmp");
                     ic.MemorySaveImage(bmpFile);
