@@ -408,13 +408,13 @@ internal sealed unsafe partial class SimGrabber : IDisposable
         for (int y = 0; y < d.Height; y++)
             Buffer.MemoryCopy(d.Row(y), (byte*)bd.Scan0 + y * bd.Stride, bd.Stride, d.Stride);
         bmp.UnlockBits(bd);
-        Thread run = m_worker;                          // a frame of a stopped live run is not presented
+        Thread run = m_worker;                          // only a frame of the running live run is presented
         try
         {
             ctl.BeginInvoke((Action)(() =>
             {
                 Interlocked.Exchange(ref m_displayPending, 0);
-                if (m_live && m_worker == run) ctl.PresentLiveFrame(bmp); else bmp.Dispose();
+                if (m_worker == run) ctl.PresentLiveFrame(bmp); else bmp.Dispose();
             }));
         }
         catch (Exception)
