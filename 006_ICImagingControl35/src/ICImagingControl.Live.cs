@@ -117,10 +117,11 @@ namespace BRARERIX.Imaging
             bool stopped = GrabberFunctions.gStopLive(g);
             cleanup_prepared_stuff();
 
+            // The last live picture stays only when there is no ring buffer to show instead
+            if (!m_bShowLastBuffer || (fhs != null && fhs.LastAcquiredBuffer != null))
+                flush_current_display_buffer();
             if (m_bShowLastBuffer)
                 Display();
-            else
-                flush_current_display_buffer();
 
             UpdateAutoScrollMargins();
             Invalidate();

@@ -179,6 +179,18 @@ namespace BRARERIX.Imaging.Tests
 
                 ic.DisplayImageBufferClear();
                 Assert.True(IsWhite(PixelShown(ic, 30, 20)));
+
+                ic.LiveDisplay = true;
+                ic.LiveStart();
+                Assert.True(WaitFor(() => ic.DeviceCountOfFramesNotDropped >= 3));
+                ic.LiveStop();
+                ImageBuffer last = ic.ImageActiveBuffer;
+                Assert.Equal(Expected(last.FrameMetadata.DeviceFrameNumber, 30, 20).ToArgb(), PixelShown(ic, 30, 20).ToArgb());
+                for (int y = 0; y < last.Lines; y++)
+                    for (int x = 0; x < last.BytesPerLine; x++)
+                        last[x, y] = 77;
+                ic.Display();
+                Assert.Equal(Color.FromArgb(77, 77, 77).ToArgb(), PixelShown(ic, 30, 20).ToArgb());
             }
         }
 
