@@ -22,7 +22,7 @@ namespace Dialog_Wizard
 
         public void RunStarted(object automationObject, System.Collections.Generic.Dictionary<string, string> replacementsDictionary, Microsoft.VisualStudio.TemplateWizard.WizardRunKind runKind, object[] customParams)
         {
-            WizardForm wizardForm = new WizardForm(replacementsDictionary["$lang$"], replacementsDictionary["$safeprojectname$"]);
+            using WizardForm wizardForm = new WizardForm(replacementsDictionary["$lang$"], replacementsDictionary["$safeprojectname$"]);
             wizardForm.ShowDialog();
             if (wizardForm.DialogResult == System.Windows.Forms.DialogResult.OK)
             {

@@ -113,7 +113,7 @@ namespace BRARERIX.Imaging
                     if (!GrabberFunctions.gSetVideoFormat(g, value))
                     {
                         if (m_bIntialising == false)
-                            throw new System.ArgumentException("VideoFormat", "Value not valid");
+                            throw new System.ArgumentException("Value not valid", "VideoFormat");
                         return;
                     }
 
@@ -202,7 +202,7 @@ namespace BRARERIX.Imaging
                         throw ICException.create(ICException.ErrorCodes.OptionNotAvailableInLiveMode);
 
                     if (!GrabberFunctions.gSetVideoNorm(g, value) && m_bIntialising == false)
-                        throw new System.ArgumentException("VideoNorm", "Value not valid");
+                        throw new System.ArgumentException("Value not valid", "VideoNorm");
                 }
             }
         }
@@ -262,7 +262,7 @@ namespace BRARERIX.Imaging
                     }
 
                     if (!GrabberFunctions.gSetInputChannel(get_grabber(), value) && m_bIntialising == false)
-                        throw new System.ArgumentException("InputChannel", "Value not valid");
+                        throw new System.ArgumentException("Value not valid", "InputChannel");
                 }
             }
         }

@@ -61,7 +61,10 @@ namespace BRARERIX.Imaging
                 finally
                 {
                     if (sp != null)
+                    {
+                        DShowLib.cpp_bridge.releaseSinkPtr(sp);
                         Native.delete(sp, 8u);
+                    }
                 }
 
                 InvokeLivePrepared();
@@ -117,11 +120,10 @@ namespace BRARERIX.Imaging
             bool stopped = GrabberFunctions.gStopLive(g);
             cleanup_prepared_stuff();
 
-            // The last live picture stays only when there is no ring buffer to show instead
-            if (!m_bShowLastBuffer || (fhs != null && fhs.LastAcquiredBuffer != null))
-                flush_current_display_buffer();
             if (m_bShowLastBuffer)
                 Display();
+            else
+                flush_current_display_buffer();
 
             UpdateAutoScrollMargins();
             Invalidate();

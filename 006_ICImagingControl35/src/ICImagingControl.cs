@@ -401,7 +401,7 @@ namespace BRARERIX.Imaging
                             if (GrabberFunctions.gIsLive(get_grabber()))
                                 throw (ICException.create(ICException.ErrorCodes.OptionNotAvailableInLiveMode));
                             if (DeviceFrameRateAvailable)
-                                throw new System.ArgumentException("fps", "Value not valid");
+                                throw new System.ArgumentException("Value not valid", "fps");
                             throw ICException.create(ICException.ErrorCodes.OptionNotAvailable);
                         }
                     }
@@ -854,6 +854,9 @@ namespace BRARERIX.Imaging
         /// </summary>
         public void Display()
         {
+            // The last capture takes the place of a frame shown by DisplayImageBuffer or of the last live picture
+            if (m_pFHSStub != null && m_pFHSStub.LastAcquiredBuffer != null)
+                flush_current_display_buffer();
             if (m_pFHSStub != null)
                 m_pCurrentDisplayBuffer = m_pFHSStub.LastAcquiredBuffer;
             else
@@ -882,8 +885,9 @@ namespace BRARERIX.Imaging
                     else if (frame.FrameType.PixelFormat != PixelFormat.Format8bppIndexed)
                     {
                         using (Graphics g = Graphics.FromImage(current_display_bitmap_))
+                        using (Bitmap wrap = frame.CreateBitmapWrap())
                         {
-                            g.DrawImageUnscaled(frame.CreateBitmapWrap(), 0, 0);
+                            g.DrawImageUnscaled(wrap, 0, 0);
                         }
                     }
                     else
@@ -1280,7 +1284,8 @@ namespace BRARERIX.Imaging
             m_pAviCaptureTemp = Sink;
 
             MediaStreamSink aviCapt = new MediaStreamSink(aviComp, filename);
-            aviCapt.SinkModeRunning = m_pAviCaptureTemp.SinkModeRunning;
+            if (m_pAviCaptureTemp != null)
+                aviCapt.SinkModeRunning = m_pAviCaptureTemp.SinkModeRunning;
 
             Sink = aviCapt;
 
@@ -2203,6 +2208,11 @@ namespace BRARERIX.Imaging
                 catch (Exception)
                 {
                 }
+                finally
+                {
+                    if (display_bitmap != current_display_bitmap_)
+                        display_bitmap.Dispose();
+                }
             }
         }
 
@@ -2259,6 +2269,8 @@ namespace BRARERIX.Imaging
             base.OnPaintBackground(pevent);
 
             pevent.Graphics.Clip = orig;
+            clip.Dispose();
+            orig.Dispose();
         }
         #endregion
 

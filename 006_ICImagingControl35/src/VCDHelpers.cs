@@ -342,6 +342,9 @@ namespace BRARERIX.Imaging {
 		// 
 
 		public VCDPropertyInterface FindInterface() {
+			if (this.InnerList.Count == 0) {
+				return null;
+			}
 			return (VCDPropertyInterface)(this.InnerList[0]);
 		}
 
@@ -471,7 +474,7 @@ namespace BRARERIX.Imaging {
 		}
 		public VCDPropertyElement FindElement() {
 			VCDPropertyElement Element = this.FindElement(VCDGUIDs.VCDElement_Value);
-			if (Element == null) {
+			if (Element == null && this.InnerList.Count > 0) {
 				Element = (VCDPropertyElement)(this.InnerList[0]);
 			}
 			return Element;

@@ -170,7 +170,7 @@ namespace BRARERIX.Imaging {
 		/// supported by the current video capture device, null is returned.</returns>
 		public VCDPropertyItem FindItem(System.Guid ItemID) {
 			if (ItemID == System.Guid.Empty) {
-				throw new System.ArgumentException("ItemID", "ItemID == Guid::Empty, not a valid id.");
+				throw new System.ArgumentException("ItemID == Guid::Empty, not a valid id.", "ItemID");
 			}
 			for (int i = 0; i < this.InnerList.Count; i++) {
 				VCDPropertyItem item = (VCDPropertyItem) this.InnerList[i];

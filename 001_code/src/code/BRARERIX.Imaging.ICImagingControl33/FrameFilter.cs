@@ -32,27 +32,32 @@ namespace BRARERIX.Imaging
 		///<summary>Here we write the filter parameters as string to a file.</summary>
 		public void SaveFilterData(string filename)
 		{
-			System.IO.FileStream fs = new System.IO.FileStream(filename,
-				System.IO.FileMode.Create, System.IO.FileAccess.Write);
-			System.IO.StreamWriter	port	= new System.IO.StreamWriter( (System.IO.Stream)(fs));
-			string		data	= this.FilterData;
+			using (System.IO.FileStream fs = new System.IO.FileStream(filename,
+				System.IO.FileMode.Create, System.IO.FileAccess.Write))
+			using (System.IO.StreamWriter	port	= new System.IO.StreamWriter( (System.IO.Stream)(fs)))
+			{
+				string		data	= this.FilterData;
 			
-			port.Write(data);
-			port.Flush();
-			port.Close();
-			fs.Close();
+				port.Write(data);
+				port.Flush();
+				port.Close();
+				fs.Close();
+			}
 		}
 		
 		///<summary>Read the file given by <c>filename</c>,  and configure this filter 
 		///based on that data</summary>
 		public void LoadFilterData(string filename)
 		{
-			System.IO.FileStream fs = new System.IO.FileStream(filename,
-				System.IO.FileMode.Open, System.IO.FileAccess.Read);
-			System.IO.StreamReader port = new System.IO.StreamReader( (System.IO.Stream)(fs) );
-			string data = port.ReadToEnd();
-			port.Close();
-			fs.Close();
+			string data;
+			using (System.IO.FileStream fs = new System.IO.FileStream(filename,
+				System.IO.FileMode.Open, System.IO.FileAccess.Read))
+			using (System.IO.StreamReader port = new System.IO.StreamReader( (System.IO.Stream)(fs) ))
+			{
+				data = port.ReadToEnd();
+				port.Close();
+				fs.Close();
+			}
 			this.FilterData = data;
 		}
 

@@ -189,7 +189,7 @@ namespace BRARERIX.Imaging
 
             if (ItemID == Guid.Empty)
             {
-                throw new ArgumentException("ItemID", "ItemID == Guid::Empty, not a valid id.");
+                throw new ArgumentException("ItemID == Guid::Empty, not a valid id.", "ItemID");
             }
 
             int r;

@@ -126,6 +126,7 @@ namespace BRARERIX.Imaging
 		private unsafe DShowLib.MediaStreamSink.tCreateData* m_pCreateData;
 		private FrameFilters m_pFrameFilters;
 		private MediaStreamContainer m_pContainer;
+		private MediaStreamContainer m_pOwnContainer;
 		private AviCompressor m_pCodec;
 		private string m_pFilename;
 		private bool m_bFrameTimeCorrection;
@@ -174,7 +175,7 @@ namespace BRARERIX.Imaging
 				m_pFrameFilters = new FrameFilters();
 
 				m_pFilename = filename;
-				m_pContainer = new MediaStreamContainer(MediaStreamContainer.StandardContainer.AviContainer);
+				m_pContainer = m_pOwnContainer = new MediaStreamContainer(MediaStreamContainer.StandardContainer.AviContainer);
 				m_pCodec = codec;
 				m_bFrameTimeCorrection = true;
                 construct = true;
@@ -308,6 +309,9 @@ namespace BRARERIX.Imaging
 		{
 			/* Cleanup of members of reference type <see cref='BRARERIX.Imaging.FrameFilters m_pFrameFilters'/> */
 			m_pFrameFilters = null;
+			/* The container the sink created itself */
+			if (m_pOwnContainer != null)
+				m_pOwnContainer.Dispose();
 			/* Cleanup of members with native code */
 			ClearNative();
 		}

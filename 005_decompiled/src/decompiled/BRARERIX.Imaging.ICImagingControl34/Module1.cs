@@ -106,7 +106,7 @@ internal partial class Module1
             IntPtr block = Marshal.ReAllocHGlobal(new IntPtr((void*) begin), new IntPtr((int) *__pexit_list_size * 4 + 8));
             end = (delegate*<void>*) ((nint) block.ToPointer() - (nint) begin + (nint) end);
             begin = (delegate*<void>*) block.ToPointer();
-            *__pexit_list_size = *__pexit_list_size + 4U;
+            *__pexit_list_size = *__pexit_list_size + 2U;
           }
         }
         *end = func;

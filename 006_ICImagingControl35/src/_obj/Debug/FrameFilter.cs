@@ -173,13 +173,15 @@ public partial class FrameFilter : IDisposable
 	///
 	public void SaveFilterData(string filename)
 	{
-		FileStream fileStream = new FileStream(filename, FileMode.Create, FileAccess.Write);
-		StreamWriter streamWriter = new StreamWriter(fileStream);
-		string value = FilterData;
-		streamWriter.Write(value);
-		streamWriter.Flush();
-		streamWriter.Close();
-		fileStream.Close();
+		using (FileStream fileStream = new FileStream(filename, FileMode.Create, FileAccess.Write))
+		using (StreamWriter streamWriter = new StreamWriter(fileStream))
+		{
+			string value = FilterData;
+			streamWriter.Write(value);
+			streamWriter.Flush();
+			streamWriter.Close();
+			fileStream.Close();
+		}
 	}
 
 	/// <summary>
@@ -191,11 +193,14 @@ public partial class FrameFilter : IDisposable
 	///
 	public void LoadFilterData(string filename)
 	{
-		FileStream fileStream = new FileStream(filename, FileMode.Open, FileAccess.Read);
-		StreamReader streamReader = new StreamReader(fileStream);
-		string filterData = streamReader.ReadToEnd();
-		streamReader.Close();
-		fileStream.Close();
+		string filterData;
+		using (FileStream fileStream = new FileStream(filename, FileMode.Open, FileAccess.Read))
+		using (StreamReader streamReader = new StreamReader(fileStream))
+		{
+			filterData = streamReader.ReadToEnd();
+			streamReader.Close();
+			fileStream.Close();
+		}
 		FilterData = filterData;
 	}
 
