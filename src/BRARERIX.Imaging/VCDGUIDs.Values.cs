@@ -4,7 +4,7 @@ namespace BRARERIX.Imaging
 {
     public static partial class VCDGUIDs
     {
-        // The GUIDs declared in standart.cs whose values the repository holds only as VCDIDs strings.
+        // The GUIDs declared in Standard.cs whose values the repository holds only as VCDIDs strings.
         // Fields whose value is known nowhere keep Guid.Empty.
         static VCDGUIDs()
         {
