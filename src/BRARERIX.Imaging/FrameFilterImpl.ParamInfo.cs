@@ -4,7 +4,7 @@ namespace BRARERIX.Imaging
     using System.Runtime.InteropServices;
     using DShowLib;
 
-    public abstract partial class FrameFilterImpl
+    public abstract unsafe partial class FrameFilterImpl
     {
         internal partial class IntParamInfo
         {
@@ -75,4 +75,4 @@ namespace BRARERIX.Imaging
             }
         }
     }
-}
+} //namespace BRARERIX.Imaging

@@ -11,7 +11,7 @@ internal static unsafe class NativeHeap
     public static void Delete(void* p) => NativeCell.Free(p);
 }
 
-/// <summary>3.4 VCD collection smart-pointer helpers (ICImagingControl34.cs).</summary>
+/// <summary>3.4 VCD collection smart-pointer helpers (VCDPropertyItems.cs).</summary>
 internal static unsafe class Runtime
 {
     public static void* @new(uint size) => NativeCell.Alloc(size);
