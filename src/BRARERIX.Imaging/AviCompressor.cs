@@ -4,6 +4,9 @@ using System.Runtime.InteropServices;
 using DShowLib;
 
 namespace BRARERIX.Imaging;
+/// <summary>
+/// This class represents an installed AVI codec.
+/// </summary>
 public partial class AviCompressor : IDisposable
 {
 	internal unsafe am* m_ppObjRef;

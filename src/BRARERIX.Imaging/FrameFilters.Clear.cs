@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 
 namespace BRARERIX.Imaging;
-public partial class FrameFilters : CollectionBase
+public partial class FrameFilters : System.Collections.CollectionBase
 {
 	/// <summary>
 	/// Performs additional custom processes when clearing the contents of the collection:

@@ -3,6 +3,10 @@ using System.Runtime.InteropServices;
 using System.Security.Permissions;
 
 namespace BRARERIX.Imaging;
+/// <summary>
+/// This sink allows for handling of the frames delivered from the driver via a pointer.
+/// To get the current image, call SnapImage of this class.
+/// </summary>
 public partial class FrameHandlerSink : BaseSink
 {
 	private unsafe ah* m_ppSink;

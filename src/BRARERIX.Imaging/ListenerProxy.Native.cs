@@ -2,8 +2,13 @@ using System;
 
 namespace BRARERIX.Imaging
 {
-    partial class ListenerProxy
+    /// <summary>
+    /// Proxy class forwarding calls to an instance of this control component back to it.
+    /// </summary>
+    internal partial class ListenerProxy : System.MarshalByRefObject, IDisposable
     {
+        #region private methods
+
         /// <summary>
         /// Frees the native listener forwarding object.
         /// </summary>
@@ -15,5 +20,8 @@ namespace BRARERIX.Imaging
                 m_pListener = (ListenerFwd*)0;
             }
         }
+
+        #endregion
+
     }
 }

@@ -1,4 +1,4 @@
-#if LEGACY_V32 // v3.2 copy of VCDSimpleModule, superseded by the v3.4 class (005_decompiled/src/VCDSimpleModule.cs); not compiled
+#if LEGACY_V32 // v3.2 copy of VCDSimpleModule, superseded by the v3.4 class (VCDSimpleModule.cs); not compiled
 using System;
 
 namespace BRARERIX.Imaging.VCDHelpers

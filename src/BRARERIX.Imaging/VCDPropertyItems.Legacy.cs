@@ -1,4 +1,4 @@
-#if LEGACY_V32 // v3.2 copy of VCDPropertyItems, superseded by the v3.4 class (005_decompiled/src/ICImagingControl34/ICImagingControl34.cs); not compiled
+#if LEGACY_V32 // v3.2 copy of VCDPropertyItems, superseded by the v3.4 class (VCDPropertyItems.cs); not compiled
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

@@ -1,4 +1,4 @@
-#if LEGACY_V32 // v3.2 copy of VCDSimpleProperty, superseded by the v3.4 class (005_decompiled/src/VCDSimpleProperty.cs); not compiled
+#if LEGACY_V32 // v3.2 copy of VCDSimpleProperty, superseded by the v3.4 class (VCDSimpleProperty.cs); not compiled
 using System;
 using System.ComponentModel;
 using System.Diagnostics;

@@ -1,8 +1,0 @@
-using System;
-
-namespace BRARERIX.Imaging
-{
-    public partial class FrameFilters : System.Collections.CollectionBase
-    {
-    }
-}
