@@ -1,7 +1,8 @@
 using System;
 
 namespace BRARERIX.Imaging{
-    public partial class Device
+    ///<summary>Encapsulates a video capture device.</summary>
+    public partial class Device : System.IDisposable
     {
         /// <summary>
         /// Creates the wrapper of a native video capture device item. The new object owns the item and releases it on Dispose.

@@ -1,6 +1,7 @@
 using System;
 
 namespace BRARERIX.Imaging{
+    ///<summary>Encapsulates a channel input for analog frame grabbers.</summary>
     public partial class InputChannel
     {
         /// <summary>

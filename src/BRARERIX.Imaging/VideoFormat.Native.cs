@@ -1,6 +1,7 @@
 using System;
 
 namespace BRARERIX.Imaging{
+    ///<summary>Encapsulates a video format.</summary>
     public partial class VideoFormat
     {
         /// <summary>

@@ -1,6 +1,8 @@
 using System;
 
 namespace BRARERIX.Imaging{
+    ///<summary>Defines a video format that is supported by either the capture device or
+    ///the driver.</summary>
     public partial class VideoFormatDesc
     {
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 
 namespace BRARERIX.Imaging{
+    ///<summary>Encapsulates a video norm object for analog frame grabbers.</summary>
     public partial class VideoNorm
     {
         /// <summary>
