@@ -1,6 +1,6 @@
 // Stand-in for the types of the native IC Barcode engine (ICBarcode_* of the C API that the
 // mixed-mode assembly linked in): the opaque scanner, the parameter and format codes, and the
-// result, line and region records that the engine fills in. Used by 003_Barcode/src/Native/Module1.cs.
+// result, line and region records that the engine fills in. Used by src/NativeMethods.cs.
 using System;
 
 /// <summary>Opaque native scanner: a cell holding a GCHandle to the managed scanner state.</summary>

@@ -1,5 +1,5 @@
 // Stand-in for the native IC Barcode engine (the ICBarcode_* functions declared in
-// 003_Barcode/src/Native/Module1.cs, which the mixed-mode assembly linked in). The decoding is
+// src/NativeMethods.cs, which the mixed-mode assembly linked in). The decoding is
 // handed to ZXing.Net: one pass per requested format, the results merged so that a symbol read
 // by several passes is reported once. Of the parameters, those with a ZXing counterpart are applied
 // (TRY_HARDER, ORIENTATION, STOP_AFTER_NUM_RESULTS); the others are kept but change nothing.
