@@ -350,22 +350,22 @@ internal partial class Module1
 
     internal static void ThrowHandlerFailure(System.Exception innerException, System.Exception nestedException)
     {
-        throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+        throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
     }
 
     internal static void ThrowLoadFailure(string errorMessage)
     {
-        throw new b.ModuleLoadException(errorMessage);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
     }
 
     internal static void ThrowLoadFailureWithInner(string errorMessage, System.Exception innerException)
     {
-        throw new b.ModuleLoadException(errorMessage, innerException);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
     }
 
     internal static void RegisterUninitializer(System.EventHandler handler)
     {
-        b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+        CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
     }
 
     [System.Security.SecuritySafeCritical]
@@ -403,26 +403,26 @@ internal partial class Module1
 
     internal static void ResetLoadState()
     {
-        CurrentState = b.Progress.State.NotStarted;
+        CurrentState = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     internal static void ResetProgressState()
     {
-        TargetState = b.Progress.State.NotStarted;
+        TargetState = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     internal static void ResetUninitState()
     {
-        PendingState = b.Progress.State.NotStarted;
+        PendingState = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     internal static void ResetCompletionState()
     {
-        PreviousState = b.Progress.State.NotStarted;
+        PreviousState = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     [System.Security.SecurityCritical]
-    internal static unsafe void InitializeDefaultAppDomain(b.LanguageSupport* support)
+    internal static unsafe void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* support)
     {
         SetErrorMessage((eh*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         re();
@@ -430,7 +430,7 @@ internal partial class Module1
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void RegisterUnloadEvents(b.LanguageSupport* support)
+    internal static unsafe void RegisterUnloadEvents(CrtImplementationDetails.LanguageSupport* support)
     {
         SetErrorMessage((eh*)support, "The C++ module failed to load during registration for the unload events.\n");
         RegisterUninitializer(new System.EventHandler(OnProcessUnload));
@@ -476,7 +476,7 @@ internal partial class Module1
     [System.Diagnostics.DebuggerStepThrough]
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
     [System.Security.SecurityCritical]
-    internal static unsafe void HandleUnloadFailure(b.LanguageSupport* support, System.Exception innerException)
+    internal static unsafe void HandleUnloadFailure(CrtImplementationDetails.LanguageSupport* support, System.Exception innerException)
     {
         try
         {
@@ -494,14 +494,14 @@ internal partial class Module1
     }
 
     [System.Security.SecurityCritical]
-    internal static unsafe b.LanguageSupport* AllocateLanguageSupportHandle(b.LanguageSupport* support)
+    internal static unsafe CrtImplementationDetails.LanguageSupport* AllocateLanguageSupportHandle(CrtImplementationDetails.LanguageSupport* support)
     {
         AllocateErrorHandle((eh*)support);
         return support;
     }
 
     [System.Security.SecurityCritical]
-    internal static unsafe void FreeLanguageSupportHandle(b.LanguageSupport* support)
+    internal static unsafe void FreeLanguageSupportHandle(CrtImplementationDetails.LanguageSupport* support)
     {
         FreeErrorHandle((eh*)support);
     }
@@ -509,7 +509,7 @@ internal partial class Module1
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
-    internal static unsafe void InitializeModule(b.LanguageSupport* support)
+    internal static unsafe void InitializeModule(CrtImplementationDetails.LanguageSupport* support)
     {
         bool incremented = false;
         System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
@@ -808,7 +808,7 @@ internal partial class Module1
     [System.Diagnostics.DebuggerStepThrough]
     internal static System.ModuleHandle GetThisModuleHandle()
     {
-        return typeof(b.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
 
     [System.Security.SecurityCritical]

@@ -12,19 +12,19 @@ using DllImportAttribute = IgnoredDllImportAttribute;
 internal partial class Module1
 {
     [FixedAddressValueType]
-    internal static b.Progress.State CurrentState;
+    internal static CrtImplementationDetails.Progress.State CurrentState;
     [FixedAddressValueType]
     internal static bool IsInitialized;
     [FixedAddressValueType]
-    internal static b.Progress.State PreviousState;
+    internal static CrtImplementationDetails.Progress.State PreviousState;
     [FixedAddressValueType]
-    internal static b.Progress.State TargetState;
+    internal static CrtImplementationDetails.Progress.State TargetState;
     [FixedAddressValueType]
     internal static int RetryCount;
     [FixedAddressValueType]
     internal static int ItemCount;
     [FixedAddressValueType]
-    internal static b.Progress.State PendingState;
+    internal static CrtImplementationDetails.Progress.State PendingState;
     [FixedAddressValueType]
     internal static ulong __exit_list_size_app_domain;
     [FixedAddressValueType]

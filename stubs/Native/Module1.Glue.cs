@@ -23,7 +23,7 @@ internal unsafe partial class Module1
     internal static bool rb() => false;
     /// <summary>DefaultDomain::Initialize / LanguageSupport::_Initialize / DefaultDomain::Uninitialize.</summary>
     internal static void re() => nc = true;
-    internal static void rs(b.LanguageSupport* support) { }
+    internal static void rs(CrtImplementationDetails.LanguageSupport* support) { }
     internal static void rv() => nc = false;
     internal static void _exit_callback() { }
     internal static void _app_exit_callback() { }

@@ -222,7 +222,7 @@ namespace std
     internal struct locale { internal struct facet { internal IntPtr h; } }
 }
 
-namespace b
+namespace CrtImplementationDetails
 {
     internal struct LanguageSupport { private long _msg; }
     internal struct Progress { internal enum State { NotStarted, Started, Finished } }
