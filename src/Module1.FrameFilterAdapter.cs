@@ -26,10 +26,10 @@ using MediaStreamContainer = BRARERIX.Imaging.MediaStreamContainer;
 
         internal unsafe static void getSupportedInputTypes(BRARERIX.Imaging.CFrameFilterAdapter* adapter, DShowLib.FrameTypeInfoArray* arr)
         {
-            ArrayList ArrayList = new ArrayList();
+            ArrayList inputTypes = new ArrayList();
 
-            GetFrameFilterImpl((FrameFilterImplGCHandle*)((byte*)adapter + 8)).GetSupportedInputTypes(ArrayList);
-            copyFrameTypesToArray(ArrayList, arr);
+            GetFrameFilterImpl((FrameFilterImplGCHandle*)((byte*)adapter + 8)).GetSupportedInputTypes(inputTypes);
+            copyFrameTypesToArray(inputTypes, arr);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]

@@ -63,18 +63,18 @@ namespace BRARERIX.Imaging
 		{
 			if (context != null && context.Instance != null && provider != null)
 			{
-				ICImagingControl iCImagingControl = (ICImagingControl)context.Instance;
+				ICImagingControl control = (ICImagingControl)context.Instance;
 				try
 				{
-					iCImagingControl.LiveStart();
+					control.LiveStart();
 				}
 				catch (Exception)
 				{
 				}
-				iCImagingControl.ShowPropertyDialog();
+				control.ShowPropertyDialog();
 				try
 				{
-					iCImagingControl.LiveStop();
+					control.LiveStop();
 				}
 				catch (Exception)
 				{
