@@ -29,8 +29,7 @@ namespace BRARERIX.Imaging
 		{
 			if (value.GetType() == typeof(string))
 			{
-				double num = double.Parse((string)value);
-				return (float)num;
+				return (float)double.Parse((string)value);
 			}
 			return base.ConvertFrom(context, culture, value);
 		}
