@@ -34,7 +34,7 @@ namespace BRARERIX.Imaging
 		{
 			using (System.IO.FileStream fs = new System.IO.FileStream(filename,
 				System.IO.FileMode.Create, System.IO.FileAccess.Write))
-			using (System.IO.StreamWriter	port	= new System.IO.StreamWriter( (System.IO.Stream)(fs)))
+			using (System.IO.StreamWriter	port	= new System.IO.StreamWriter( fs ))
 			{
 				string		data	= this.FilterData;
 			
@@ -52,7 +52,7 @@ namespace BRARERIX.Imaging
 			string data;
 			using (System.IO.FileStream fs = new System.IO.FileStream(filename,
 				System.IO.FileMode.Open, System.IO.FileAccess.Read))
-			using (System.IO.StreamReader port = new System.IO.StreamReader( (System.IO.Stream)(fs) ))
+			using (System.IO.StreamReader port = new System.IO.StreamReader( fs ))
 			{
 				data = port.ReadToEnd();
 				port.Close();

@@ -119,7 +119,7 @@ namespace BRARERIX.Imaging
 			{
 				int bmpStride = m_BytePerLine;
 				
-				if ( (ByteIndex < bmpStride) && (ByteIndex >= (int)0 ) )
+				if ( (ByteIndex < bmpStride) && (ByteIndex >= 0 ) )
 				{	
 					if ( ( LineIndex < m_Lines) && ( LineIndex >= 0 ) )
 					{
@@ -135,7 +135,7 @@ namespace BRARERIX.Imaging
 			{
 				int bmpStride = m_BytePerLine;
 				
-				if ( (ByteIndex < bmpStride) && (ByteIndex >= (int)0 ) )
+				if ( (ByteIndex < bmpStride) && (ByteIndex >= 0 ) )
 				{	
 					if ( ( LineIndex < m_Lines) && ( LineIndex >= 0 ) )
 					{
@@ -156,7 +156,7 @@ namespace BRARERIX.Imaging
 		{
 			get
 			{
-				if ( (ByteIndex < m_BytesInBuffer) && (ByteIndex >= (int)0 ) )	
+				if ( (ByteIndex < m_BytesInBuffer) && (ByteIndex >= 0 ) )	
 				{	
 					return *(byte*)((long)m_Ptr + ByteIndex);
 				}
@@ -166,7 +166,7 @@ namespace BRARERIX.Imaging
 			}
 			set
 			{
-				if ( (ByteIndex < m_BytesInBuffer) && (ByteIndex >= (int)0 ) )	
+				if ( (ByteIndex < m_BytesInBuffer) && (ByteIndex >= 0 ) )	
 					*(byte*)((long)m_Ptr + ByteIndex) = value;
 				else
 					throw new ArgumentOutOfRangeException("ByteIndex", ByteIndex, "ByteIndex >= PixelPerLine * BytePerPixel * Lines");
