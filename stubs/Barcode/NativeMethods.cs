@@ -81,13 +81,13 @@ internal partial class NativeMethods
         internal int Frequency = 1;
     }
 
-    private static unsafe ScannerState state_of(ICBarcode_Scanner* p0)
+    private static unsafe ScannerState state_of(ICBarcode_Scanner* scanner)
     {
-        if (p0 == null || p0->handle == IntPtr.Zero)
+        if (scanner == null || scanner->handle == IntPtr.Zero)
         {
             return null;
         }
-        return (ScannerState)GCHandle.FromIntPtr(p0->handle).Target;
+        return (ScannerState)GCHandle.FromIntPtr(scanner->handle).Target;
     }
 
     internal unsafe static partial ICBarcode_Scanner* ICBarcode_CreateScanner()
@@ -97,62 +97,62 @@ internal partial class NativeMethods
         return cell;
     }
 
-    internal unsafe static partial void ICBarcode_DestroyScanner(ICBarcode_Scanner* p0)
+    internal unsafe static partial void ICBarcode_DestroyScanner(ICBarcode_Scanner* scanner)
     {
-        if (p0 == null)
+        if (scanner == null)
         {
             return;
         }
-        if (p0->handle != IntPtr.Zero)
+        if (scanner->handle != IntPtr.Zero)
         {
-            GCHandle.FromIntPtr(p0->handle).Free();
-            p0->handle = IntPtr.Zero;
+            GCHandle.FromIntPtr(scanner->handle).Free();
+            scanner->handle = IntPtr.Zero;
         }
-        Marshal.FreeHGlobal((IntPtr)p0);
+        Marshal.FreeHGlobal((IntPtr)scanner);
     }
 
-    internal unsafe static partial int ICBarcode_SetParam(ICBarcode_Scanner* p0, ICBarcode_Param p1, int p2)
+    internal unsafe static partial int ICBarcode_SetParam(ICBarcode_Scanner* scanner, ICBarcode_Param param, int value)
     {
-        ScannerState state = state_of(p0);
-        if (state == null || !Enum.IsDefined(typeof(ICBarcode_Param), p1))
+        ScannerState state = state_of(scanner);
+        if (state == null || !Enum.IsDefined(typeof(ICBarcode_Param), param))
         {
             return IC_ERROR;
         }
-        state.Params[p1] = p2;
+        state.Params[param] = value;
         return IC_SUCCESS;
     }
 
-    internal unsafe static partial int ICBarcode_SetFormatParam(ICBarcode_Scanner* p0, ICBarcode_Format p1, ICBarcode_Param p2, int p3)
+    internal unsafe static partial int ICBarcode_SetFormatParam(ICBarcode_Scanner* scanner, ICBarcode_Format format, ICBarcode_Param param, int value)
     {
-        ScannerState state = state_of(p0);
-        if (state == null || !s_zxingFormat.ContainsKey(p1) || !Enum.IsDefined(typeof(ICBarcode_Param), p2))
+        ScannerState state = state_of(scanner);
+        if (state == null || !s_zxingFormat.ContainsKey(format) || !Enum.IsDefined(typeof(ICBarcode_Param), param))
         {
             return IC_ERROR;
         }
         Dictionary<ICBarcode_Param, int> own;
-        if (!state.FormatParams.TryGetValue(p1, out own))
+        if (!state.FormatParams.TryGetValue(format, out own))
         {
             own = new Dictionary<ICBarcode_Param, int>();
-            state.FormatParams.Add(p1, own);
+            state.FormatParams.Add(format, own);
         }
-        own[p2] = p3;
+        own[param] = value;
         return IC_SUCCESS;
     }
 
-    internal unsafe static partial int ICBarcode_SetBarcodeFormats(ICBarcode_Scanner* p0, int p1)
+    internal unsafe static partial int ICBarcode_SetBarcodeFormats(ICBarcode_Scanner* scanner, int formats)
     {
-        ScannerState state = state_of(p0);
-        if (state == null || (p1 & ~(int)ICBarcode_Format.IC_BARCODEFORMAT_ALL) != 0)
+        ScannerState state = state_of(scanner);
+        if (state == null || (formats & ~(int)ICBarcode_Format.IC_BARCODEFORMAT_ALL) != 0)
         {
             return IC_ERROR;
         }
-        state.Formats = (ICBarcode_Format)p1;
+        state.Formats = (ICBarcode_Format)formats;
         return IC_SUCCESS;
     }
 
-    internal unsafe static partial int ICBarcode_ResetAllParams(ICBarcode_Scanner* p0)
+    internal unsafe static partial int ICBarcode_ResetAllParams(ICBarcode_Scanner* scanner)
     {
-        ScannerState state = state_of(p0);
+        ScannerState state = state_of(scanner);
         if (state == null)
         {
             return IC_ERROR;
@@ -162,39 +162,39 @@ internal partial class NativeMethods
         return IC_SUCCESS;
     }
 
-    internal unsafe static partial int ICBarcode_FindBarcodes(ICBarcode_Scanner* p0, byte* p1, int p2, int p3, int p4, ICBarcode_Result* p5, int p6)
+    internal unsafe static partial int ICBarcode_FindBarcodes(ICBarcode_Scanner* scanner, byte* data, int width, int height, int pitch, ICBarcode_Result* results, int maxResults)
     {
-        return find(p0, p1, p2, p3, p4, p5, p6, false);
+        return find(scanner, data, width, height, pitch, results, maxResults, false);
     }
 
     /// <summary>As ICBarcode_FindBarcodes, but every pass tries harder and in all four orientations.</summary>
-    internal unsafe static partial int ICBarcode_FindBarcodesHardcore(ICBarcode_Scanner* p0, byte* p1, int p2, int p3, int p4, ICBarcode_Result* p5, int p6)
+    internal unsafe static partial int ICBarcode_FindBarcodesHardcore(ICBarcode_Scanner* scanner, byte* data, int width, int height, int pitch, ICBarcode_Result* results, int maxResults)
     {
-        return find(p0, p1, p2, p3, p4, p5, p6, true);
+        return find(scanner, data, width, height, pitch, results, maxResults, true);
     }
 
-    /// <summary>Finds the barcodes in a Y800 image (p1: data, p2: width, p3: height, p4: bytes per line),
-    /// writes at most p6 of them to p5 and returns how many were written, or IC_ERROR.</summary>
-    private static unsafe int find(ICBarcode_Scanner* p0, byte* p1, int p2, int p3, int p4, ICBarcode_Result* p5, int p6, bool hardcore)
+    /// <summary>Finds the barcodes in a Y800 image (<paramref name="pitch"/>: bytes per line),
+    /// writes at most <paramref name="maxResults"/> of them to <paramref name="results"/> and returns how many were written, or IC_ERROR.</summary>
+    private static unsafe int find(ICBarcode_Scanner* scanner, byte* data, int width, int height, int pitch, ICBarcode_Result* results, int maxResults, bool hardcore)
     {
-        ScannerState state = state_of(p0);
-        if (state == null || p1 == null || p2 <= 0 || p3 <= 0 || Math.Abs(p4) < p2 || (p5 == null && p6 > 0) || p6 < 0)
+        ScannerState state = state_of(scanner);
+        if (state == null || data == null || width <= 0 || height <= 0 || Math.Abs(pitch) < width || (results == null && maxResults > 0) || maxResults < 0)
         {
             return IC_ERROR;
         }
-        int limit = p6;
+        int limit = maxResults;
         int stopAfter = state.Params.TryGetValue(ICBarcode_Param.IC_BARCODEPARAMS_STOP_AFTER_NUM_RESULTS, out int n) ? n : 0;
         if (stopAfter > 0 && stopAfter < limit)
         {
             limit = stopAfter;
         }
 
-        var packed = new byte[p2 * p3];
-        for (int y = 0; y < p3; y++)
+        var packed = new byte[width * height];
+        for (int y = 0; y < height; y++)
         {
-            Marshal.Copy((IntPtr)(p1 + (long)y * p4), packed, y * p2, p2);
+            Marshal.Copy((IntPtr)(data + (long)y * pitch), packed, y * width, width);
         }
-        var source = new RGBLuminanceSource(packed, p2, p3, RGBLuminanceSource.BitmapFormat.Gray8);
+        var source = new RGBLuminanceSource(packed, width, height, RGBLuminanceSource.BitmapFormat.Gray8);
 
         var found = new List<Found>();
         foreach (ICBarcode_Format format in s_passOrder)
@@ -215,24 +215,24 @@ internal partial class NativeMethods
             bool turn = hardcore || state.Get(format, ICBarcode_Param.IC_BARCODEPARAMS_ORIENTATION) >= 0;
             LuminanceSource turned = source;
             int turns = 0;
-            Result[] results = reader.DecodeMultiple(turned);
-            while (results == null && turn && turns < 3)
+            Result[] readings = reader.DecodeMultiple(turned);
+            while (readings == null && turn && turns < 3)
             {
                 turned = turned.rotateCounterClockwise();
                 turns++;
-                results = reader.DecodeMultiple(turned);
+                readings = reader.DecodeMultiple(turned);
             }
-            if (results == null)
+            if (readings == null)
             {
                 continue;
             }
-            foreach (Result result in results)
+            foreach (Result result in readings)
             {
-                turn_back(result, turns, p2, p3);
+                turn_back(result, turns, width, height);
             }
             int passLimit = state.Get(format, ICBarcode_Param.IC_BARCODEPARAMS_STOP_AFTER_NUM_RESULTS);
             int passCount = 0;
-            foreach (Result result in results)
+            foreach (Result result in readings)
             {
                 if (found.Count >= limit || (passLimit > 0 && passCount >= passLimit))
                 {
@@ -257,7 +257,7 @@ internal partial class NativeMethods
 
         for (int i = 0; i < found.Count; i++)
         {
-            write_result(found[i], p5 + i);
+            write_result(found[i], results + i);
         }
         return found.Count;
     }
@@ -343,28 +343,28 @@ internal partial class NativeMethods
         dst->Frequency = found.Frequency;
     }
 
-    internal unsafe static partial int ICBarcode_GetLines(ICBarcode_Scanner* p0, ICBarcode_Line* p1, int p2)
+    internal unsafe static partial int ICBarcode_GetLines(ICBarcode_Scanner* scanner, ICBarcode_Line* lines, int maxLines)
     {
-        return state_of(p0) == null ? IC_ERROR : 0;
+        return state_of(scanner) == null ? IC_ERROR : 0;
     }
 
-    internal unsafe static partial int ICBarcode_GetPreProcessRegions(ICBarcode_Scanner* p0, ICBarcode_Rect* p1, int p2)
+    internal unsafe static partial int ICBarcode_GetPreProcessRegions(ICBarcode_Scanner* scanner, ICBarcode_Rect* regions, int maxRegions)
     {
-        return state_of(p0) == null ? IC_ERROR : 0;
+        return state_of(scanner) == null ? IC_ERROR : 0;
     }
 
     /// <summary>Converts a BGR image with 3 bytes per pixel to Y800
-    /// (p0: source, p1: destination, p2: width, p3: height, p4: source bytes per line, p5: destination bytes per line).
+    /// (<paramref name="srcPitch"/>, <paramref name="dstPitch"/>: bytes per line of source and destination).
     /// A negative bytes per line walks the lines upwards, for bottom-up images.</summary>
-    internal unsafe static partial void ICBarcode_Transform_BGRA24_to_Y800(byte* p0, byte* p1, int p2, int p3, int p4, int p5)
+    internal unsafe static partial void ICBarcode_Transform_BGRA24_to_Y800(byte* src, byte* dst, int width, int height, int srcPitch, int dstPitch)
     {
-        to_y800(p0, p1, p2, p3, p4, p5, 3);
+        to_y800(src, dst, width, height, srcPitch, dstPitch, 3);
     }
 
     /// <summary>As ICBarcode_Transform_BGRA24_to_Y800, for BGRA images with 4 bytes per pixel.</summary>
-    internal unsafe static partial void ICBarcode_Transform_BGRA32_to_Y800(byte* p0, byte* p1, int p2, int p3, int p4, int p5)
+    internal unsafe static partial void ICBarcode_Transform_BGRA32_to_Y800(byte* src, byte* dst, int width, int height, int srcPitch, int dstPitch)
     {
-        to_y800(p0, p1, p2, p3, p4, p5, 4);
+        to_y800(src, dst, width, height, srcPitch, dstPitch, 4);
     }
 
     private static unsafe void to_y800(byte* src, byte* dst, int width, int height, int srcPitch, int dstPitch, int bytesPerPixel)
