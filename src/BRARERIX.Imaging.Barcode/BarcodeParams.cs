@@ -46,12 +46,12 @@ namespace BRARERIX.Imaging.Barcode
             {
                 return -1;
             }
-            Dictionary<BarcodeParam, int> paramValue = _specificParams[format];
-            if (!paramValue.ContainsKey(param))
+            Dictionary<BarcodeParam, int> formatParams = _specificParams[format];
+            if (!formatParams.ContainsKey(param))
             {
                 return -1;
             }
-            return paramValue[param];
+            return formatParams[param];
         }
 
         internal unsafe void add_to_scanner(ICBarcode_Scanner* scanner)

@@ -10,11 +10,11 @@ namespace BRARERIX.Imaging.Barcode
         private System.Drawing.Point[] _resultPoints;
         private BarcodeFormat _type;
 
-        public BarcodeResult(string text, byte[] data, System.Drawing.Point[] _resultPoints, BarcodeFormat type)
+        public BarcodeResult(string text, byte[] data, System.Drawing.Point[] resultPoints, BarcodeFormat type)
         {
             _text = text;
             _data = data;
-            this._resultPoints = _resultPoints;
+            this._resultPoints = resultPoints;
             _type = type;
         }
 
