@@ -26,15 +26,15 @@ namespace Dialog_Wizard
             wizardForm.ShowDialog();
             if (wizardForm.DialogResult == System.Windows.Forms.DialogResult.OK)
             {
-                foreach (System.Collections.Generic.KeyValuePair<string, string> key in wizardForm.Parameters)
+                foreach (System.Collections.Generic.KeyValuePair<string, string> parameter in wizardForm.Parameters)
                 {
-                    if (!replacementsDictionary.ContainsKey(key.Key))
+                    if (!replacementsDictionary.ContainsKey(parameter.Key))
                     {
-                        replacementsDictionary.Add(key.Key, key.Value);
+                        replacementsDictionary.Add(parameter.Key, parameter.Value);
                     }
                     else
                     {
-                        replacementsDictionary[key.Key] = key.Value;
+                        replacementsDictionary[parameter.Key] = parameter.Value;
                     }
                 }
             }
