@@ -9,7 +9,7 @@ public partial class AviCompressor
 	internal const string UncompressedName = "Uncompressed";
 
 	/// <summary>Creates the wrapper of a native codec. The new object owns the codec and releases it on Dispose.</summary>
-	internal unsafe AviCompressor(am* codec)
+	internal unsafe AviCompressor(CodecSmartPtr* codec)
 	{
 		m_ppObjRef = codec;
 	}
@@ -77,7 +77,7 @@ public partial class AviCompressor
 		{
 			List<AviCompressor> list = new List<AviCompressor>();
 			list.Add(new AviCompressor(UncompressedName));
-			am*[] codecs = Native.enumCodecs();
+			CodecSmartPtr*[] codecs = Native.enumCodecs();
 			for (int i = 0; i < codecs.Length; i++)
 			{
 				list.Add(new AviCompressor(codecs[i]));

@@ -9,7 +9,7 @@ namespace BRARERIX.Imaging;
 /// </summary>
 public partial class AviCompressor : IDisposable
 {
-	internal unsafe am* m_ppObjRef;
+	internal unsafe CodecSmartPtr* m_ppObjRef;
 
 	internal unsafe _GUID* m_pUncompressedID;
 
@@ -62,7 +62,7 @@ public partial class AviCompressor : IDisposable
 
 	private unsafe void cleanupNative()
 	{
-		am* ppObjRef = m_ppObjRef;
+		CodecSmartPtr* ppObjRef = m_ppObjRef;
 		if (ppObjRef != null)
 		{
 			try
@@ -91,7 +91,7 @@ public partial class AviCompressor : IDisposable
 	///
 	public unsafe void ShowPropertyPage()
 	{
-		am* objRef = m_ppObjRef;
+		CodecSmartPtr* objRef = m_ppObjRef;
 		if (objRef == null)
 		{
 			throw ICException.create(ICException.ErrorCodes.OptionNotAvailable);
@@ -107,7 +107,7 @@ public partial class AviCompressor : IDisposable
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			am* objRef = m_ppObjRef;
+			CodecSmartPtr* objRef = m_ppObjRef;
 			if (objRef == null)
 			{
 				return false;

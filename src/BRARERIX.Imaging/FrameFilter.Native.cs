@@ -165,7 +165,7 @@ public partial class FrameFilter : IDisposable
 		m_pImpl = impl;
 		m_pParamLock = new Mutex();
 		impl.RegisterParamLock(m_pParamLock);
-		ak* ppFilter = (ak*)Module1.@new(4u);
+		FrameFilterSmartPtr* ppFilter = (FrameFilterSmartPtr*)Module1.@new(4u);
 		NativeCell.Bind(ppFilter, impl);
 		m_ppFilter = ppFilter;
 		m_pFilterInfo = FrameFilterInfo.create(impl.GetType());

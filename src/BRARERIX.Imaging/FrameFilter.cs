@@ -74,11 +74,11 @@ public partial class FrameFilterInfo : IDisposable
 /// </summary>
 public partial class FrameFilter : IDisposable
 {
-	private unsafe ak* m_ppFilter;
+	private unsafe FrameFilterSmartPtr* m_ppFilter;
 
 	private FrameFilterInfo m_pFilterInfo;
 
-	internal unsafe ak* getPtr()
+	internal unsafe FrameFilterSmartPtr* getPtr()
 	{
 		return m_ppFilter;
 	}
@@ -144,7 +144,7 @@ public partial class FrameFilter : IDisposable
 
 	private unsafe void cleanupNative()
 	{
-		ak* ppFilter = m_ppFilter;
+		FrameFilterSmartPtr* ppFilter = m_ppFilter;
 		if (ppFilter != null)
 		{
 			try

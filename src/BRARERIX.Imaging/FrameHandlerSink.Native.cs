@@ -48,7 +48,7 @@ public partial class FrameHandlerSink
 				ImageBuffer[] buffers = new ImageBuffer[count];
 				for (int i = 0; i < count; i++)
 				{
-					ag* ptr = (ag*)Module1.@new(8u);
+					MemBufferSmartPtr* ptr = (MemBufferSmartPtr*)Module1.@new(8u);
 					bool created = false;
 					try
 					{

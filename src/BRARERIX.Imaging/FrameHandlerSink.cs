@@ -9,7 +9,7 @@ namespace BRARERIX.Imaging;
 /// </summary>
 public partial class FrameHandlerSink : BaseSink
 {
-	private unsafe ah* m_ppSink;
+	private unsafe FrameHandlerSinkSmartPtr* m_ppSink;
 
 	private FrameTypes m_pFrameTypes;
 
@@ -221,7 +221,7 @@ public partial class FrameHandlerSink : BaseSink
 
 	private unsafe void cleanupNative()
 	{
-		ah* ppSink = m_ppSink;
+		FrameHandlerSinkSmartPtr* ppSink = m_ppSink;
 		if (ppSink != null)
 		{
 			try
@@ -406,9 +406,9 @@ public partial class FrameHandlerSink : BaseSink
 	private unsafe void init([MarshalAs(UnmanagedType.U1)] bool bSnapMode, FrameType f, int bufCount)
 	{
 		m_pFrameTypes = new FrameTypes();
-		ah* ptr = (ah*)Module1.@new(8u);
+		FrameHandlerSinkSmartPtr* ptr = (FrameHandlerSinkSmartPtr*)Module1.@new(8u);
 		bool flag2 = false;
-		ah* ptr3;
+		FrameHandlerSinkSmartPtr* ptr3;
 		try
 		{
 			if (ptr != null)

@@ -35,7 +35,7 @@ namespace BRARERIX.Imaging
 
         private OverlayBitmap create_overlay(PathPositions pos)
         {
-            aj* ptr = (aj*)Module1.@new(8u);
+            OverlayBitmapSmartPtr* ptr = (OverlayBitmapSmartPtr*)Module1.@new(8u);
             try
             {
                 return new OverlayBitmap(GrabberFunctions.gGetOverlay(m_pGrabber, ptr, pos));

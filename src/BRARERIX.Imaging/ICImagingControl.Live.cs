@@ -218,9 +218,9 @@ namespace BRARERIX.Imaging
                 throw new InvalidOperationException("The live mode cannot be stopped from within the ImageAvailable event handler when ImageAvailableExecutionMode is MultiThreaded.");
         }
 
-        private static ak*[] frame_filter_ptrs(FrameFilters filters)
+        private static FrameFilterSmartPtr*[] frame_filter_ptrs(FrameFilters filters)
         {
-            ak*[] ptrs = new ak*[filters.Count];
+            FrameFilterSmartPtr*[] ptrs = new FrameFilterSmartPtr*[filters.Count];
             for (int i = 0; i < ptrs.Length; ++i)
                 ptrs[i] = filters[i].getPtr();
             return ptrs;

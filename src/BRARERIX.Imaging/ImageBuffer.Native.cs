@@ -1,7 +1,7 @@
 namespace BRARERIX.Imaging;
 public partial class ImageBuffer
 {
-	internal unsafe ImageBuffer(ag* ppBuffer)
+	internal unsafe ImageBuffer(MemBufferSmartPtr* ppBuffer)
 	{
 		m_ppBuffer = ppBuffer;
 		m_SerializedBmp = null;

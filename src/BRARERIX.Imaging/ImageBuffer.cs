@@ -8,7 +8,7 @@ using System.Security.Permissions;
 namespace BRARERIX.Imaging;
 public partial class ImageBuffer : IFrame, ISerializable, IDisposable
 {
-	private unsafe ag* m_ppBuffer;
+	private unsafe MemBufferSmartPtr* m_ppBuffer;
 
 	private TISIFrame_from_DSNS_wrapper buffer_wrapper_;
 
@@ -85,7 +85,7 @@ public partial class ImageBuffer : IFrame, ISerializable, IDisposable
 
 	private unsafe void cleanupNative()
 	{
-		ag* ppBuffer = m_ppBuffer;
+		MemBufferSmartPtr* ppBuffer = m_ppBuffer;
 		if (ppBuffer != null)
 		{
 			try

@@ -7,13 +7,13 @@ using DShowLib;
 namespace BRARERIX.Imaging;
 public partial class OverlayBitmap : IDisposable
 {
-	private unsafe aj* m_ppOverlayBitmap;
+	private unsafe OverlayBitmapSmartPtr* m_ppOverlayBitmap;
 
-	internal unsafe OverlayBitmap(aj* pOverlay)
+	internal unsafe OverlayBitmap(OverlayBitmapSmartPtr* pOverlay)
 	{
-		aj* ptr = (aj*)Module1.@new(8u);
+		OverlayBitmapSmartPtr* ptr = (OverlayBitmapSmartPtr*)Module1.@new(8u);
 		bool flag2 = false;
-		aj* ptr2;
+		OverlayBitmapSmartPtr* ptr2;
 		try
 		{
 			if (ptr != null)
@@ -61,7 +61,7 @@ public partial class OverlayBitmap : IDisposable
 
 	private unsafe void cleanupNative()
 	{
-		aj* ppOverlayBitmap = m_ppOverlayBitmap;
+		OverlayBitmapSmartPtr* ppOverlayBitmap = m_ppOverlayBitmap;
 		if (ppOverlayBitmap != null)
 		{
 			try

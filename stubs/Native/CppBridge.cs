@@ -51,7 +51,7 @@ namespace DShowLib
         public static void VARIANT_Put_fltval(_variant_t* v, float val) { v->llVal = 0; v->vt = VT_R4; v->fltVal = val; }
 
         // ---- sink pointers: a SinkPtr cell holds the managed sink object of the simulated camera ----
-        public static SinkPtr* assignSinkPtr(SinkPtr* dst, ah* src) { NativeCell.Copy(dst, src); return dst; }
+        public static SinkPtr* assignSinkPtr(SinkPtr* dst, FrameHandlerSinkSmartPtr* src) { NativeCell.Copy(dst, src); return dst; }
         public static SinkPtr* assignSinkPtr(SinkPtr* dst, FrameQueueSink_t* src) { NativeCell.Copy(dst, src); return dst; }
         public static SinkPtr* assignSinkPtr(SinkPtr* dst, FrameSnapSink_t* src) { NativeCell.Copy(dst, src); return dst; }
         public static SinkPtr* assignSinkPtr(SinkPtr* dst, FrameNotificationSink_t* src) { NativeCell.Copy(dst, src); return dst; }

@@ -52,7 +52,7 @@ internal static unsafe class GrabberFunctions
     public static void gAddListener(DShowLib.Grabber* g, DShowLib.GrabberListener* l, ECallbackFlags flags) { G(g).AddListener(L(l), flags); }
     public static DShowLib.GrabberListener* gNewListener(DeviceLostDelegate deviceLost, ImageAvailableDelegate imageAvailable, OverlayUpdateDelegate overlayUpdate, DeviceListChangedDelegate deviceListChanged) => NativeCell.New<DShowLib.GrabberListener>(new SimListener(deviceLost, imageAvailable, overlayUpdate, deviceListChanged));
     public static void gDeleteListener(DShowLib.GrabberListener* l) { NativeCell.Release(l); NativeCell.Free(l); }
-    public static aj* gGetOverlay(DShowLib.Grabber* g, aj* overlay, PathPositions position) { NativeCell.Bind(overlay, G(g).Overlays[position == PathPositions.Device ? 0 : position == PathPositions.Sink ? 1 : 2]); return overlay; }
+    public static OverlayBitmapSmartPtr* gGetOverlay(DShowLib.Grabber* g, OverlayBitmapSmartPtr* overlay, PathPositions position) { NativeCell.Bind(overlay, G(g).Overlays[position == PathPositions.Device ? 0 : position == PathPositions.Sink ? 1 : 2]); return overlay; }
     public static bool gOpenDev(DShowLib.Grabber* g, string name) => G(g).OpenDev(name);
     public static bool gCloseDev(DShowLib.Grabber* g) => G(g).CloseDev();
     public static VideoCaptureDeviceItem* gGetDev(DShowLib.Grabber* g) => G(g).Dev == null ? null : NativeCell.New<VideoCaptureDeviceItem>(G(g).Dev);
@@ -74,8 +74,8 @@ internal static unsafe class GrabberFunctions
     public static string gSaveDeviceState(DShowLib.Grabber* g) => SimDeviceState.Save(G(g));
     public static bool gLoadDeviceState(DShowLib.Grabber* g, string xml, bool openDevice) => SimDeviceState.Load(G(g), xml, openDevice);
     public static bool gSetSink(DShowLib.Grabber* g, SinkPtr* sink) { G(g).Sink = NativeCell.Get<SimSink>(sink); NativeCell.Release(sink); return true; }
-    public static bool gSetDeviceFrameFilters(DShowLib.Grabber* g, ak*[] filters) { G(g).DeviceFilters = Filters(filters); return true; }
-    public static bool gSetDisplayFrameFilters(DShowLib.Grabber* g, ak*[] filters) { G(g).DisplayFilters = Filters(filters); return true; }
+    public static bool gSetDeviceFrameFilters(DShowLib.Grabber* g, FrameFilterSmartPtr*[] filters) { G(g).DeviceFilters = Filters(filters); return true; }
+    public static bool gSetDisplayFrameFilters(DShowLib.Grabber* g, FrameFilterSmartPtr*[] filters) { G(g).DisplayFilters = Filters(filters); return true; }
     public static bool gPrepareLive(DShowLib.Grabber* g, bool display) => G(g).Prepare(display);
     public static bool gStartLive(DShowLib.Grabber* g, bool display) => G(g).Start(display);
     public static bool gStopLive(DShowLib.Grabber* g) => G(g).Stop();
@@ -103,10 +103,10 @@ internal static unsafe class GrabberFunctions
         index = i;
         return true;
     }
-    static System.Collections.Generic.List<object> Filters(ak*[] filters)
+    static System.Collections.Generic.List<object> Filters(FrameFilterSmartPtr*[] filters)
     {
         var l = new System.Collections.Generic.List<object>();
-        foreach (ak* f in filters)
+        foreach (FrameFilterSmartPtr* f in filters)
             l.Add(NativeCell.Get<object>(f));
         return l;
     }

@@ -42,35 +42,35 @@ using BRARERIX.Imaging;
 
     // ---- v3.5 (006 _obj/Debug/*.cs) ----
     internal static void* @new(uint size) => NativeCell.Alloc(size);
-    // smart_ptr<MemBuffer> (ag) and DShowLib::MemBuffer
-    internal static void azr(ag* p) => NativeCell.Release(p);
-    internal static DShowLib.MemBuffer* bqf(ag* p) => (DShowLib.MemBuffer*)NativeCell.RawOf(NativeCell.Get<object>(p));
+    // smart_ptr<MemBuffer> (MemBufferSmartPtr) and DShowLib::MemBuffer
+    internal static void azr(MemBufferSmartPtr* p) => NativeCell.Release(p);
+    internal static DShowLib.MemBuffer* bqf(MemBufferSmartPtr* p) => (DShowLib.MemBuffer*)NativeCell.RawOf(NativeCell.Get<object>(p));
     internal static void azq(DShowLib.MemBuffer* buffer) { SimFrame f = NativeCell.Get<SimFrame>(buffer); System.Threading.Interlocked.Increment(ref f.LockCount); f.WasLocked = true; }
     internal static void azp(DShowLib.MemBuffer* buffer) { SimFrame f = NativeCell.Get<SimFrame>(buffer); if (System.Threading.Interlocked.Decrement(ref f.LockCount) < 0) f.LockCount = 0; }
     internal static void azn(DShowLib.MemBuffer* buffer) => NativeCell.Get<SimFrame>(buffer).LockCount = 0;
     internal static bool azo(DShowLib.MemBuffer* buffer) => NativeCell.Get<SimFrame>(buffer).LockCount > 0;
     internal static bool azm(DShowLib.MemBuffer* buffer) => NativeCell.Get<SimFrame>(buffer).WasLocked;
     internal static int azl(DShowLib.MemBuffer* buffer) => NativeCell.Get<SimFrame>(buffer).Index;
-    // smart_ptr<FrameHandlerSink> (ah) and DShowLib::FrameHandlerSink
-    internal static ah* bjv(ah* p, int nullPtr) { *(IntPtr*)p = IntPtr.Zero; return p; }
-    internal static void bjt(ah* p) => NativeCell.Release(p);
-    internal static bool bir(ah* p, int nullPtr) => !NativeCell.IsEmpty(p);
-    internal static DShowLib.FrameHandlerSink* bit(ah* p) => (DShowLib.FrameHandlerSink*)NativeCell.RawOf(NativeCell.Get<object>(p));
+    // smart_ptr<FrameHandlerSink> (FrameHandlerSinkSmartPtr) and DShowLib::FrameHandlerSink
+    internal static FrameHandlerSinkSmartPtr* bjv(FrameHandlerSinkSmartPtr* p, int nullPtr) { *(IntPtr*)p = IntPtr.Zero; return p; }
+    internal static void bjt(FrameHandlerSinkSmartPtr* p) => NativeCell.Release(p);
+    internal static bool bir(FrameHandlerSinkSmartPtr* p, int nullPtr) => !NativeCell.IsEmpty(p);
+    internal static DShowLib.FrameHandlerSink* bit(FrameHandlerSinkSmartPtr* p) => (DShowLib.FrameHandlerSink*)NativeCell.RawOf(NativeCell.Get<object>(p));
     internal static bool bjs(DShowLib.FrameHandlerSink* sink) => Fhs(sink).SnapMode;
     internal static void bjr(DShowLib.FrameHandlerSink* sink, bool snapMode) => Fhs(sink).SnapMode = snapMode;
     internal static int bjj(DShowLib.FrameHandlerSink* sink) => Fhs(sink).FrameCount;
-    internal static void FrameHandlerSink_create(ah* p, FrameTypes frameTypes, int bufferCount, bool snapMode) => NativeCell.Bind(p, new SimFrameHandlerSink(frameTypes, bufferCount, snapMode));
+    internal static void FrameHandlerSink_create(FrameHandlerSinkSmartPtr* p, FrameTypes frameTypes, int bufferCount, bool snapMode) => NativeCell.Bind(p, new SimFrameHandlerSink(frameTypes, bufferCount, snapMode));
     internal static void FrameHandlerSink_setup(DShowLib.FrameHandlerSink* sink, int bufferCount, FrameFilters filters) { Fhs(sink).BufferCount = bufferCount; Fhs(sink).FrameFilters = filters; }
     internal static DShowLib.MemBufferCollection* FrameHandlerSink_getMemBufferCollection(DShowLib.FrameHandlerSink* sink) => (DShowLib.MemBufferCollection*)NativeCell.RawOf(Fhs(sink).Buffers);
     internal static int MemBufferCollection_getBufferCount(DShowLib.MemBufferCollection* coll) => NativeCell.Get<SimFrame[]>(coll).Length;
-    internal static ag* MemBufferCollection_getBuffer(DShowLib.MemBufferCollection* coll, int index, ag* buffer) { NativeCell.Bind(buffer, NativeCell.Get<SimFrame[]>(coll)[index]); return buffer; }
+    internal static MemBufferSmartPtr* MemBufferCollection_getBuffer(DShowLib.MemBufferCollection* coll, int index, MemBufferSmartPtr* buffer) { NativeCell.Bind(buffer, NativeCell.Get<SimFrame[]>(coll)[index]); return buffer; }
     internal static int FrameHandlerSink_getLastAcqIndex(DShowLib.FrameHandlerSink* sink) => Fhs(sink).LastIndex;
     internal static bool FrameHandlerSink_snapImages(DShowLib.FrameHandlerSink* sink, int count, int timeout) => Fhs(sink).SnapImages(count, timeout);
     static SimFrameHandlerSink Fhs(DShowLib.FrameHandlerSink* sink) => NativeCell.Get<SimFrameHandlerSink>(sink);
-    // smart_ptr<OverlayBitmap> (aj) and DShowLib::OverlayBitmap
-    internal static aj* bhm(aj* dst, aj* src) { *(IntPtr*)dst = IntPtr.Zero; NativeCell.Copy(dst, src); return dst; }
-    internal static void bfh(aj* p) => NativeCell.Release(p);
-    internal static DShowLib.OverlayBitmap* bae(aj* p) => (DShowLib.OverlayBitmap*)NativeCell.RawOf(NativeCell.Get<object>(p));
+    // smart_ptr<OverlayBitmap> (OverlayBitmapSmartPtr) and DShowLib::OverlayBitmap
+    internal static OverlayBitmapSmartPtr* bhm(OverlayBitmapSmartPtr* dst, OverlayBitmapSmartPtr* src) { *(IntPtr*)dst = IntPtr.Zero; NativeCell.Copy(dst, src); return dst; }
+    internal static void bfh(OverlayBitmapSmartPtr* p) => NativeCell.Release(p);
+    internal static DShowLib.OverlayBitmap* bae(OverlayBitmapSmartPtr* p) => (DShowLib.OverlayBitmap*)NativeCell.RawOf(NativeCell.Get<object>(p));
     internal static void bik(DShowLib.OverlayBitmap* ob, uint color, int x0, int y0, int x1, int y1) => SimOverlay.Of(ob).DrawLine(color, x0, y0, x1, y1);
     internal static uint bie(DShowLib.OverlayBitmap* ob) => SimOverlay.Of(ob).DropOutColor;
     internal static void bid(DShowLib.OverlayBitmap* ob, uint color) => SimOverlay.Of(ob).DropOutColor = color;
@@ -89,14 +89,14 @@ using BRARERIX.Imaging;
     internal static uint bfg(DShowLib.OverlayBitmap* ob) => (uint)SimOverlay.Of(ob).Path;
     internal static uint bhq(DShowLib.OverlayBitmap* ob) => SimOverlay.Of(ob).ColorMode;
     internal static bool bhp(DShowLib.OverlayBitmap* ob, DShowLib.OverlayBitmap.tOVBColorMode mode) => SimOverlay.Of(ob).SetColorMode((uint)mode);
-    // smart_ptr<Codec> (am) and DShowLib::Codec
-    internal static void bhc(am* p) => NativeCell.Release(p);
-    internal static DShowLib.Codec* bfm(am* p) => (DShowLib.Codec*)NativeCell.RawOf(NativeCell.Get<object>(p));
+    // smart_ptr<Codec> (CodecSmartPtr) and DShowLib::Codec
+    internal static void bhc(CodecSmartPtr* p) => NativeCell.Release(p);
+    internal static DShowLib.Codec* bfm(CodecSmartPtr* p) => (DShowLib.Codec*)NativeCell.RawOf(NativeCell.Get<object>(p));
     /// <summary>Codec::showPropertyPage: nothing to show for a codec without a property page.</summary>
     internal static void bgy(DShowLib.Codec* codec, int hwnd) { }
     internal static bool bgz(DShowLib.Codec* codec) => NativeCell.Get<SimCodec>(codec).HasPropertyPage;
-    // smart_ptr<IFrameFilter> (ak)
-    internal static void awk(ak* p) => NativeCell.Release(p);
+    // smart_ptr<IFrameFilter> (FrameFilterSmartPtr)
+    internal static void awk(FrameFilterSmartPtr* p) => NativeCell.Release(p);
     // ---- v3.4 (005 callers) ----
     /// <summary>operator new(size).</summary>
     internal static void* ang(uint size) => NativeCell.Alloc(size);

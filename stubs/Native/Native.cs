@@ -182,15 +182,15 @@ internal static unsafe class Native
         NativeCell.Bind(p, s);
         return p;
     }
-    public static string getCodecName(am* codec) => NativeCell.Get<SimCodec>(codec).Name;
-    public static byte[] getCodecData(am* codec) => NativeCell.Get<SimCodec>(codec).Data;
-    public static bool setCodecData(am* codec, byte[] data) => NativeCell.Get<SimCodec>(codec).SetData(data);
-    public static am*[] enumCodecs()
+    public static string getCodecName(CodecSmartPtr* codec) => NativeCell.Get<SimCodec>(codec).Name;
+    public static byte[] getCodecData(CodecSmartPtr* codec) => NativeCell.Get<SimCodec>(codec).Data;
+    public static bool setCodecData(CodecSmartPtr* codec, byte[] data) => NativeCell.Get<SimCodec>(codec).SetData(data);
+    public static CodecSmartPtr*[] enumCodecs()
     {
         SimCodec[] codecs = SimCodec.Installed();
-        var list = new am*[codecs.Length];
+        var list = new CodecSmartPtr*[codecs.Length];
         for (int i = 0; i < list.Length; i++)
-            list[i] = NativeCell.New<am>(codecs[i]);
+            list[i] = NativeCell.New<CodecSmartPtr>(codecs[i]);
         return list;
     }
 

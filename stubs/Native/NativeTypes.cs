@@ -128,16 +128,16 @@ public struct IUnknown { internal IntPtr h; }
 public struct ad { internal IntPtr h; }
 public struct ae { internal IntPtr h; }
 public struct af { internal IntPtr h; }
-public unsafe struct ag
+public unsafe struct MemBufferSmartPtr
 {
     internal IntPtr h;
     /// <summary>smart_ptr&lt;MemBuffer&gt;: the buffer as DShowLib::IFrame.</summary>
     public DShowLib.IFrame* getif_frame() => h == IntPtr.Zero ? null : (DShowLib.IFrame*)NativeCell.RawOf(GCHandle.FromIntPtr(h).Target);
 }
-public struct ah { internal IntPtr h; }
-public struct aj { internal IntPtr h; }
-public struct ak { internal IntPtr h; }
-public struct am { internal IntPtr h; }
+public struct FrameHandlerSinkSmartPtr { internal IntPtr h; }
+public struct OverlayBitmapSmartPtr { internal IntPtr h; }
+public struct FrameFilterSmartPtr { internal IntPtr h; }
+public struct CodecSmartPtr { internal IntPtr h; }
 public struct ar { internal IntPtr h; }
 public struct bm { internal IntPtr h; }
 public struct bq { internal IntPtr h; }
