@@ -67,7 +67,7 @@ public partial class AviCompressor : IDisposable
 		{
 			try
 			{
-				Module1.bhc(ppObjRef);
+				Module1.CodecSmartPtr_destroy(ppObjRef);
 			}
 			finally
 			{
@@ -96,7 +96,7 @@ public partial class AviCompressor : IDisposable
 		{
 			throw ICException.create(ICException.ErrorCodes.OptionNotAvailable);
 		}
-		Module1.bgy(Module1.bfm(objRef), 0);
+		Module1.Codec_showPropertyPage(Module1.CodecSmartPtr_get(objRef), 0);
 	}
 
 	/// <summary>
@@ -112,7 +112,7 @@ public partial class AviCompressor : IDisposable
 			{
 				return false;
 			}
-			return Module1.bgz(Module1.bfm(objRef));
+			return Module1.Codec_hasPropertyPage(Module1.CodecSmartPtr_get(objRef));
 		}
 	}
 

@@ -149,7 +149,7 @@ public partial class FrameFilter : IDisposable
 		{
 			try
 			{
-				Module1.awk(ppFilter);
+				Module1.FrameFilterSmartPtr_destroy(ppFilter);
 			}
 			finally
 			{

@@ -17,11 +17,11 @@ public partial class FrameHandlerSink
 
 	internal override unsafe SinkPtr* getBasePtr(SinkPtr* p0)
 	{
-		if (!Module1.bir(m_ppSink, 0))
+		if (!Module1.FrameHandlerSinkSmartPtr_notEqual(m_ppSink, 0))
 		{
 			Module1.FrameHandlerSink_create(m_ppSink, m_pFrameTypes, m_BufferCountToCreate, m_bSnapMode);
 		}
-		Module1.FrameHandlerSink_setup(Module1.bit(m_ppSink), m_BufferCountToCreate, m_pFrameFilters);
+		Module1.FrameHandlerSink_setup(Module1.FrameHandlerSinkSmartPtr_get(m_ppSink), m_BufferCountToCreate, m_pFrameFilters);
 		return DShowLib.cpp_bridge.assignSinkPtr(p0, m_ppSink);
 	}
 
@@ -33,11 +33,11 @@ public partial class FrameHandlerSink
 	{
 		get
 		{
-			if (!Module1.bir(m_ppSink, 0))
+			if (!Module1.FrameHandlerSinkSmartPtr_notEqual(m_ppSink, 0))
 			{
 				return null;
 			}
-			DShowLib.MemBufferCollection* coll = Module1.FrameHandlerSink_getMemBufferCollection(Module1.bit(m_ppSink));
+			DShowLib.MemBufferCollection* coll = Module1.FrameHandlerSink_getMemBufferCollection(Module1.FrameHandlerSinkSmartPtr_get(m_ppSink));
 			if (coll == null)
 			{
 				return null;
@@ -82,7 +82,7 @@ public partial class FrameHandlerSink
 			{
 				return null;
 			}
-			int index = Module1.FrameHandlerSink_getLastAcqIndex(Module1.bit(m_ppSink));
+			int index = Module1.FrameHandlerSink_getLastAcqIndex(Module1.FrameHandlerSinkSmartPtr_get(m_ppSink));
 			if (index < 0 || index >= buffers.Length)
 			{
 				return null;
@@ -101,7 +101,7 @@ public partial class FrameHandlerSink
 	public unsafe void SnapImageSequence(int count, int timeout)
 	{
 		ICImagingControl ctrl = m_AttachedControl;
-		if (ctrl == null || !Module1.bir(m_ppSink, 0))
+		if (ctrl == null || !Module1.FrameHandlerSinkSmartPtr_notEqual(m_ppSink, 0))
 		{
 			throw ICException.create(ICException.ErrorCodes.OptionNotAvailableOutsideLiveMode);
 		}
@@ -113,7 +113,7 @@ public partial class FrameHandlerSink
 		{
 			throw ICException.create(ICException.ErrorCodes.NotAvailableInImageAvailableExecutionModeInvoke);
 		}
-		if (!Module1.FrameHandlerSink_snapImages(Module1.bit(m_ppSink), count, timeout))
+		if (!Module1.FrameHandlerSink_snapImages(Module1.FrameHandlerSinkSmartPtr_get(m_ppSink), count, timeout))
 		{
 			throw ICException.create(ICException.ErrorCodes.TimeoutElapsed);
 		}

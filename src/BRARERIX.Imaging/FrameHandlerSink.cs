@@ -226,7 +226,7 @@ public partial class FrameHandlerSink : BaseSink
 		{
 			try
 			{
-				Module1.bjt(ppSink);
+				Module1.FrameHandlerSinkSmartPtr_destroy(ppSink);
 			}
 			finally
 			{
@@ -247,18 +247,18 @@ public partial class FrameHandlerSink : BaseSink
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			if (Module1.bir(m_ppSink, 0))
+			if (Module1.FrameHandlerSinkSmartPtr_notEqual(m_ppSink, 0))
 			{
-				m_bSnapMode = Module1.bjs(Module1.bit(m_ppSink));
+				m_bSnapMode = Module1.FrameHandlerSink_getSnapMode(Module1.FrameHandlerSinkSmartPtr_get(m_ppSink));
 			}
 			return m_bSnapMode;
 		}
 		[param: MarshalAs(UnmanagedType.U1)]
 		set
 		{
-			if (Module1.bir(m_ppSink, 0))
+			if (Module1.FrameHandlerSinkSmartPtr_notEqual(m_ppSink, 0))
 			{
-				Module1.bjr(Module1.bit(m_ppSink), value);
+				Module1.FrameHandlerSink_setSnapMode(Module1.FrameHandlerSinkSmartPtr_get(m_ppSink), value);
 			}
 			m_bSnapMode = value;
 		}
@@ -331,9 +331,9 @@ public partial class FrameHandlerSink : BaseSink
 	{
 		get
 		{
-			if (Module1.bir(m_ppSink, 0))
+			if (Module1.FrameHandlerSinkSmartPtr_notEqual(m_ppSink, 0))
 			{
-				return Module1.bjj(Module1.bit(m_ppSink));
+				return Module1.FrameHandlerSink_getFrameCount(Module1.FrameHandlerSinkSmartPtr_get(m_ppSink));
 			}
 			return 0;
 		}
@@ -381,7 +381,7 @@ public partial class FrameHandlerSink : BaseSink
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			if (Module1.bir(m_ppSink, 0) && ImageBuffers != null && ImageBuffers.Length != 0)
+			if (Module1.FrameHandlerSinkSmartPtr_notEqual(m_ppSink, 0) && ImageBuffers != null && ImageBuffers.Length != 0)
 			{
 				return true;
 			}
@@ -413,7 +413,7 @@ public partial class FrameHandlerSink : BaseSink
 		{
 			if (ptr != null)
 			{
-				ptr3 = Module1.bjv(ptr, 0);
+				ptr3 = Module1.FrameHandlerSinkSmartPtr_construct(ptr, 0);
 				flag2 = true;
 			}
 			else

@@ -42,7 +42,7 @@ namespace BRARERIX.Imaging
             }
             finally
             {
-                Module1.bfh(ptr);
+                Module1.OverlayBitmapSmartPtr_destroy(ptr);
                 Module1.delete(ptr, 8u);
             }
         }

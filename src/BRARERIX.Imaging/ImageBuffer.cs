@@ -90,7 +90,7 @@ public partial class ImageBuffer : IFrame, ISerializable, IDisposable
 		{
 			try
 			{
-				Module1.azr(ppBuffer);
+				Module1.MemBufferSmartPtr_destroy(ppBuffer);
 			}
 			finally
 			{
@@ -139,7 +139,7 @@ public partial class ImageBuffer : IFrame, ISerializable, IDisposable
 	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/ImageBuffer/Lock/*'/>
 	public unsafe void Lock()
 	{
-		Module1.azq(Module1.bqf(m_ppBuffer));
+		Module1.MemBuffer_lock(Module1.MemBufferSmartPtr_get(m_ppBuffer));
 	}
 
 	/// <summary>
@@ -148,7 +148,7 @@ public partial class ImageBuffer : IFrame, ISerializable, IDisposable
 	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/ImageBuffer/Unlock/*'/>
 	public unsafe void Unlock()
 	{
-		Module1.azp(Module1.bqf(m_ppBuffer));
+		Module1.MemBuffer_unlock(Module1.MemBufferSmartPtr_get(m_ppBuffer));
 	}
 
 	/// <summary>
@@ -162,7 +162,7 @@ public partial class ImageBuffer : IFrame, ISerializable, IDisposable
 	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/ImageBuffer/ForceUnlock/*'/>
 	public unsafe void ForceUnlock()
 	{
-		Module1.azn(Module1.bqf(m_ppBuffer));
+		Module1.MemBuffer_forceUnlock(Module1.MemBufferSmartPtr_get(m_ppBuffer));
 	}
 
 	/// <summary>
@@ -174,7 +174,7 @@ public partial class ImageBuffer : IFrame, ISerializable, IDisposable
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			return Module1.azo(Module1.bqf(m_ppBuffer));
+			return Module1.MemBuffer_isLocked(Module1.MemBufferSmartPtr_get(m_ppBuffer));
 		}
 	}
 
@@ -188,7 +188,7 @@ public partial class ImageBuffer : IFrame, ISerializable, IDisposable
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			return Module1.azm(Module1.bqf(m_ppBuffer));
+			return Module1.MemBuffer_wasLocked(Module1.MemBufferSmartPtr_get(m_ppBuffer));
 		}
 	}
 
@@ -258,7 +258,7 @@ public partial class ImageBuffer : IFrame, ISerializable, IDisposable
 			{
 				return serializedIndex;
 			}
-			return Module1.azl(Module1.bqf(m_ppBuffer));
+			return Module1.MemBuffer_getIndex(Module1.MemBufferSmartPtr_get(m_ppBuffer));
 		}
 	}
 

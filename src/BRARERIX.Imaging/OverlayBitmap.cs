@@ -18,7 +18,7 @@ public partial class OverlayBitmap : IDisposable
 		{
 			if (ptr != null)
 			{
-				ptr2 = Module1.bhm(ptr, pOverlay);
+				ptr2 = Module1.OverlayBitmapSmartPtr_copy(ptr, pOverlay);
 				flag2 = true;
 			}
 			else
@@ -66,7 +66,7 @@ public partial class OverlayBitmap : IDisposable
 		{
 			try
 			{
-				Module1.bfh(ppOverlayBitmap);
+				Module1.OverlayBitmapSmartPtr_destroy(ppOverlayBitmap);
 			}
 			finally
 			{
@@ -88,9 +88,9 @@ public partial class OverlayBitmap : IDisposable
 	/// <remarks>WARNING: There has to be carefully considered  when GetGraphics and DrawLine will be used alternatively.</remarks>
 	public unsafe void DrawLine(Color clr, int x0, int y0, int x1, int y1)
 	{
-		DShowLib.OverlayBitmap* value = Module1.bae(m_ppOverlayBitmap);
+		DShowLib.OverlayBitmap* value = Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap);
 		uint color = (uint)convert(clr);
-		Module1.bik(value, color, x0, y0, x1, y1);
+		Module1.OverlayBitmap_drawLine(value, color, x0, y0, x1, y1);
 	}
 
 	/// <summary>
@@ -101,14 +101,14 @@ public partial class OverlayBitmap : IDisposable
 	{
 		get
 		{
-			int value = (int)Module1.bie(Module1.bae(m_ppOverlayBitmap));
+			int value = (int)Module1.OverlayBitmap_getDropOutColor(Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap));
 			return Color.FromArgb(value & 0xFF, (value >> 8) & 0xFF, (value >> 16) & 0xFF);
 		}
 		set
 		{
-			DShowLib.OverlayBitmap* value2 = Module1.bae(m_ppOverlayBitmap);
+			DShowLib.OverlayBitmap* value2 = Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap);
 			uint value3 = (uint)convert(value);
-			Module1.bid(value2, value3);
+			Module1.OverlayBitmap_setDropOutColor(value2, value3);
 		}
 	}
 
@@ -121,12 +121,12 @@ public partial class OverlayBitmap : IDisposable
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			return Module1.bic(Module1.bae(m_ppOverlayBitmap));
+			return Module1.OverlayBitmap_getEnable(Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap));
 		}
 		[param: MarshalAs(UnmanagedType.U1)]
 		set
 		{
-			Module1.bib(Module1.bae(m_ppOverlayBitmap), value);
+			Module1.OverlayBitmap_setEnable(Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap), value);
 		}
 	}
 
@@ -137,9 +137,9 @@ public partial class OverlayBitmap : IDisposable
 	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/OverlayBitmap/Fill/*'/>
 	public unsafe void Fill(Color clr)
 	{
-		DShowLib.OverlayBitmap* value = Module1.bae(m_ppOverlayBitmap);
+		DShowLib.OverlayBitmap* value = Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap);
 		uint color = (uint)convert(clr);
-		Module1.bia(value, color);
+		Module1.OverlayBitmap_fill(value, color);
 	}
 
 	/// <summary>
@@ -151,12 +151,12 @@ public partial class OverlayBitmap : IDisposable
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			return Module1.bhz(Module1.bae(m_ppOverlayBitmap));
+			return Module1.OverlayBitmap_getFlipVertical(Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap));
 		}
 		[param: MarshalAs(UnmanagedType.U1)]
 		set
 		{
-			Module1.bhy(Module1.bae(m_ppOverlayBitmap), value);
+			Module1.OverlayBitmap_setFlipVertical(Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap), value);
 		}
 	}
 
@@ -168,14 +168,14 @@ public partial class OverlayBitmap : IDisposable
 	{
 		get
 		{
-			int value = (int)Module1.bhx(Module1.bae(m_ppOverlayBitmap));
+			int value = (int)Module1.OverlayBitmap_getFontBackColor(Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap));
 			return Color.FromArgb(value & 0xFF, (value >> 8) & 0xFF, (value >> 16) & 0xFF);
 		}
 		set
 		{
-			DShowLib.OverlayBitmap* value2 = Module1.bae(m_ppOverlayBitmap);
+			DShowLib.OverlayBitmap* value2 = Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap);
 			uint value3 = (uint)convert(value);
-			Module1.bhw(value2, value3);
+			Module1.OverlayBitmap_setFontBackColor(value2, value3);
 		}
 	}
 
@@ -189,12 +189,12 @@ public partial class OverlayBitmap : IDisposable
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			return Module1.bhv(Module1.bae(m_ppOverlayBitmap));
+			return Module1.OverlayBitmap_getFontTransparent(Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap));
 		}
 		[param: MarshalAs(UnmanagedType.U1)]
 		set
 		{
-			Module1.bhu(Module1.bae(m_ppOverlayBitmap), value);
+			Module1.OverlayBitmap_setFontTransparent(Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap), value);
 		}
 	}
 
@@ -206,8 +206,8 @@ public partial class OverlayBitmap : IDisposable
 	/// <remarks>WARNING: There has to be carefully considered  when GetGraphics and DrawLine will be used alternatively.</remarks>
 	public unsafe Graphics GetGraphics()
 	{
-		Module1.bht(Module1.bae(m_ppOverlayBitmap));
-		HDC__* value = Module1.bhs(Module1.bae(m_ppOverlayBitmap));
+		Module1.OverlayBitmap_lock(Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap));
+		HDC__* value = Module1.OverlayBitmap_getDC(Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap));
 		if (value != null)
 		{
 			return Graphics.FromHdc((IntPtr)(void*)value);
@@ -223,7 +223,7 @@ public partial class OverlayBitmap : IDisposable
 	/// <remarks>WARNING: There has to be carefully considered  when GetGraphics and DrawLine will be used alternatively.</remarks>
 	public unsafe void ReleaseGraphics(Graphics gr)
 	{
-		Module1.bhr(Module1.bae(m_ppOverlayBitmap));
+		Module1.OverlayBitmap_unlock(Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap));
 		if (gr != null)
 		{
 			gr.Dispose();
@@ -234,7 +234,7 @@ public partial class OverlayBitmap : IDisposable
 	/// Returns the path position of this overlay bitmap - Foreground or Background.
 	/// </summary>
 	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/OverlayBitmap/PathPosition/*'/>
-	public unsafe PathPositions PathPosition => (PathPositions)Module1.bfg(Module1.bae(m_ppOverlayBitmap));
+	public unsafe PathPositions PathPosition => (PathPositions)Module1.OverlayBitmap_getPathPosition(Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap));
 
 	/// <summary>
 	/// Sets/returns the current overlay color mode. Currently GDI methods do not support 24 bit overlay bitmaps.
@@ -246,11 +246,11 @@ public partial class OverlayBitmap : IDisposable
 	{
 		get
 		{
-			return (OverlayColorModes)Module1.bhq(Module1.bae(m_ppOverlayBitmap));
+			return (OverlayColorModes)Module1.OverlayBitmap_getColorMode(Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap));
 		}
 		set
 		{
-			if (!Module1.bhp(Module1.bae(m_ppOverlayBitmap), (DShowLib.OverlayBitmap.tOVBColorMode)value))
+			if (!Module1.OverlayBitmap_setColorMode(Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap), (DShowLib.OverlayBitmap.tOVBColorMode)value))
 			{
 				throw ICException.create(ICException.ErrorCodes.OptionNotAvailableInLiveMode);
 			}

@@ -43,22 +43,22 @@ using BRARERIX.Imaging;
     // ---- v3.5 (006 _obj/Debug/*.cs) ----
     internal static void* @new(uint size) => NativeCell.Alloc(size);
     // smart_ptr<MemBuffer> (MemBufferSmartPtr) and DShowLib::MemBuffer
-    internal static void azr(MemBufferSmartPtr* p) => NativeCell.Release(p);
-    internal static DShowLib.MemBuffer* bqf(MemBufferSmartPtr* p) => (DShowLib.MemBuffer*)NativeCell.RawOf(NativeCell.Get<object>(p));
-    internal static void azq(DShowLib.MemBuffer* buffer) { SimFrame f = NativeCell.Get<SimFrame>(buffer); System.Threading.Interlocked.Increment(ref f.LockCount); f.WasLocked = true; }
-    internal static void azp(DShowLib.MemBuffer* buffer) { SimFrame f = NativeCell.Get<SimFrame>(buffer); if (System.Threading.Interlocked.Decrement(ref f.LockCount) < 0) f.LockCount = 0; }
-    internal static void azn(DShowLib.MemBuffer* buffer) => NativeCell.Get<SimFrame>(buffer).LockCount = 0;
-    internal static bool azo(DShowLib.MemBuffer* buffer) => NativeCell.Get<SimFrame>(buffer).LockCount > 0;
-    internal static bool azm(DShowLib.MemBuffer* buffer) => NativeCell.Get<SimFrame>(buffer).WasLocked;
-    internal static int azl(DShowLib.MemBuffer* buffer) => NativeCell.Get<SimFrame>(buffer).Index;
+    internal static void MemBufferSmartPtr_destroy(MemBufferSmartPtr* p) => NativeCell.Release(p);
+    internal static DShowLib.MemBuffer* MemBufferSmartPtr_get(MemBufferSmartPtr* p) => (DShowLib.MemBuffer*)NativeCell.RawOf(NativeCell.Get<object>(p));
+    internal static void MemBuffer_lock(DShowLib.MemBuffer* buffer) { SimFrame f = NativeCell.Get<SimFrame>(buffer); System.Threading.Interlocked.Increment(ref f.LockCount); f.WasLocked = true; }
+    internal static void MemBuffer_unlock(DShowLib.MemBuffer* buffer) { SimFrame f = NativeCell.Get<SimFrame>(buffer); if (System.Threading.Interlocked.Decrement(ref f.LockCount) < 0) f.LockCount = 0; }
+    internal static void MemBuffer_forceUnlock(DShowLib.MemBuffer* buffer) => NativeCell.Get<SimFrame>(buffer).LockCount = 0;
+    internal static bool MemBuffer_isLocked(DShowLib.MemBuffer* buffer) => NativeCell.Get<SimFrame>(buffer).LockCount > 0;
+    internal static bool MemBuffer_wasLocked(DShowLib.MemBuffer* buffer) => NativeCell.Get<SimFrame>(buffer).WasLocked;
+    internal static int MemBuffer_getIndex(DShowLib.MemBuffer* buffer) => NativeCell.Get<SimFrame>(buffer).Index;
     // smart_ptr<FrameHandlerSink> (FrameHandlerSinkSmartPtr) and DShowLib::FrameHandlerSink
-    internal static FrameHandlerSinkSmartPtr* bjv(FrameHandlerSinkSmartPtr* p, int nullPtr) { *(IntPtr*)p = IntPtr.Zero; return p; }
-    internal static void bjt(FrameHandlerSinkSmartPtr* p) => NativeCell.Release(p);
-    internal static bool bir(FrameHandlerSinkSmartPtr* p, int nullPtr) => !NativeCell.IsEmpty(p);
-    internal static DShowLib.FrameHandlerSink* bit(FrameHandlerSinkSmartPtr* p) => (DShowLib.FrameHandlerSink*)NativeCell.RawOf(NativeCell.Get<object>(p));
-    internal static bool bjs(DShowLib.FrameHandlerSink* sink) => Fhs(sink).SnapMode;
-    internal static void bjr(DShowLib.FrameHandlerSink* sink, bool snapMode) => Fhs(sink).SnapMode = snapMode;
-    internal static int bjj(DShowLib.FrameHandlerSink* sink) => Fhs(sink).FrameCount;
+    internal static FrameHandlerSinkSmartPtr* FrameHandlerSinkSmartPtr_construct(FrameHandlerSinkSmartPtr* p, int nullPtr) { *(IntPtr*)p = IntPtr.Zero; return p; }
+    internal static void FrameHandlerSinkSmartPtr_destroy(FrameHandlerSinkSmartPtr* p) => NativeCell.Release(p);
+    internal static bool FrameHandlerSinkSmartPtr_notEqual(FrameHandlerSinkSmartPtr* p, int nullPtr) => !NativeCell.IsEmpty(p);
+    internal static DShowLib.FrameHandlerSink* FrameHandlerSinkSmartPtr_get(FrameHandlerSinkSmartPtr* p) => (DShowLib.FrameHandlerSink*)NativeCell.RawOf(NativeCell.Get<object>(p));
+    internal static bool FrameHandlerSink_getSnapMode(DShowLib.FrameHandlerSink* sink) => Fhs(sink).SnapMode;
+    internal static void FrameHandlerSink_setSnapMode(DShowLib.FrameHandlerSink* sink, bool snapMode) => Fhs(sink).SnapMode = snapMode;
+    internal static int FrameHandlerSink_getFrameCount(DShowLib.FrameHandlerSink* sink) => Fhs(sink).FrameCount;
     internal static void FrameHandlerSink_create(FrameHandlerSinkSmartPtr* p, FrameTypes frameTypes, int bufferCount, bool snapMode) => NativeCell.Bind(p, new SimFrameHandlerSink(frameTypes, bufferCount, snapMode));
     internal static void FrameHandlerSink_setup(DShowLib.FrameHandlerSink* sink, int bufferCount, FrameFilters filters) { Fhs(sink).BufferCount = bufferCount; Fhs(sink).FrameFilters = filters; }
     internal static DShowLib.MemBufferCollection* FrameHandlerSink_getMemBufferCollection(DShowLib.FrameHandlerSink* sink) => (DShowLib.MemBufferCollection*)NativeCell.RawOf(Fhs(sink).Buffers);
@@ -68,35 +68,35 @@ using BRARERIX.Imaging;
     internal static bool FrameHandlerSink_snapImages(DShowLib.FrameHandlerSink* sink, int count, int timeout) => Fhs(sink).SnapImages(count, timeout);
     static SimFrameHandlerSink Fhs(DShowLib.FrameHandlerSink* sink) => NativeCell.Get<SimFrameHandlerSink>(sink);
     // smart_ptr<OverlayBitmap> (OverlayBitmapSmartPtr) and DShowLib::OverlayBitmap
-    internal static OverlayBitmapSmartPtr* bhm(OverlayBitmapSmartPtr* dst, OverlayBitmapSmartPtr* src) { *(IntPtr*)dst = IntPtr.Zero; NativeCell.Copy(dst, src); return dst; }
-    internal static void bfh(OverlayBitmapSmartPtr* p) => NativeCell.Release(p);
-    internal static DShowLib.OverlayBitmap* bae(OverlayBitmapSmartPtr* p) => (DShowLib.OverlayBitmap*)NativeCell.RawOf(NativeCell.Get<object>(p));
-    internal static void bik(DShowLib.OverlayBitmap* ob, uint color, int x0, int y0, int x1, int y1) => SimOverlay.Of(ob).DrawLine(color, x0, y0, x1, y1);
-    internal static uint bie(DShowLib.OverlayBitmap* ob) => SimOverlay.Of(ob).DropOutColor;
-    internal static void bid(DShowLib.OverlayBitmap* ob, uint color) => SimOverlay.Of(ob).DropOutColor = color;
-    internal static bool bic(DShowLib.OverlayBitmap* ob) => SimOverlay.Of(ob).Enable;
-    internal static void bib(DShowLib.OverlayBitmap* ob, bool enable) => SimOverlay.Of(ob).Enable = enable;
-    internal static void bia(DShowLib.OverlayBitmap* ob, uint color) => SimOverlay.Of(ob).Fill(color);
-    internal static bool bhz(DShowLib.OverlayBitmap* ob) => SimOverlay.Of(ob).FlipVertical;
-    internal static void bhy(DShowLib.OverlayBitmap* ob, bool flip) => SimOverlay.Of(ob).FlipVertical = flip;
-    internal static uint bhx(DShowLib.OverlayBitmap* ob) => SimOverlay.Of(ob).FontBackColor;
-    internal static void bhw(DShowLib.OverlayBitmap* ob, uint color) => SimOverlay.Of(ob).FontBackColor = color;
-    internal static bool bhv(DShowLib.OverlayBitmap* ob) => SimOverlay.Of(ob).FontTransparent;
-    internal static void bhu(DShowLib.OverlayBitmap* ob, bool transparent) => SimOverlay.Of(ob).FontTransparent = transparent;
-    internal static void bht(DShowLib.OverlayBitmap* ob) => SimOverlay.Of(ob).Lock();
-    internal static HDC__* bhs(DShowLib.OverlayBitmap* ob) => (HDC__*)(void*)SimOverlay.Of(ob).Hdc;
-    internal static void bhr(DShowLib.OverlayBitmap* ob) => SimOverlay.Of(ob).Unlock();
-    internal static uint bfg(DShowLib.OverlayBitmap* ob) => (uint)SimOverlay.Of(ob).Path;
-    internal static uint bhq(DShowLib.OverlayBitmap* ob) => SimOverlay.Of(ob).ColorMode;
-    internal static bool bhp(DShowLib.OverlayBitmap* ob, DShowLib.OverlayBitmap.tOVBColorMode mode) => SimOverlay.Of(ob).SetColorMode((uint)mode);
+    internal static OverlayBitmapSmartPtr* OverlayBitmapSmartPtr_copy(OverlayBitmapSmartPtr* dst, OverlayBitmapSmartPtr* src) { *(IntPtr*)dst = IntPtr.Zero; NativeCell.Copy(dst, src); return dst; }
+    internal static void OverlayBitmapSmartPtr_destroy(OverlayBitmapSmartPtr* p) => NativeCell.Release(p);
+    internal static DShowLib.OverlayBitmap* OverlayBitmapSmartPtr_get(OverlayBitmapSmartPtr* p) => (DShowLib.OverlayBitmap*)NativeCell.RawOf(NativeCell.Get<object>(p));
+    internal static void OverlayBitmap_drawLine(DShowLib.OverlayBitmap* ob, uint color, int x0, int y0, int x1, int y1) => SimOverlay.Of(ob).DrawLine(color, x0, y0, x1, y1);
+    internal static uint OverlayBitmap_getDropOutColor(DShowLib.OverlayBitmap* ob) => SimOverlay.Of(ob).DropOutColor;
+    internal static void OverlayBitmap_setDropOutColor(DShowLib.OverlayBitmap* ob, uint color) => SimOverlay.Of(ob).DropOutColor = color;
+    internal static bool OverlayBitmap_getEnable(DShowLib.OverlayBitmap* ob) => SimOverlay.Of(ob).Enable;
+    internal static void OverlayBitmap_setEnable(DShowLib.OverlayBitmap* ob, bool enable) => SimOverlay.Of(ob).Enable = enable;
+    internal static void OverlayBitmap_fill(DShowLib.OverlayBitmap* ob, uint color) => SimOverlay.Of(ob).Fill(color);
+    internal static bool OverlayBitmap_getFlipVertical(DShowLib.OverlayBitmap* ob) => SimOverlay.Of(ob).FlipVertical;
+    internal static void OverlayBitmap_setFlipVertical(DShowLib.OverlayBitmap* ob, bool flip) => SimOverlay.Of(ob).FlipVertical = flip;
+    internal static uint OverlayBitmap_getFontBackColor(DShowLib.OverlayBitmap* ob) => SimOverlay.Of(ob).FontBackColor;
+    internal static void OverlayBitmap_setFontBackColor(DShowLib.OverlayBitmap* ob, uint color) => SimOverlay.Of(ob).FontBackColor = color;
+    internal static bool OverlayBitmap_getFontTransparent(DShowLib.OverlayBitmap* ob) => SimOverlay.Of(ob).FontTransparent;
+    internal static void OverlayBitmap_setFontTransparent(DShowLib.OverlayBitmap* ob, bool transparent) => SimOverlay.Of(ob).FontTransparent = transparent;
+    internal static void OverlayBitmap_lock(DShowLib.OverlayBitmap* ob) => SimOverlay.Of(ob).Lock();
+    internal static HDC__* OverlayBitmap_getDC(DShowLib.OverlayBitmap* ob) => (HDC__*)(void*)SimOverlay.Of(ob).Hdc;
+    internal static void OverlayBitmap_unlock(DShowLib.OverlayBitmap* ob) => SimOverlay.Of(ob).Unlock();
+    internal static uint OverlayBitmap_getPathPosition(DShowLib.OverlayBitmap* ob) => (uint)SimOverlay.Of(ob).Path;
+    internal static uint OverlayBitmap_getColorMode(DShowLib.OverlayBitmap* ob) => SimOverlay.Of(ob).ColorMode;
+    internal static bool OverlayBitmap_setColorMode(DShowLib.OverlayBitmap* ob, DShowLib.OverlayBitmap.tOVBColorMode mode) => SimOverlay.Of(ob).SetColorMode((uint)mode);
     // smart_ptr<Codec> (CodecSmartPtr) and DShowLib::Codec
-    internal static void bhc(CodecSmartPtr* p) => NativeCell.Release(p);
-    internal static DShowLib.Codec* bfm(CodecSmartPtr* p) => (DShowLib.Codec*)NativeCell.RawOf(NativeCell.Get<object>(p));
+    internal static void CodecSmartPtr_destroy(CodecSmartPtr* p) => NativeCell.Release(p);
+    internal static DShowLib.Codec* CodecSmartPtr_get(CodecSmartPtr* p) => (DShowLib.Codec*)NativeCell.RawOf(NativeCell.Get<object>(p));
     /// <summary>Codec::showPropertyPage: nothing to show for a codec without a property page.</summary>
-    internal static void bgy(DShowLib.Codec* codec, int hwnd) { }
-    internal static bool bgz(DShowLib.Codec* codec) => NativeCell.Get<SimCodec>(codec).HasPropertyPage;
+    internal static void Codec_showPropertyPage(DShowLib.Codec* codec, int hwnd) { }
+    internal static bool Codec_hasPropertyPage(DShowLib.Codec* codec) => NativeCell.Get<SimCodec>(codec).HasPropertyPage;
     // smart_ptr<IFrameFilter> (FrameFilterSmartPtr)
-    internal static void awk(FrameFilterSmartPtr* p) => NativeCell.Release(p);
+    internal static void FrameFilterSmartPtr_destroy(FrameFilterSmartPtr* p) => NativeCell.Release(p);
     // ---- v3.4 (005 callers) ----
     /// <summary>operator new(size).</summary>
     internal static void* ang(uint size) => NativeCell.Alloc(size);
