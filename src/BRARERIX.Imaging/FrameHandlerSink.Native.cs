@@ -48,18 +48,18 @@ public partial class FrameHandlerSink
 				ImageBuffer[] buffers = new ImageBuffer[count];
 				for (int i = 0; i < count; i++)
 				{
-					MemBufferSmartPtr* ptr = (MemBufferSmartPtr*)Module1.@new(8u);
+					MemBufferSmartPtr* ppBuffer = (MemBufferSmartPtr*)Module1.@new(8u);
 					bool created = false;
 					try
 					{
-						buffers[i] = new ImageBuffer(Module1.MemBufferCollection_getBuffer(coll, i, ptr));
+						buffers[i] = new ImageBuffer(Module1.MemBufferCollection_getBuffer(coll, i, ppBuffer));
 						created = true;
 					}
 					finally
 					{
 						if (!created)
 						{
-							Module1.delete(ptr, 8u);
+							Module1.delete(ppBuffer, 8u);
 						}
 					}
 				}

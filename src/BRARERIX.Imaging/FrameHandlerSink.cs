@@ -403,39 +403,39 @@ public partial class FrameHandlerSink : BaseSink
 	}
 
 	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/FrameHandlerSink/init/*'/>
-	private unsafe void init([MarshalAs(UnmanagedType.U1)] bool bSnapMode, FrameType f, int bufCount)
+	private unsafe void init([MarshalAs(UnmanagedType.U1)] bool bSnapMode, FrameType frameType, int bufCount)
 	{
 		m_pFrameTypes = new FrameTypes();
-		FrameHandlerSinkSmartPtr* ptr = (FrameHandlerSinkSmartPtr*)Module1.@new(8u);
-		bool flag2 = false;
-		FrameHandlerSinkSmartPtr* ptr3;
+		FrameHandlerSinkSmartPtr* mem = (FrameHandlerSinkSmartPtr*)Module1.@new(8u);
+		bool constructed = false;
+		FrameHandlerSinkSmartPtr* ppSink;
 		try
 		{
-			if (ptr != null)
+			if (mem != null)
 			{
-				ptr3 = Module1.FrameHandlerSinkSmartPtr_construct(ptr, 0);
-				flag2 = true;
+				ppSink = Module1.FrameHandlerSinkSmartPtr_construct(mem, 0);
+				constructed = true;
 			}
 			else
 			{
-				ptr3 = null;
-				flag2 = true;
+				ppSink = null;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag2)
+			if (!constructed)
 			{
-				Module1.delete(ptr, 8u);
+				Module1.delete(mem, 8u);
 			}
 		}
-		m_ppSink = ptr3;
+		m_ppSink = ppSink;
 		m_pFrameFilters = new FrameFilters();
 		m_BufferCountToCreate = bufCount;
 		m_bSnapMode = bSnapMode;
-		if (f != null)
+		if (frameType != null)
 		{
-			m_pFrameTypes.Add(f);
+			m_pFrameTypes.Add(frameType);
 		}
 	}
 }

@@ -209,10 +209,10 @@ public partial class ImageBuffer : IFrame, ISerializable, IDisposable
 			{
 				return bitmap;
 			}
-			Bitmap bitmap2 = FrameExtensions.CreateBitmapWrap(buffer_wrapper_);
-			if (bitmap2 != null)
+			Bitmap wrapped = FrameExtensions.CreateBitmapWrap(buffer_wrapper_);
+			if (wrapped != null)
 			{
-				return bitmap2;
+				return wrapped;
 			}
 			throw new ArgumentException("This type of image buffer cannot be converted into a System.Drawing.Bitmap.");
 		}

@@ -11,30 +11,30 @@ public partial class OverlayBitmap : IDisposable
 
 	internal unsafe OverlayBitmap(OverlayBitmapSmartPtr* pOverlay)
 	{
-		OverlayBitmapSmartPtr* ptr = (OverlayBitmapSmartPtr*)Module1.@new(8u);
-		bool flag2 = false;
-		OverlayBitmapSmartPtr* ptr2;
+		OverlayBitmapSmartPtr* mem = (OverlayBitmapSmartPtr*)Module1.@new(8u);
+		bool constructed = false;
+		OverlayBitmapSmartPtr* ppOverlayBitmap;
 		try
 		{
-			if (ptr != null)
+			if (mem != null)
 			{
-				ptr2 = Module1.OverlayBitmapSmartPtr_copy(ptr, pOverlay);
-				flag2 = true;
+				ppOverlayBitmap = Module1.OverlayBitmapSmartPtr_copy(mem, pOverlay);
+				constructed = true;
 			}
 			else
 			{
-				ptr2 = null;
-				flag2 = true;
+				ppOverlayBitmap = null;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag2)
+			if (!constructed)
 			{
-				Module1.delete(ptr, 8u);
+				Module1.delete(mem, 8u);
 			}
 		}
-		m_ppOverlayBitmap = ptr2;
+		m_ppOverlayBitmap = ppOverlayBitmap;
 	}
 
 	[HandleProcessCorruptedStateExceptions]
@@ -88,9 +88,9 @@ public partial class OverlayBitmap : IDisposable
 	/// <remarks>WARNING: There has to be carefully considered  when GetGraphics and DrawLine will be used alternatively.</remarks>
 	public unsafe void DrawLine(Color clr, int x0, int y0, int x1, int y1)
 	{
-		DShowLib.OverlayBitmap* value = Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap);
+		DShowLib.OverlayBitmap* overlay = Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap);
 		uint color = (uint)convert(clr);
-		Module1.OverlayBitmap_drawLine(value, color, x0, y0, x1, y1);
+		Module1.OverlayBitmap_drawLine(overlay, color, x0, y0, x1, y1);
 	}
 
 	/// <summary>
@@ -101,14 +101,14 @@ public partial class OverlayBitmap : IDisposable
 	{
 		get
 		{
-			int value = (int)Module1.OverlayBitmap_getDropOutColor(Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap));
-			return Color.FromArgb(value & 0xFF, (value >> 8) & 0xFF, (value >> 16) & 0xFF);
+			int color = (int)Module1.OverlayBitmap_getDropOutColor(Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap));
+			return Color.FromArgb(color & 0xFF, (color >> 8) & 0xFF, (color >> 16) & 0xFF);
 		}
 		set
 		{
-			DShowLib.OverlayBitmap* value2 = Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap);
-			uint value3 = (uint)convert(value);
-			Module1.OverlayBitmap_setDropOutColor(value2, value3);
+			DShowLib.OverlayBitmap* overlay = Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap);
+			uint color = (uint)convert(value);
+			Module1.OverlayBitmap_setDropOutColor(overlay, color);
 		}
 	}
 
@@ -137,9 +137,9 @@ public partial class OverlayBitmap : IDisposable
 	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/OverlayBitmap/Fill/*'/>
 	public unsafe void Fill(Color clr)
 	{
-		DShowLib.OverlayBitmap* value = Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap);
+		DShowLib.OverlayBitmap* overlay = Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap);
 		uint color = (uint)convert(clr);
-		Module1.OverlayBitmap_fill(value, color);
+		Module1.OverlayBitmap_fill(overlay, color);
 	}
 
 	/// <summary>
@@ -168,14 +168,14 @@ public partial class OverlayBitmap : IDisposable
 	{
 		get
 		{
-			int value = (int)Module1.OverlayBitmap_getFontBackColor(Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap));
-			return Color.FromArgb(value & 0xFF, (value >> 8) & 0xFF, (value >> 16) & 0xFF);
+			int color = (int)Module1.OverlayBitmap_getFontBackColor(Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap));
+			return Color.FromArgb(color & 0xFF, (color >> 8) & 0xFF, (color >> 16) & 0xFF);
 		}
 		set
 		{
-			DShowLib.OverlayBitmap* value2 = Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap);
-			uint value3 = (uint)convert(value);
-			Module1.OverlayBitmap_setFontBackColor(value2, value3);
+			DShowLib.OverlayBitmap* overlay = Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap);
+			uint color = (uint)convert(value);
+			Module1.OverlayBitmap_setFontBackColor(overlay, color);
 		}
 	}
 
@@ -207,10 +207,10 @@ public partial class OverlayBitmap : IDisposable
 	public unsafe Graphics GetGraphics()
 	{
 		Module1.OverlayBitmap_lock(Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap));
-		HDC__* value = Module1.OverlayBitmap_getDC(Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap));
-		if (value != null)
+		HDC__* hdc = Module1.OverlayBitmap_getDC(Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap));
+		if (hdc != null)
 		{
-			return Graphics.FromHdc((IntPtr)(void*)value);
+			return Graphics.FromHdc((IntPtr)(void*)hdc);
 		}
 		return null;
 	}

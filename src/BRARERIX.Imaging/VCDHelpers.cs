@@ -31,14 +31,14 @@ namespace BRARERIX.Imaging {
 
 		internal unsafe VCDCategoryMap(void* pElem) {
 			this.m_ppElement = (IntPtr*)(Marshal.AllocHGlobal(IntPtr.Size));
-			bool flag = false;
+			bool copied = false;
 			try {
 				this.m_ppElement = (((m_ppElement) != null ?
 					 ((IntPtr*)CopyNativeMap(m_ppElement, pElem)) :
 					 ((IntPtr*)null)));
-				flag = true;
+				copied = true;
 			} catch {
-				if (!flag) {
+				if (!copied) {
 					Marshal.FreeHGlobal(((IntPtr)(m_ppElement)));
 				}
 
