@@ -82,7 +82,7 @@ namespace BRARERIX.Imaging {
 				System.Collections.Generic.Dictionary<string, string[]> Values = new System.Collections.Generic.Dictionary<string, string[]>();
 				int i = 0;
 
-				if ((i < ((int)((CatIDs.Length))))) {
+				if ((i < CatIDs.Length)) {
 					do {
 						System.String CatID = CatIDs[i];
 						string[] Items = get_ItemsInCategory(CatID);
@@ -91,8 +91,8 @@ namespace BRARERIX.Imaging {
 							Values.Add(CatID, Items);
 						}
 
-						i = ((int)(((i + 1))));
-					} while ((i < ((int)((CatIDs.Length)))));
+						i = i + 1;
+					} while ((i < CatIDs.Length));
 				}
 
 				return (Values);
@@ -110,7 +110,7 @@ namespace BRARERIX.Imaging {
 				System.Collections.Generic.Dictionary<string, Guid[]> Values = new System.Collections.Generic.Dictionary<string, Guid[]>();
 				int i = 0;
 
-				if ((i < ((int)((CatIDs.Length))))) {
+				if ((i < CatIDs.Length)) {
 					do {
 						System.String CatID = CatIDs[i];
 						Guid[] Items = this[CatID];
@@ -119,8 +119,8 @@ namespace BRARERIX.Imaging {
 							Values.Add(CatID, Items);
 						}
 
-						i = ((int)(((i + 1))));
-					} while ((i < ((int)((CatIDs.Length)))));
+						i = i + 1;
+					} while ((i < CatIDs.Length));
 				}
 
 				return (Values);
@@ -138,7 +138,7 @@ namespace BRARERIX.Imaging {
 		}
 		public void Dispose() {
 			Dispose(true);
-			GC.SuppressFinalize(((object)(this)));
+			GC.SuppressFinalize(this);
 		}
 	}
 
@@ -183,12 +183,12 @@ namespace BRARERIX.Imaging {
 		}
 
 		public System.Int32 IndexOf(BRARERIX.Imaging.VCDPropertyInterface value) {
-			return (int)(InnerList.IndexOf(value));
+			return InnerList.IndexOf(value);
 		}
 
 		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public System.Boolean Contains(BRARERIX.Imaging.VCDPropertyInterface @value) {
-			return (bool)(InnerList.Contains(@value));
+			return InnerList.Contains(@value);
 		}
 
 		////////////////////////////////////////////////////////////////////////////
@@ -314,7 +314,7 @@ namespace BRARERIX.Imaging {
 
 			int i = 0;
 
-			if ((i < ((int)((this.InnerList.Count))))) {
+			if ((i < this.InnerList.Count)) {
 				do {
 					VCDPropertyInterface Interface = ((VCDPropertyInterface)(this.InnerList[i]));
 
@@ -322,8 +322,8 @@ namespace BRARERIX.Imaging {
 						return (Interface);
 					}
 
-					i = ((int)(((i + 1))));
-				} while ((i < ((int)((this.InnerList.Count)))));
+					i = i + 1;
+				} while ((i < this.InnerList.Count));
 			}
 
 			return (null);
@@ -359,7 +359,7 @@ namespace BRARERIX.Imaging {
 		}
 		public void Dispose() {
 			Dispose(true);
-			GC.SuppressFinalize(((object)(this)));
+			GC.SuppressFinalize(this);
 		}
 	}
 
@@ -386,12 +386,12 @@ namespace BRARERIX.Imaging {
 		}
 
 		public System.Int32 IndexOf(BRARERIX.Imaging.VCDPropertyElement value) {
-			return (int)(InnerList.IndexOf(value));
+			return InnerList.IndexOf(value);
 		}
 
 		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public System.Boolean Contains(BRARERIX.Imaging.VCDPropertyElement @value) {
-			return (bool)(InnerList.Contains(@value));
+			return InnerList.Contains(@value);
 		}
 
 		public VCDPropertyInterface Find(System.Guid ElementID, System.Guid InterfaceID) {
@@ -436,7 +436,7 @@ namespace BRARERIX.Imaging {
 
 			int i = 0;
 
-			if ((i < ((int)((this.InnerList.Count))))) {
+			if ((i < this.InnerList.Count)) {
 				do {
 					VCDPropertyElement Element = ((VCDPropertyElement)(this.InnerList[i]));
 
@@ -444,8 +444,8 @@ namespace BRARERIX.Imaging {
 						return (Element);
 					}
 
-					i = ((int)(((i + 1))));
-				} while ((i < ((int)((this.InnerList.Count)))));
+					i = i + 1;
+				} while ((i < this.InnerList.Count));
 			}
 
 			return (null);
@@ -458,7 +458,7 @@ namespace BRARERIX.Imaging {
 
 			int i = 0;
 
-			if ((i < ((int)((this.InnerList.Count))))) {
+			if ((i < this.InnerList.Count)) {
 				do {
 					VCDPropertyElement Element = (VCDPropertyElement)(this.InnerList[i]);
 
@@ -466,8 +466,8 @@ namespace BRARERIX.Imaging {
 						return (Element);
 					}
 
-					i = ((int)(((i + 1))));
-				} while ((i < ((int)((this.InnerList.Count)))));
+					i = i + 1;
+				} while ((i < this.InnerList.Count));
 			}
 
 			return (null);
@@ -674,7 +674,7 @@ namespace BRARERIX.Imaging {
 		/// </summary>
 		public void Dispose() {
 			Dispose(true);
-			GC.SuppressFinalize(((object)(this)));
+			GC.SuppressFinalize(this);
 		}
 	}
 
