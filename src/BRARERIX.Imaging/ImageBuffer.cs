@@ -102,12 +102,12 @@ public partial class ImageBuffer : IFrame, ISerializable, IDisposable
 
 	public void SaveImage(string filename)
 	{
-		FrameExtensions.SaveAsBitmap((IFrame)this, filename);
+		FrameExtensions.SaveAsBitmap(this, filename);
 	}
 
 	public void SaveAsBitmap(string filename, ICImagingControlColorformats fmt)
 	{
-		FrameExtensions.SaveAsBitmap((IFrame)this, filename, fmt);
+		FrameExtensions.SaveAsBitmap(this, filename, fmt);
 	}
 
 	/// <summary>
@@ -120,7 +120,7 @@ public partial class ImageBuffer : IFrame, ISerializable, IDisposable
 	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/ImageBuffer/SaveAsBitmap/*'/>
 	public void SaveAsBitmap(string filename)
 	{
-		FrameExtensions.SaveAsBitmap((IFrame)this, filename);
+		FrameExtensions.SaveAsBitmap(this, filename);
 	}
 
 	public void SaveAsJpeg(string filename, int quality)
@@ -192,9 +192,9 @@ public partial class ImageBuffer : IFrame, ISerializable, IDisposable
 		}
 	}
 
-	public virtual double SampleStartTime => (double)buffer_wrapper_.FrameMetadata.SampleStartTimeValue / 10000000.0;
+	public virtual double SampleStartTime => buffer_wrapper_.FrameMetadata.SampleStartTimeValue / 10000000.0;
 
-	public virtual double SampleEndTime => (double)buffer_wrapper_.FrameMetadata.SampleEndTimeValue / 10000000.0;
+	public virtual double SampleEndTime => buffer_wrapper_.FrameMetadata.SampleEndTimeValue / 10000000.0;
 
 	/// <summary>
 	/// Creates a System.Drawing.Bitmap image buffer.
@@ -284,7 +284,7 @@ public partial class ImageBuffer : IFrame, ISerializable, IDisposable
 	[Obsolete("Use ImageBuffer.GetIntPtr()")]
 	public unsafe IntPtr GetImageDataPtr()
 	{
-		return (IntPtr)(void*)m_Ptr;
+		return (IntPtr)m_Ptr;
 	}
 
 	/// <summary>

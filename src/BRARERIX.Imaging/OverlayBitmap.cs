@@ -210,7 +210,7 @@ public partial class OverlayBitmap : IDisposable
 		HDC__* hdc = Module1.OverlayBitmap_getDC(Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap));
 		if (hdc != null)
 		{
-			return Graphics.FromHdc((IntPtr)(void*)hdc);
+			return Graphics.FromHdc((IntPtr)hdc);
 		}
 		return null;
 	}

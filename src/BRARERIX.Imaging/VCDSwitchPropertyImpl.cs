@@ -17,7 +17,7 @@ namespace BRARERIX.Imaging
             if (ppItf != null)
             {
                 NativeModule.DestroySwitchPropertyPtr(ppItf);
-                NativeModule.delete((void*)ppItf, 4u);
+                NativeModule.delete(ppItf, 4u);
             }
             m_ppItf = null;
         }
