@@ -36,12 +36,8 @@ public partial class ImageBuffer : IFrame, ISerializable, IDisposable
 		m_Ptr = null;
 		m_SerializedBmp = null;
 		m_SerializedIndex = -1;
-		string name = "index";
-		Type typeFromHandle = typeof(int);
-		string name2 = "bitmap";
-		Type typeFromHandle2 = typeof(Bitmap);
-		m_SerializedBmp = (Bitmap)info.GetValue(name2, typeFromHandle2);
-		m_SerializedIndex = (int)info.GetValue(name, typeFromHandle);
+		m_SerializedBmp = (Bitmap)info.GetValue("bitmap", typeof(Bitmap));
+		m_SerializedIndex = (int)info.GetValue("index", typeof(int));
 	}
 
 	private void throwArgumentErrorByteIndex(int byteIndex, [MarshalAs(UnmanagedType.U1)] bool lineIndexPresent)
@@ -69,12 +65,8 @@ public partial class ImageBuffer : IFrame, ISerializable, IDisposable
 	[SecurityPermission(SecurityAction.LinkDemand, Flags = SecurityPermissionFlag.SerializationFormatter)]
 	public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
 	{
-		Type typeFromHandle = typeof(Bitmap);
-		Type typeFromHandle2 = typeof(int);
-		ValueType value = Index;
-		ValueType value2 = value;
-		info.AddValue("index", value2, typeFromHandle2);
-		info.AddValue("bitmap", Bitmap, typeFromHandle);
+		info.AddValue("index", Index, typeof(int));
+		info.AddValue("bitmap", Bitmap, typeof(Bitmap));
 	}
 
 	private void cleanupManaged()
