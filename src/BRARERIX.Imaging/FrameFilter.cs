@@ -176,8 +176,7 @@ public partial class FrameFilter : IDisposable
 		using (FileStream fileStream = new FileStream(filename, FileMode.Create, FileAccess.Write))
 		using (StreamWriter streamWriter = new StreamWriter(fileStream))
 		{
-			string value = FilterData;
-			streamWriter.Write(value);
+			streamWriter.Write(FilterData);
 			streamWriter.Flush();
 			streamWriter.Close();
 			fileStream.Close();

@@ -88,9 +88,7 @@ public partial class OverlayBitmap : IDisposable
 	/// <remarks>WARNING: There has to be carefully considered  when GetGraphics and DrawLine will be used alternatively.</remarks>
 	public unsafe void DrawLine(Color clr, int x0, int y0, int x1, int y1)
 	{
-		DShowLib.OverlayBitmap* overlay = Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap);
-		uint color = (uint)convert(clr);
-		Module1.OverlayBitmap_drawLine(overlay, color, x0, y0, x1, y1);
+		Module1.OverlayBitmap_drawLine(Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap), (uint)convert(clr), x0, y0, x1, y1);
 	}
 
 	/// <summary>
@@ -106,9 +104,7 @@ public partial class OverlayBitmap : IDisposable
 		}
 		set
 		{
-			DShowLib.OverlayBitmap* overlay = Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap);
-			uint color = (uint)convert(value);
-			Module1.OverlayBitmap_setDropOutColor(overlay, color);
+			Module1.OverlayBitmap_setDropOutColor(Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap), (uint)convert(value));
 		}
 	}
 
@@ -137,9 +133,7 @@ public partial class OverlayBitmap : IDisposable
 	/// <include file='Imaging_vsdoc.xml' path='BRARERIX/Imaging/OverlayBitmap/Fill/*'/>
 	public unsafe void Fill(Color clr)
 	{
-		DShowLib.OverlayBitmap* overlay = Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap);
-		uint color = (uint)convert(clr);
-		Module1.OverlayBitmap_fill(overlay, color);
+		Module1.OverlayBitmap_fill(Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap), (uint)convert(clr));
 	}
 
 	/// <summary>
@@ -173,9 +167,7 @@ public partial class OverlayBitmap : IDisposable
 		}
 		set
 		{
-			DShowLib.OverlayBitmap* overlay = Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap);
-			uint color = (uint)convert(value);
-			Module1.OverlayBitmap_setFontBackColor(overlay, color);
+			Module1.OverlayBitmap_setFontBackColor(Module1.OverlayBitmapSmartPtr_get(m_ppOverlayBitmap), (uint)convert(value));
 		}
 	}
 

@@ -572,20 +572,15 @@ namespace BRARERIX.Imaging {
 		public T Find<T>(System.Guid ElementID) where T : VCDPropertyInterface {
 			System.Type type = typeof(T);
 			if ((type == typeof(VCDRangeProperty))) {
-				System.Guid propids = VCDGUIDs.VCDInterface_Range;
-				return ((T)(this.m_pElements.FindInterface(ElementID, propids)));
+				return ((T)(this.m_pElements.FindInterface(ElementID, VCDGUIDs.VCDInterface_Range)));
 			} else if ((type == typeof(VCDSwitchProperty))) {
-				System.Guid propids_1 = VCDGUIDs.VCDInterface_Switch;
-				return ((T)(this.m_pElements.FindInterface(ElementID, propids_1)));
+				return ((T)(this.m_pElements.FindInterface(ElementID, VCDGUIDs.VCDInterface_Switch)));
 			} else if ((type == typeof(VCDButtonProperty))) {
-				System.Guid propids_2 = VCDGUIDs.VCDInterface_Button;
-				return ((T)(this.m_pElements.FindInterface(ElementID, propids_2)));
+				return ((T)(this.m_pElements.FindInterface(ElementID, VCDGUIDs.VCDInterface_Button)));
 			} else if ((type == typeof(VCDMapStringsProperty))) {
-				System.Guid propids_3 = VCDGUIDs.VCDInterface_MapStrings;
-				return ((T)(this.m_pElements.FindInterface(ElementID, propids_3)));
+				return ((T)(this.m_pElements.FindInterface(ElementID, VCDGUIDs.VCDInterface_MapStrings)));
 			} else if ((type == typeof(VCDAbsoluteValueProperty))) {
-				System.Guid propids_4 = VCDGUIDs.VCDInterface_AbsoluteValue;
-				return ((T)(this.m_pElements.FindInterface(ElementID, propids_4)));
+				return ((T)(this.m_pElements.FindInterface(ElementID, VCDGUIDs.VCDInterface_AbsoluteValue)));
 			} else
 				return default(T);
 		}
