@@ -4,8 +4,8 @@ namespace BRARERIX.Imaging
 {
     public static partial class VCDGUIDs
     {
-        // The GUIDs declared in Standard.cs whose values the repository holds only as VCDIDs strings.
-        // Fields whose value is known nowhere keep Guid.Empty.
+        // Sets the GUIDs declared in Standard.cs from their VCDIDs strings.
+        // The other fields declared there without a value stay Guid.Empty.
         static VCDGUIDs()
         {
             VCDElement_AutoMinValue = new Guid(VCDIDs.VCDElement_AutoMinValue);
