@@ -19,16 +19,16 @@ internal partial class Module1
     --Module1.LockDepth;
     if (Module1.LockDepth != 0)
       return;
-    Module1.adg();
+    Module1.DestroyLock();
   }
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static void EnterLock() => Monitor.Enter((object) Module1.adf());
+  internal static void EnterLock() => Monitor.Enter((object) Module1.GetLock());
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static void ExitLock() => Monitor.Exit((object) Module1.adf());
+  internal static void ExitLock() => Monitor.Exit((object) Module1.GetLock());
 
   [SecurityCritical]
   [DebuggerStepThrough]
@@ -36,7 +36,7 @@ internal partial class Module1
   internal static bool TryEnterLock()
   {
     bool flag = false;
-    if (Module1.adh())
+    if (Module1.IsLockInitialized())
     {
       Module1.EnterLock();
       flag = true;
@@ -50,7 +50,7 @@ internal partial class Module1
   internal static bool TryExitLock()
   {
     bool flag = false;
-    if (Module1.adh())
+    if (Module1.IsLockInitialized())
     {
       Module1.ExitLock();
       flag = true;
@@ -63,8 +63,8 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static bool TryInitializeLock()
   {
-    Module1.adi();
-    return Module1.adh();
+    Module1.InitializeLock();
+    return Module1.IsLockInitialized();
   }
 
   [SecurityCritical]

@@ -43,11 +43,11 @@ internal unsafe partial class Module1
     internal static void tc(object o) => s_atExitLock = o;
     internal static object td() => s_atExitLock;
     internal static void te() => s_atExitLock = null;
-    // v3.4 names of the same lock (005 Module1.cs): _lock_Get, _lock_Destruct, IsInitialized, AddRef
-    internal static object adf() => s_atExitLock;
-    internal static void adg() => s_atExitLock = null;
-    internal static bool adh() => s_atExitLock != null;
-    internal static void adi() { if (s_atExitLock == null) s_atExitLock = new object(); }
+    // v3.4 accessors of the same lock (Module1.Runtime.cs)
+    internal static object GetLock() => s_atExitLock;
+    internal static void DestroyLock() => s_atExitLock = null;
+    internal static bool IsLockInitialized() => s_atExitLock != null;
+    internal static void InitializeLock() { if (s_atExitLock == null) s_atExitLock = new object(); }
 
     // ---- std internals ----
     /// <summary>std::_Fac_head: the list of locale facets to destroy at exit (none here).</summary>
