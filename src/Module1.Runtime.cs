@@ -24,11 +24,11 @@ internal partial class Module1
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static void EnterLock() => Monitor.Enter((object) Module1.GetLock());
+  internal static void EnterLock() => Monitor.Enter(Module1.GetLock());
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static void ExitLock() => Monitor.Exit((object) Module1.GetLock());
+  internal static void ExitLock() => Monitor.Exit(Module1.GetLock());
 
   [SecurityCritical]
   [DebuggerStepThrough]
@@ -85,8 +85,8 @@ internal partial class Module1
     {
       try
       {
-        delegate*<void>* begin = (delegate*<void>*) Module1.DecodePointer((void*) *__ponexitbegin_e);
-        delegate*<void>* end = (delegate*<void>*) Module1.DecodePointer((void*) *__ponexitend_e);
+        delegate*<void>* begin = (delegate*<void>*) Module1.DecodePointer(*__ponexitbegin_e);
+        delegate*<void>* end = (delegate*<void>*) Module1.DecodePointer(*__ponexitend_e);
         int usedBytes = (int) ((nint) end - (nint) begin);
         if (*__pexit_list_size - 1U < (uint) usedBytes >> 2)
         {
@@ -94,7 +94,7 @@ internal partial class Module1
           {
             uint oldBytes = *__pexit_list_size * 4U;
             uint extraBytes = oldBytes < 2048U ? oldBytes : 2048U;
-            IntPtr block = Marshal.ReAllocHGlobal(new IntPtr((void*) begin), new IntPtr((int) (oldBytes + extraBytes)));
+            IntPtr block = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int) (oldBytes + extraBytes)));
             end = (delegate*<void>*) ((nint) block.ToPointer() + usedBytes);
             begin = (delegate*<void>*) block.ToPointer();
             uint size = *__pexit_list_size;
@@ -103,7 +103,7 @@ internal partial class Module1
           }
           catch (OutOfMemoryException)
           {
-            IntPtr block = Marshal.ReAllocHGlobal(new IntPtr((void*) begin), new IntPtr((int) *__pexit_list_size * 4 + 8));
+            IntPtr block = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int) *__pexit_list_size * 4 + 8));
             end = (delegate*<void>*) ((nint) block.ToPointer() - (nint) begin + (nint) end);
             begin = (delegate*<void>*) block.ToPointer();
             *__pexit_list_size = *__pexit_list_size + 2U;
@@ -112,8 +112,8 @@ internal partial class Module1
         *end = func;
         end = (delegate*<void>*) ((nint) end + 4);
         added = true;
-        *__ponexitbegin_e = (delegate*<void>*) Module1.EncodePointer((void*) begin);
-        *__ponexitend_e = (delegate*<void>*) Module1.EncodePointer((void*) end);
+        *__ponexitbegin_e = (delegate*<void>*) Module1.EncodePointer(begin);
+        *__ponexitend_e = (delegate*<void>*) Module1.EncodePointer(end);
       }
       catch (OutOfMemoryException)
       {
