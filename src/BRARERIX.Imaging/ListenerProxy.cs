@@ -17,11 +17,11 @@ namespace BRARERIX.Imaging
             m_pCancelWait = new ManualResetEvent(false);
 
 #if LEGACY_V34
-            ListenerFwd* pMem = (ListenerFwd*)unsafe_ICImagingControl.@new(40u);
+            ListenerFwd* pMem = (ListenerFwd*)Module1.@new(40u);
             try{
                 if (pMem != null)
                 {
-                    this.m_pListener = unsafe_ICImagingControl.aab(pMem,
+                    this.m_pListener = Module1.ConstructListenerFwd(pMem,
                         this.DeviceLost,
                         this.ImageAvailable,
                         this.OverlayUpdate,
@@ -32,7 +32,7 @@ namespace BRARERIX.Imaging
                     this.m_pListener = (ListenerFwd*)0;
                 }
             }catch{
-                unsafe_ICImagingControl.delete(pMem);
+                Module1.delete(pMem);
                 throw;
             }
 #else

@@ -14,8 +14,8 @@ namespace BRARERIX.Imaging
         {
             if (m_ppItf != null)
             {
-                unsafe_ICImagingControl.axf((MapStringsInterfaceHandle*)m_ppItf);
-                unsafe_ICImagingControl.delete(m_ppItf);
+                Module1.DestroyMapStringsInterface((MapStringsInterfaceHandle*)m_ppItf);
+                Module1.delete(m_ppItf);
             }
 
             m_ppItf = null;

@@ -20,8 +20,8 @@ namespace BRARERIX.Imaging
         {
             if (m_ppElement != null)
             {
-                unsafe_ICImagingControl.awe((ElementHandle*)m_ppElement);
-                unsafe_ICImagingControl.delete(m_ppElement);
+                Module1.DestroyPropertyInterface(m_ppElement);
+                Module1.delete(m_ppElement);
             }
 
             m_ppElement = null;

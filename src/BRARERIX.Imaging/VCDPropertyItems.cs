@@ -47,8 +47,8 @@ namespace BRARERIX.Imaging {
 		private unsafe void vcdpropertyitemsDtor() {
 			NativeItemsHandle* native = this.m_ppElement;
 			if (native != null) {
-				Runtime.NVI_VCDPropertyItems_appDtor(native);
-				Runtime.delete(native);
+				Module1.DestroyPropertyItems(native);
+				Module1.delete(native);
 			}
 			this.m_ppElement = null;
 		}

@@ -14,8 +14,8 @@ namespace BRARERIX.Imaging
         {
             if (m_ppItf != null)
             {
-                unsafe_ICImagingControl.awx((SwitchInterfaceHandle*)m_ppItf);
-                unsafe_ICImagingControl.delete(m_ppItf);
+                Module1.DestroySwitchInterface((SwitchInterfaceHandle*)m_ppItf);
+                Module1.delete(m_ppItf);
             }
 
             m_ppItf = null;

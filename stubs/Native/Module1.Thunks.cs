@@ -100,6 +100,13 @@ using BRARERIX.Imaging;
     // ---- v3.4 (005 callers) ----
     /// <summary>operator new(size).</summary>
     internal static void* ang(uint size) => NativeCell.Alloc(size);
+    // smart_com<IVCDPropertyItems> (VCDPropertyItems.cs) and the smart_com<IVCD...> interface pointers (VCD*PropertyImpl.Release.cs, VCDPropertyInterfaceImpl.cs)
+    internal static void DestroyPropertyItems(NativeItemsHandle* p) => NativeCell.Release(p);
+    internal static void DestroyPropertyInterface(ElementHandle* p) => NativeCell.Release(p);
+    internal static void DestroySwitchInterface(SwitchInterfaceHandle* p) => NativeCell.Release(p);
+    internal static void DestroyButtonInterface(ButtonInterfaceHandle* p) => NativeCell.Release(p);
+    internal static void DestroyMapStringsInterface(MapStringsInterfaceHandle* p) => NativeCell.Release(p);
+    internal static void DestroyAbsoluteValueInterface(AbsoluteValueInterfaceHandle* p) => NativeCell.Release(p);
 
     /// <summary>Media container subtypes: AVI is the DirectShow MEDIASUBTYPE_Avi; OGM and Matroska are the stand-in's values.</summary>
     internal static readonly _GUID MEDIASUBTYPE_Avi = ToGUID(new Guid("E436EB88-524F-11CE-9F53-0020AF0BA770"));
