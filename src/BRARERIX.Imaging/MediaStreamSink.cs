@@ -52,8 +52,8 @@ namespace BRARERIX.Imaging
 			NativeMediaContainer* pContainer = m_ppContainer;
 			if (pContainer != null)
 			{
-				UnsafeNativeMethods.DestroyMediaContainer(pContainer);
-				UnsafeNativeMethods.@delete(pContainer);
+				Module1.DestroyMediaContainer(pContainer);
+				Module1.@delete(pContainer);
 			}
 			m_ppContainer = null;
 		}
@@ -74,8 +74,8 @@ namespace BRARERIX.Imaging
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool ret = UnsafeNativeMethods.ContainerIsCustomCodecSupported(
-                    UnsafeNativeMethods.GetMediaContainer(m_ppContainer)
+                bool ret = Module1.ContainerIsCustomCodecSupported(
+                    Module1.GetMediaContainer(m_ppContainer)
                 );
                 return ret;
             }
@@ -146,7 +146,7 @@ namespace BRARERIX.Imaging
 			bool construct = false;
 			try
 			{
-				NativeMediaSink* ptr = (NativeMediaSink*)UnsafeNativeMethods.@new(
+				NativeMediaSink* ptr = (NativeMediaSink*)Module1.@new(
 					0x4);
 				bool mustDelete = true;
 				NativeMediaSink* tmp;
@@ -154,7 +154,7 @@ namespace BRARERIX.Imaging
 				{
 					if (ptr != null)
 					{
-						tmp = UnsafeNativeMethods.ConstructMediaSink(
+						tmp = Module1.ConstructMediaSink(
 							ptr, 0);
 						mustDelete = false;
 					}
@@ -168,7 +168,7 @@ namespace BRARERIX.Imaging
 				{
 					if (mustDelete)
 					{
-						UnsafeNativeMethods.@delete(ptr);
+						Module1.@delete(ptr);
 					}
 				}
 				m_ppSink = tmp;
@@ -205,7 +205,7 @@ namespace BRARERIX.Imaging
 			bool construct = false;
 			try
 			{
-				NativeMediaSink* ptr = (NativeMediaSink*)UnsafeNativeMethods.@new(
+				NativeMediaSink* ptr = (NativeMediaSink*)Module1.@new(
 					0x4);
 				bool mustDelete = true;
 				NativeMediaSink* tmp;
@@ -213,7 +213,7 @@ namespace BRARERIX.Imaging
 				{
 					if (ptr != null)
 					{
-						tmp = UnsafeNativeMethods.ConstructMediaSink(
+						tmp = Module1.ConstructMediaSink(
 							ptr, 0);
 						mustDelete = false;
 					}
@@ -227,7 +227,7 @@ namespace BRARERIX.Imaging
 				{
 					if (mustDelete)
 					{
-						UnsafeNativeMethods.@delete(ptr);
+						Module1.@delete(ptr);
 					}
 				}
 				m_ppSink = tmp;
@@ -263,7 +263,7 @@ namespace BRARERIX.Imaging
 			bool construct = false;
 			try
 			{
-				NativeMediaSink* ptr = (NativeMediaSink*)UnsafeNativeMethods.@new(
+				NativeMediaSink* ptr = (NativeMediaSink*)Module1.@new(
 					0x4);
 				bool mustDelete = true;
 				NativeMediaSink* tmp;
@@ -271,7 +271,7 @@ namespace BRARERIX.Imaging
 				{
 					if (ptr != null)
 					{
-						tmp = UnsafeNativeMethods.ConstructMediaSink(
+						tmp = Module1.ConstructMediaSink(
 							ptr, 0);
 						mustDelete = false;
 					}
@@ -285,7 +285,7 @@ namespace BRARERIX.Imaging
 				{
 					if (mustDelete)
 					{
-						UnsafeNativeMethods.@delete(ptr);
+						Module1.@delete(ptr);
 					}
 				}
 				m_ppSink = tmp;
@@ -321,9 +321,9 @@ namespace BRARERIX.Imaging
 			NativeMediaSink* pSink = m_ppSink;
 			if (pSink != null)
 			{
-				UnsafeNativeMethods.DestroyMediaSink(
+				Module1.DestroyMediaSink(
 					pSink);
-				UnsafeNativeMethods.@delete(pSink);
+				Module1.@delete(pSink);
 			}
 			m_ppSink = null;
 

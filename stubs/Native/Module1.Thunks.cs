@@ -107,6 +107,17 @@ using BRARERIX.Imaging;
     internal static void DestroyButtonInterface(ButtonInterfaceHandle* p) => NativeCell.Release(p);
     internal static void DestroyMapStringsInterface(MapStringsInterfaceHandle* p) => NativeCell.Release(p);
     internal static void DestroyAbsoluteValueInterface(AbsoluteValueInterfaceHandle* p) => NativeCell.Release(p);
+    // smart_ptr<MediaStreamContainer> and smart_ptr<MediaStreamSink> (MediaStreamSink.cs); the containers are those of the simulated system (stubs/Sim/SimAviWriter.cs)
+    internal static void DestroyMediaContainer(NativeMediaContainer* p) => NativeCell.Release(p);
+    internal static DShowLib.MediaStreamContainer* GetMediaContainer(NativeMediaContainer* p) => (DShowLib.MediaStreamContainer*)NativeCell.RawOf(NativeCell.Get<object>(p));
+    internal static bool ContainerIsCustomCodecSupported(DShowLib.MediaStreamContainer* container) => NativeCell.Get<SimContainer>(container)?.CustomCodecSupported ?? false;
+    /// <summary>Construct an empty smart_ptr&lt;MediaStreamSink&gt; (the sink is created at attach time).</summary>
+    internal static NativeMediaSink* ConstructMediaSink(NativeMediaSink* p, int nullPtr)
+    {
+        *(IntPtr*)p = IntPtr.Zero;
+        return p;
+    }
+    internal static void DestroyMediaSink(NativeMediaSink* p) => NativeCell.Release(p);
 
     /// <summary>Media container subtypes: AVI is the DirectShow MEDIASUBTYPE_Avi; OGM and Matroska are the stand-in's values.</summary>
     internal static readonly _GUID MEDIASUBTYPE_Avi = ToGUID(new Guid("E436EB88-524F-11CE-9F53-0020AF0BA770"));
