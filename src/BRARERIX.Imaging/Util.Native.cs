@@ -11,10 +11,10 @@ namespace BRARERIX.Imaging
     {
       if (len == 0U)
         return;
-      int num = src == null ? 0 : Math.Min(src.Length, (int) len - 1);
-      for (int index = 0; index < num; ++index)
+      int count = src == null ? 0 : Math.Min(src.Length, (int) len - 1);
+      for (int index = 0; index < count; ++index)
         pBuffer[index] = src[index];
-      pBuffer[num] = char.MinValue;
+      pBuffer[count] = char.MinValue;
     }
   }
 }

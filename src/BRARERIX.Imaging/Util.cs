@@ -19,20 +19,19 @@ namespace BRARERIX.Imaging
       if (pData != null)
       {
         int length = srcArray.Length;
-        int val2 = *(int*) len;
-        int num1 = length >= val2 ? val2 : length;
-        int num2 = num1;
-        int num3 = 0;
-        if (0 < num2)
+        int capacity = *(int*) len;
+        int count = length >= capacity ? capacity : length;
+        int index = 0;
+        if (0 < count)
         {
           do
           {
-            pData[num3] = srcArray[num3];
-            ++num3;
+            pData[index] = srcArray[index];
+            ++index;
           }
-          while (num3 < num2);
+          while (index < count);
         }
-        *len = (uint) num2;
+        *len = (uint) count;
       }
       else
       {
@@ -48,15 +47,14 @@ namespace BRARERIX.Imaging
     {
       if (srcArray == null)
         throw new ArgumentNullException(nameof (srcArray));
-      void* pointer = (void*) Module1.ang(*len);
+      void* pointer = Module1.@new(*len);
       *pData = (byte*) pointer;
       return Util.copyCArrayFromSystemByteArray((byte*) pointer, len, srcArray);
     }
 
     internal static string GUIDStringFromSystemGuid(Guid guid)
     {
-      string guid1 = guid.ToString();
-      return "{" + guid1.ToUpper() + "}";
+      return "{" + guid.ToString().ToUpper() + "}";
     }
 
     internal static ICImagingControlColorformats convMediaSubType(Guid value)
@@ -171,7 +169,7 @@ namespace BRARERIX.Imaging
       if (pData == null)
         throw new ArgumentNullException(nameof (pData));
       byte[] data = new byte[(int) len];
-      Marshal.Copy(new IntPtr((void*) pData), data, 0, (int) len);
+      Marshal.Copy(new IntPtr(pData), data, 0, (int) len);
       return data;
     }
   }

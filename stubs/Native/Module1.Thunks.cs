@@ -98,8 +98,6 @@ using BRARERIX.Imaging;
     // smart_ptr<IFrameFilter> (FrameFilterSmartPtr)
     internal static void FrameFilterSmartPtr_destroy(FrameFilterSmartPtr* p) => NativeCell.Release(p);
     // ---- v3.4 (005 callers) ----
-    /// <summary>operator new(size).</summary>
-    internal static void* ang(uint size) => NativeCell.Alloc(size);
     // smart_com<IVCDPropertyItems> (VCDPropertyItems.cs) and the smart_com<IVCD...> interface pointers (VCD*PropertyImpl.Release.cs, VCDPropertyInterfaceImpl.cs)
     internal static void DestroyPropertyItems(NativeItemsHandle* p) => NativeCell.Release(p);
     internal static void DestroyPropertyInterface(ElementHandle* p) => NativeCell.Release(p);
