@@ -35,13 +35,13 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static bool TryEnterLock()
   {
-    bool flag = false;
+    bool entered = false;
     if (Module1.IsLockInitialized())
     {
       Module1.EnterLock();
-      flag = true;
+      entered = true;
     }
-    return flag;
+    return entered;
   }
 
   [DebuggerStepThrough]
@@ -49,13 +49,13 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static bool TryExitLock()
   {
-    bool flag = false;
+    bool exited = false;
     if (Module1.IsLockInitialized())
     {
       Module1.ExitLock();
-      flag = true;
+      exited = true;
     }
-    return flag;
+    return exited;
   }
 
   [SecurityCritical]

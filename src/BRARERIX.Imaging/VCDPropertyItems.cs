@@ -38,13 +38,13 @@ namespace BRARERIX.Imaging {
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
 			if (disposing) {
 				// Free any other managed objects here.
-				this.VCDPropertyItemsDtor();
+				this.This_dtor();
 			} else {
 				// Free any unmanaged objects here.
-				this.vcdpropertyitemsDtor();
+				this.This_free();
 			}
 		}
-		private unsafe void vcdpropertyitemsDtor() {
+		private unsafe void This_free() {
 			NativeItemsHandle* native = this.m_ppElement;
 			if (native != null) {
 				Module1.DestroyPropertyItems(native);
@@ -53,8 +53,8 @@ namespace BRARERIX.Imaging {
 			this.m_ppElement = null;
 		}
 
-		private void VCDPropertyItemsDtor() {
-			this.vcdpropertyitemsDtor();
+		private void This_dtor() {
+			this.This_free();
 		}
 		/// <summary>
 		/// Select a VCDPropertyItem by its index in the collection.
