@@ -351,7 +351,7 @@ namespace BRARERIX.Imaging
 #pragma warning restore 429                
             }
 
-            if (m_pMSI->assign_safe_from_unsafe((DShowLib.IFrame*)m_ppBuffer->getif_frame() )==false)
+            if (m_pMSI->assign_safe_from_unsafe(m_ppBuffer->getif_frame() )==false)
                 return null;
             return m_pMSI;
         }

@@ -79,8 +79,8 @@ namespace BRARERIX.Imaging
       }
     }
 
-    internal static Exception create(ICException.ErrorCodes e, string param0, Exception inner) => e != ICException.ErrorCodes.OutOfMemory ? (Exception) new ICException(e, param0, inner) : (Exception) new OutOfMemoryException();
+    internal static Exception create(ICException.ErrorCodes e, string specific_text, Exception inner) => e != ICException.ErrorCodes.OutOfMemory ? new ICException(e, specific_text, inner) : new OutOfMemoryException();
 
-    internal static Exception create(ICException.ErrorCodes e, Exception inner) => ICException.create(e, (string) null, inner);
+    internal static Exception create(ICException.ErrorCodes e, Exception inner) => ICException.create(e, null, inner);
   }
 }

@@ -74,10 +74,9 @@ namespace BRARERIX.Imaging
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool ret = Module1.ContainerIsCustomCodecSupported(
+                return Module1.ContainerIsCustomCodecSupported(
                     Module1.GetMediaContainer(m_ppContainer)
                 );
-                return ret;
             }
         }
 		

@@ -148,8 +148,7 @@ namespace BRARERIX.Imaging {
 			// First, try the CLSID and hope for the best!
 			try {
 				System.Guid itemid = new System.Guid(ItemName);
-				VCDPropertyItem item = this.FindItem(itemid);
-				return item;
+				return this.FindItem(itemid);
 			} catch (System.FormatException) {
 			}
 			for (int i = 0; i < this.InnerList.Count; i++) {
@@ -235,13 +234,11 @@ namespace BRARERIX.Imaging {
 		/// supported by the current video capture device, null is returned.</returns>
 		public VCDPropertyInterface FindInterface(string ItemName, string ElementName, string InterfaceName) {
 			VCDPropertyElement element;
-			VCDPropertyInterface found;
 			VCDPropertyItem item = this.FindItem(ItemName);
 			if (item != null) {
 				element = item.FindElement(ElementName);
 				if (element != null) {
-					found = element.FindInterface(InterfaceName);
-					return found;
+					return element.FindInterface(InterfaceName);
 				}
 			}
 			return null;
