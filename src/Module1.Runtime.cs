@@ -131,6 +131,6 @@ internal partial class Module1
   [DebuggerStepThrough]
   internal static unsafe delegate*<void*> ResolveFunctionPointer(delegate*<void*> methodToken)
   {
-    return (delegate*<void*>) Module1.GetThisModuleHandle().ResolveMethodHandle((int) (void*) methodToken).GetFunctionPointer().ToPointer();
+    return (delegate*<void*>) Module1.GetThisModuleHandle().ResolveMethodHandle((int) methodToken).GetFunctionPointer().ToPointer();
   }
 }
