@@ -2,7 +2,7 @@ using System;
 
 namespace BRARERIX.Imaging
 {
-    #region FilterDescriptionAttribute
+    #region FilterInfoAttribute
 
     /// <summary>
     /// Attribute class to add an additional information to a

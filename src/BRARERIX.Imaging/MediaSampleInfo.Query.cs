@@ -10,11 +10,11 @@ namespace BRARERIX.Imaging
         {
             if (buffer == null) throw new ArgumentNullException("buffer");
 
-            DShowLib.MediaSampleInfoDataStore* mmds = buffer.get_msids();
+            DShowLib.MediaSampleInfoDataStore* msids = buffer.get_msids();
 
-            if (mmds == null) throw ICException.create(ICException.ErrorCodes.MediaSampleInfoNotAvailable);
+            if (msids == null) throw ICException.create(ICException.ErrorCodes.MediaSampleInfoNotAvailable);
 
-            DShowLib.MediaSampleInfo* msi = DShowLib.MediaSampleInfoDataStore.queryMSI(mmds);
+            DShowLib.MediaSampleInfo* msi = DShowLib.MediaSampleInfoDataStore.queryMSI(msids);
 
             MediaSampleInfo info = msi == null ? null : new MediaSampleInfo(msi);
 
@@ -27,11 +27,11 @@ namespace BRARERIX.Imaging
             result = null;
             if (buffer == null) throw new ArgumentNullException("buffer");
 
-            DShowLib.MediaSampleInfoDataStore* mmds = buffer.get_msids();
+            DShowLib.MediaSampleInfoDataStore* msids = buffer.get_msids();
 
-            if (mmds == null) return false;
+            if (msids == null) return false;
 
-            DShowLib.MediaSampleInfo* msi = DShowLib.MediaSampleInfoDataStore.queryMSI(mmds);
+            DShowLib.MediaSampleInfo* msi = DShowLib.MediaSampleInfoDataStore.queryMSI(msids);
 
             MediaSampleInfo info = msi == null ? null : new MediaSampleInfo(msi);
 
