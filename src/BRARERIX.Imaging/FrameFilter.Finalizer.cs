@@ -24,7 +24,7 @@ namespace BRARERIX.Imaging
 			if ( m_ppFilter != null ) 
 			{
 				m_ppFilter->Destruct();
-				NativeHeap.Delete( m_ppFilter );
+				Module1.delete( m_ppFilter );
 			}
 			m_ppFilter = (FrameFilterPtr*)0;
 		}

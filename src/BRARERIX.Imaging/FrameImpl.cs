@@ -30,7 +30,7 @@ namespace BRARERIX.Imaging
         {
             BRARERIX.Imaging.DShowLib.FrameTypeInfo* raw;
 #pragma warning disable 429
-            raw = (DShowLib.FrameTypeInfo*)NativeHeap.New( (uint)sizeof(DShowLib.FrameTypeInfo) );
+            raw = (DShowLib.FrameTypeInfo*)Module1.@new( (uint)sizeof(DShowLib.FrameTypeInfo) );
             try
             {
                 m_pInfo = raw->FrameTypeInfo_ctor();
@@ -337,7 +337,7 @@ namespace BRARERIX.Imaging
             if (m_pMSI == null)
             {
 #pragma warning disable 429
-                DShowLib.MediaSampleInfoDataStore* raw = (DShowLib.MediaSampleInfoDataStore*)NativeHeap.New( (uint)sizeof(DShowLib.MediaSampleInfoDataStore) );
+                DShowLib.MediaSampleInfoDataStore* raw = (DShowLib.MediaSampleInfoDataStore*)Module1.@new( (uint)sizeof(DShowLib.MediaSampleInfoDataStore) );
                 try
                 {
                     raw->MediaSampleInfoDataStore_ctor();
@@ -410,7 +410,7 @@ namespace BRARERIX.Imaging
             OverlayHandle* raw;
 #pragma warning disable 429
 
-            raw = (OverlayHandle*)NativeHeap.New( (uint)sizeof(OverlayHandle) );
+            raw = (OverlayHandle*)Module1.@new( (uint)sizeof(OverlayHandle) );
             try
             {
                 m_ppOverlayBitmap = raw->OverlayBitmap_create(pOverlay);

@@ -233,7 +233,7 @@ namespace BRARERIX.Imaging
 			if ( m_ppBuffer != null )
 			{
 				m_ppBuffer->Destruct();
-				NativeHeap.Delete( m_ppBuffer );
+				Module1.delete( m_ppBuffer );
 			}
 			m_ppBuffer = (DShowLib.MemBufferPtr*)0;
 		}
@@ -246,7 +246,7 @@ namespace BRARERIX.Imaging
 				if ( m_ppBuffer != null )
 				{
 					m_ppBuffer->Destruct();
-					NativeHeap.Delete( m_ppBuffer );
+					Module1.delete( m_ppBuffer );
 				}
 				m_ppBuffer = (DShowLib.MemBufferPtr*)0;
 			}
