@@ -267,7 +267,7 @@ internal partial class Module1
 
     internal static unsafe void* DisposeW(NativeAviCompressor* instance, uint flags)
     {
-        tz(instance);
+        DestroyNativeAviCompressor(instance);
         if ((flags & 1u) != 0u)
         {
             delete((void*)instance);
@@ -277,7 +277,7 @@ internal partial class Module1
 
     internal static unsafe void* DisposeV(NativeMediaStreamContainer* instance, uint flags)
     {
-        tx(instance);
+        DestroyNativeMediaStreamContainer(instance);
         if ((flags & 1u) != 0u)
         {
             delete((void*)instance);
@@ -297,7 +297,7 @@ internal partial class Module1
 
     internal static unsafe void* DisposeAc(NativeElement* instance, uint flags)
     {
-        tr(instance);
+        DestroyNativeElement(instance);
         if ((flags & 1u) != 0u)
         {
             delete((void*)instance);
@@ -307,7 +307,7 @@ internal partial class Module1
 
     internal static unsafe void* DisposeAa(PropertyElementNative* instance, uint flags)
     {
-        tv(instance);
+        DestroyPropertyElementNative(instance);
         if ((flags & 1u) != 0u)
         {
             delete((void*)instance);

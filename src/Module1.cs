@@ -60,7 +60,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial void tr(NativeElement* p0);
+    internal unsafe static partial void DestroyNativeElement(NativeElement* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -76,7 +76,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial void tv(PropertyElementNative* p0);
+    internal unsafe static partial void DestroyPropertyElementNative(PropertyElementNative* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -84,7 +84,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial void tx(NativeMediaStreamContainer* p0);
+    internal unsafe static partial void DestroyNativeMediaStreamContainer(NativeMediaStreamContainer* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -92,7 +92,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial void tz(NativeAviCompressor* p0);
+    internal unsafe static partial void DestroyNativeAviCompressor(NativeAviCompressor* p0);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1674,27 +1674,27 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern NativeCell16B* afz(NativeCell16B* p0, NativeCell16B* p1);
+    internal unsafe static extern MediaStreamSinkPtr* ConstructMediaStreamSinkPtr(MediaStreamSinkPtr* p0, MediaStreamSinkPtr* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial NativeCell16B* afz(NativeCell16B* p0, DShowLib.MediaStreamSink* p1);
+    internal unsafe static partial MediaStreamSinkPtr* ConstructMediaStreamSinkPtr(MediaStreamSinkPtr* p0, DShowLib.MediaStreamSink* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial void aga(NativeCell16B* p0);
+    internal unsafe static partial void DestroyMediaStreamSinkPtr(MediaStreamSinkPtr* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern NativeCell16B* agb(NativeCell16B* p0, NativeCell16B* p1);
+    internal unsafe static extern MediaStreamSinkPtr* agb(MediaStreamSinkPtr* p0, MediaStreamSinkPtr* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern DShowLib.MediaStreamSink* agc(NativeCell16B* p0);
+    internal unsafe static extern DShowLib.MediaStreamSink* agc(MediaStreamSinkPtr* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern NativeBaseSink* agd(NativeBaseSink* p0, NativeCell16B* p1);
+    internal unsafe static extern NativeBaseSink* agd(NativeBaseSink* p0, MediaStreamSinkPtr* p1);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1704,7 +1704,7 @@ internal partial class Module1
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern NativeCell16B* agf(NativeCell16B* p0, DShowLib.MediaStreamSink.tCreateData* p1);
+    internal unsafe static extern MediaStreamSinkPtr* agf(MediaStreamSinkPtr* p0, DShowLib.MediaStreamSink.tCreateData* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -1964,7 +1964,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static partial bool aia();
+    internal static partial bool ExitLibrary();
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1997,33 +1997,33 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern NativeCell16A* aid(NativeCell16A* p0, NativeCell16A* p1);
+    internal unsafe static extern FrameHandlerSinkPtr* ConstructFrameHandlerSinkPtr(FrameHandlerSinkPtr* p0, FrameHandlerSinkPtr* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial NativeCell16A* aid(NativeCell16A* p0, DShowLib.FrameHandlerSink* p1);
+    internal unsafe static partial FrameHandlerSinkPtr* ConstructFrameHandlerSinkPtr(FrameHandlerSinkPtr* p0, DShowLib.FrameHandlerSink* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial void aie(NativeCell16A* p0);
+    internal unsafe static partial void DestroyFrameHandlerSinkPtr(FrameHandlerSinkPtr* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern NativeCell16A* aif(NativeCell16A* p0, NativeCell16A* p1);
+    internal unsafe static extern FrameHandlerSinkPtr* aif(FrameHandlerSinkPtr* p0, FrameHandlerSinkPtr* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern DShowLib.FrameHandlerSink* aig(NativeCell16A* p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static extern bool aih(NativeCell16A* p0, DShowLib.FrameHandlerSink* p1);
+    internal unsafe static extern DShowLib.FrameHandlerSink* aig(FrameHandlerSinkPtr* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static extern bool aii(NativeCell16A* p0, DShowLib.FrameHandlerSink* p1);
+    internal unsafe static extern bool aih(FrameHandlerSinkPtr* p0, DShowLib.FrameHandlerSink* p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static extern bool aii(FrameHandlerSinkPtr* p0, DShowLib.FrameHandlerSink* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -2045,7 +2045,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern NativeBaseSink* ain(NativeBaseSink* p0, NativeCell16A* p1);
+    internal unsafe static extern NativeBaseSink* ain(NativeBaseSink* p0, FrameHandlerSinkPtr* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -2054,7 +2054,7 @@ internal partial class Module1
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern NativeCell16A* aip(NativeCell16A* p0, DShowLib.FrameHandlerSink.tCreateData* p1);
+    internal unsafe static extern FrameHandlerSinkPtr* aip(FrameHandlerSinkPtr* p0, DShowLib.FrameHandlerSink.tCreateData* p1);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -2341,7 +2341,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial void akx(RangePropertyNative* p0);
+    internal unsafe static partial void DestroyRangePropertyNative(RangePropertyNative* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -2362,7 +2362,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial void alb(SwitchPropertyNative* p0);
+    internal unsafe static partial void DestroySwitchPropertyNative(SwitchPropertyNative* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -2383,7 +2383,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial void alf(ButtonPropertyNative* p0);
+    internal unsafe static partial void DestroyButtonPropertyNative(ButtonPropertyNative* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -2404,7 +2404,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial void alj(MapStringsPropertyNative* p0);
+    internal unsafe static partial void DestroyMapStringsPropertyNative(MapStringsPropertyNative* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -2425,7 +2425,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial void aln(AbsoluteValuePropertyNative* p0);
+    internal unsafe static partial void DestroyAbsoluteValuePropertyNative(AbsoluteValuePropertyNative* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]

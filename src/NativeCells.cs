@@ -4,24 +4,24 @@ using System.Runtime.InteropServices;
 /// Native 16 byte value with assignment and release helpers.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 16)]
-internal struct NativeCell16A
+internal struct FrameHandlerSinkPtr
 {
     private long m_storage;
 
     /// <summary>
     /// Assign the content of one cell to another.
     /// </summary>
-    public static unsafe void AssignFromCell(NativeCell16A* target, NativeCell16A* source)
+    public static unsafe void AssignFrom(FrameHandlerSinkPtr* target, FrameHandlerSinkPtr* source)
     {
-        Module1.aid(target, source);
+        Module1.ConstructFrameHandlerSinkPtr(target, source);
     }
 
     /// <summary>
     /// Release the content of a cell.
     /// </summary>
-    public static unsafe void ReleaseCell(NativeCell16A* cell)
+    public static unsafe void Destroy(FrameHandlerSinkPtr* cell)
     {
-        Module1.aie(cell);
+        Module1.DestroyFrameHandlerSinkPtr(cell);
     }
 }
 
@@ -29,23 +29,23 @@ internal struct NativeCell16A
 /// Native 16 byte value with assignment and release helpers.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 16)]
-internal struct NativeCell16B
+internal struct MediaStreamSinkPtr
 {
     private long m_storage;
 
     /// <summary>
     /// Assign the content of one cell to another.
     /// </summary>
-    public static unsafe void AssignFromAltCell(NativeCell16B* target, NativeCell16B* source)
+    public static unsafe void AssignFrom(MediaStreamSinkPtr* target, MediaStreamSinkPtr* source)
     {
-        Module1.afz(target, source);
+        Module1.ConstructMediaStreamSinkPtr(target, source);
     }
 
     /// <summary>
     /// Release the content of a cell.
     /// </summary>
-    public static unsafe void ReleaseAltCell(NativeCell16B* cell)
+    public static unsafe void Destroy(MediaStreamSinkPtr* cell)
     {
-        Module1.aga(cell);
+        Module1.DestroyMediaStreamSinkPtr(cell);
     }
 }

@@ -25,7 +25,7 @@ namespace BRARERIX.Imaging
             GC.Collect();
             GC.WaitForPendingFinalizers();
 
-            if ((System.Threading.Interlocked.Decrement(ref Module1.s_LibInitCount) == 0) && Module1.aia())
+            if ((System.Threading.Interlocked.Decrement(ref Module1.s_LibInitCount) == 0) && Module1.ExitLibrary())
             {
                 Module1.ShutdownOverlay();
             }

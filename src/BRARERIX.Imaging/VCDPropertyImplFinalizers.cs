@@ -10,7 +10,7 @@ namespace BRARERIX.Imaging
 			RangePropertyNative* itf = RangeHandle;
 			if (itf != null)
 			{
-				Module1.akx(itf);
+				Module1.DestroyRangePropertyNative(itf);
 				Module1.delete((void*)itf);
 			}
 			RangeHandle = null;
@@ -21,7 +21,7 @@ namespace BRARERIX.Imaging
 			RangePropertyNative* itf = RangeHandle;
 			if (itf != null)
 			{
-				Module1.akx(itf);
+				Module1.DestroyRangePropertyNative(itf);
 				Module1.delete((void*)itf);
 			}
 			RangeHandle = null;
@@ -42,7 +42,7 @@ namespace BRARERIX.Imaging
 			SwitchPropertyNative* itf = SwitchHandle;
 			if (itf != null)
 			{
-				Module1.alb(itf);
+				Module1.DestroySwitchPropertyNative(itf);
 				Module1.delete((void*)itf);
 			}
 			SwitchHandle = null;
@@ -53,7 +53,7 @@ namespace BRARERIX.Imaging
 			SwitchPropertyNative* itf = SwitchHandle;
 			if (itf != null)
 			{
-				Module1.alb(itf);
+				Module1.DestroySwitchPropertyNative(itf);
 				Module1.delete((void*)itf);
 			}
 			SwitchHandle = null;
@@ -74,7 +74,7 @@ namespace BRARERIX.Imaging
 			ButtonPropertyNative* itf = ButtonHandle;
 			if (itf != null)
 			{
-				Module1.alf(itf);
+				Module1.DestroyButtonPropertyNative(itf);
 				Module1.delete((void*)itf);
 			}
 			ButtonHandle = null;
@@ -85,7 +85,7 @@ namespace BRARERIX.Imaging
 			ButtonPropertyNative* itf = ButtonHandle;
 			if (itf != null)
 			{
-				Module1.alf(itf);
+				Module1.DestroyButtonPropertyNative(itf);
 				Module1.delete((void*)itf);
 			}
 			ButtonHandle = null;
@@ -106,7 +106,7 @@ namespace BRARERIX.Imaging
 			MapStringsPropertyNative* itf = MapStringsHandle;
 			if (itf != null)
 			{
-				Module1.alj(itf);
+				Module1.DestroyMapStringsPropertyNative(itf);
 				Module1.delete((void*)itf);
 			}
 			MapStringsHandle = null;
@@ -117,7 +117,7 @@ namespace BRARERIX.Imaging
 			MapStringsPropertyNative* itf = MapStringsHandle;
 			if (itf != null)
 			{
-				Module1.alj(itf);
+				Module1.DestroyMapStringsPropertyNative(itf);
 				Module1.delete((void*)itf);
 			}
 			MapStringsHandle = null;
@@ -138,7 +138,7 @@ namespace BRARERIX.Imaging
 			AbsoluteValuePropertyNative* itf = AbsoluteValueHandle;
 			if (itf != null)
 			{
-				Module1.aln(itf);
+				Module1.DestroyAbsoluteValuePropertyNative(itf);
 				Module1.delete((void*)itf);
 			}
 			AbsoluteValueHandle = null;
@@ -149,7 +149,7 @@ namespace BRARERIX.Imaging
 			AbsoluteValuePropertyNative* itf = AbsoluteValueHandle;
 			if (itf != null)
 			{
-				Module1.aln(itf);
+				Module1.DestroyAbsoluteValuePropertyNative(itf);
 				Module1.delete((void*)itf);
 			}
 			AbsoluteValueHandle = null;

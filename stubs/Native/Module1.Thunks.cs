@@ -16,29 +16,29 @@ using BRARERIX.Imaging;
     // ---- v3.2 (004 Imaging/*.cs) ----
     internal static unsafe partial void delete(void* p) => NativeCell.Free(p);
     /// <summary>Library exit (v3.2): the stand-in library always shuts down.</summary>
-    internal static partial bool aia()
+    internal static partial bool ExitLibrary()
     {
         LibFunctions.ExitLibrary();
         return true;
     }
     /// <summary>Overlay shutdown at library exit (v3.2): the stand-in's overlays belong to their grabbers and need none.</summary>
     internal static partial void ShutdownOverlay() { }
-    // smart_ptr<FrameHandlerSink> (NativeCell16A) / smart_ptr<MediaStreamSink> (NativeCell16B): only the raw-pointer ctor overload (callers pass null)
-    internal static unsafe partial NativeCell16A* aid(NativeCell16A* cell, DShowLib.FrameHandlerSink* p) { NativeCell.Bind(cell, NativeCell.Get<object>(p)); return cell; }
-    internal static unsafe partial void aie(NativeCell16A* cell) => NativeCell.Release(cell);
-    internal static unsafe partial NativeCell16B* afz(NativeCell16B* cell, DShowLib.MediaStreamSink* p) { NativeCell.Bind(cell, NativeCell.Get<object>(p)); return cell; }
-    internal static unsafe partial void aga(NativeCell16B* cell) => NativeCell.Release(cell);
+    // smart_ptr<FrameHandlerSink> (FrameHandlerSinkPtr) / smart_ptr<MediaStreamSink> (MediaStreamSinkPtr): only the raw-pointer ctor overload (callers pass null)
+    internal static unsafe partial FrameHandlerSinkPtr* ConstructFrameHandlerSinkPtr(FrameHandlerSinkPtr* cell, DShowLib.FrameHandlerSink* p) { NativeCell.Bind(cell, NativeCell.Get<object>(p)); return cell; }
+    internal static unsafe partial void DestroyFrameHandlerSinkPtr(FrameHandlerSinkPtr* cell) => NativeCell.Release(cell);
+    internal static unsafe partial MediaStreamSinkPtr* ConstructMediaStreamSinkPtr(MediaStreamSinkPtr* cell, DShowLib.MediaStreamSink* p) { NativeCell.Bind(cell, NativeCell.Get<object>(p)); return cell; }
+    internal static unsafe partial void DestroyMediaStreamSinkPtr(MediaStreamSinkPtr* cell) => NativeCell.Release(cell);
     // smart_ptr<MediaStreamContainer>, smart_ptr<AviCompressor>
-    internal static unsafe partial void tx(NativeMediaStreamContainer* p) => NativeCell.Release(p);
-    internal static unsafe partial void tz(NativeAviCompressor* p) => NativeCell.Release(p);
+    internal static unsafe partial void DestroyNativeMediaStreamContainer(NativeMediaStreamContainer* p) => NativeCell.Release(p);
+    internal static unsafe partial void DestroyNativeAviCompressor(NativeAviCompressor* p) => NativeCell.Release(p);
     // smart_com<IVCD...> destructors
-    internal static unsafe partial void tr(NativeElement* p) => NativeCell.Release(p);
-    internal static unsafe partial void tv(PropertyElementNative* p) => NativeCell.Release(p);
-    internal static unsafe partial void akx(RangePropertyNative* p) => NativeCell.Release(p);
-    internal static unsafe partial void alb(SwitchPropertyNative* p) => NativeCell.Release(p);
-    internal static unsafe partial void alf(ButtonPropertyNative* p) => NativeCell.Release(p);
-    internal static unsafe partial void alj(MapStringsPropertyNative* p) => NativeCell.Release(p);
-    internal static unsafe partial void aln(AbsoluteValuePropertyNative* p) => NativeCell.Release(p);
+    internal static unsafe partial void DestroyNativeElement(NativeElement* p) => NativeCell.Release(p);
+    internal static unsafe partial void DestroyPropertyElementNative(PropertyElementNative* p) => NativeCell.Release(p);
+    internal static unsafe partial void DestroyRangePropertyNative(RangePropertyNative* p) => NativeCell.Release(p);
+    internal static unsafe partial void DestroySwitchPropertyNative(SwitchPropertyNative* p) => NativeCell.Release(p);
+    internal static unsafe partial void DestroyButtonPropertyNative(ButtonPropertyNative* p) => NativeCell.Release(p);
+    internal static unsafe partial void DestroyMapStringsPropertyNative(MapStringsPropertyNative* p) => NativeCell.Release(p);
+    internal static unsafe partial void DestroyAbsoluteValuePropertyNative(AbsoluteValuePropertyNative* p) => NativeCell.Release(p);
 
     // ---- v3.5 (006 _obj/Debug/*.cs) ----
     internal static void* @new(uint size) => NativeCell.Alloc(size);
