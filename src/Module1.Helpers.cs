@@ -2,11 +2,11 @@ internal partial class Module1
 {
     internal static unsafe string ReadNativeString(std.CppString* s)
     {
-        if (vk(s))
+        if (IsStringEmpty(s))
         {
             return "";
         }
-        return new string(vj(s));
+        return new string(GetStringData(s));
     }
 
     internal static unsafe void CopyFrameTypes(System.Collections.ArrayList pList, DShowLib.FrameTypeInfoArray* arr)
@@ -19,7 +19,7 @@ internal partial class Module1
                 BRARERIX.Imaging.FrameType frameType = pList[index] as BRARERIX.Imaging.FrameType;
                 if (frameType != null)
                 {
-                    vt((std.ah*)arr, frameType.getImpl());
+                    PushBackFrameTypeInfo((std.FrameTypeInfoVector*)arr, frameType.getImpl());
                 }
                 index = index + 1;
             } while (index < pList.Count);
@@ -94,7 +94,7 @@ internal partial class Module1
 
     internal static unsafe void* DisposeVideoFormatDesc(DShowLib.VideoFormatDesc* instance, uint flags)
     {
-        wh(instance);
+        DestroyVideoFormatDesc(instance);
         if ((flags & 1u) != 0u)
         {
             delete((void*)instance);
@@ -257,7 +257,7 @@ internal partial class Module1
 
     internal static unsafe void* DisposeDeBayerTransform(DShowLib.DeBayerTransform* instance, uint flags)
     {
-        aby(instance);
+        DestroyDeBayerTransform(instance);
         if ((flags & 1u) != 0u)
         {
             delete((void*)instance);
@@ -265,7 +265,7 @@ internal partial class Module1
         return (void*)instance;
     }
 
-    internal static unsafe void* DisposeW(NativeAviCompressor* instance, uint flags)
+    internal static unsafe void* DisposeNativeAviCompressor(NativeAviCompressor* instance, uint flags)
     {
         DestroyNativeAviCompressor(instance);
         if ((flags & 1u) != 0u)
@@ -275,7 +275,7 @@ internal partial class Module1
         return (void*)instance;
     }
 
-    internal static unsafe void* DisposeV(NativeMediaStreamContainer* instance, uint flags)
+    internal static unsafe void* DisposeNativeMediaStreamContainer(NativeMediaStreamContainer* instance, uint flags)
     {
         DestroyNativeMediaStreamContainer(instance);
         if ((flags & 1u) != 0u)
@@ -295,7 +295,7 @@ internal partial class Module1
         return System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, relativePath);
     }
 
-    internal static unsafe void* DisposeAc(NativeElement* instance, uint flags)
+    internal static unsafe void* DisposeNativeElement(NativeElement* instance, uint flags)
     {
         DestroyNativeElement(instance);
         if ((flags & 1u) != 0u)
@@ -305,7 +305,7 @@ internal partial class Module1
         return (void*)instance;
     }
 
-    internal static unsafe void* DisposeAa(PropertyElementNative* instance, uint flags)
+    internal static unsafe void* DisposePropertyElementNative(PropertyElementNative* instance, uint flags)
     {
         DestroyPropertyElementNative(instance);
         if ((flags & 1u) != 0u)
@@ -609,7 +609,7 @@ internal partial class Module1
             }
             finally
             {
-                amf(lockId);
+                EnterStdLock(lockId);
                 locked = true;
             }
             while (np != null)
@@ -623,14 +623,14 @@ internal partial class Module1
         {
             if (locked)
             {
-                amg(lockId);
+                LeaveStdLock(lockId);
             }
         }
     }
 
     internal static unsafe void* DisposeFacNode(std._Fac_node* instance, uint flags)
     {
-        sh(instance);
+        DestroyFacNode(instance);
         if ((flags & 1u) != 0u)
         {
             delete((void*)instance);

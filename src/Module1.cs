@@ -296,12 +296,12 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern char* vj(CppString* p0);
+    internal unsafe static extern char* GetStringData(CppString* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static extern bool vk(CppString* p0);
+    internal unsafe static extern bool IsStringEmpty(CppString* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -364,7 +364,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void vt(std.ah* p0, DShowLib.FrameTypeInfo* p1);
+    internal unsafe static extern void PushBackFrameTypeInfo(std.FrameTypeInfoVector* p0, DShowLib.FrameTypeInfo* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -429,7 +429,7 @@ internal partial class Module1
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void wh(DShowLib.VideoFormatDesc* p0);
+    internal unsafe static extern void DestroyVideoFormatDesc(DShowLib.VideoFormatDesc* p0);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1090,7 +1090,7 @@ internal partial class Module1
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void aby(DShowLib.DeBayerTransform* p0);
+    internal unsafe static extern void DestroyDeBayerTransform(DShowLib.DeBayerTransform* p0);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -2559,12 +2559,12 @@ internal partial class Module1
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern void amf(int p0);
+    internal static extern void EnterStdLock(int p0);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern void amg(int p0);
+    internal static extern void LeaveStdLock(int p0);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]

@@ -52,7 +52,7 @@ internal unsafe partial class Module1
     // ---- std internals ----
     /// <summary>std::_Fac_head: the list of locale facets to destroy at exit (none here).</summary>
     internal static std._Fac_node* np;
-    internal static void sh(std._Fac_node* node) { }
+    internal static void DestroyFacNode(std._Fac_node* node) { }
     /// <summary>std::wstring::_Tidy(built, newSize): free the heap buffer of a long string and make it empty.</summary>
     internal static void sq(CppString* s, bool built, ulong newSize)
     {

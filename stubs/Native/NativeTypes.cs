@@ -169,7 +169,7 @@ namespace std
     internal struct _Fac_node { internal IntPtr h; }
     internal struct ab { internal IntPtr h; }
     internal struct ag { internal IntPtr h; }
-    internal struct ah { internal IntPtr h; }
+    internal struct FrameTypeInfoVector { internal IntPtr h; }
     internal struct ai { internal IntPtr h; }
     internal struct al { internal IntPtr h; }
     internal struct am { internal IntPtr h; }
