@@ -378,12 +378,12 @@ internal partial class Module1
     [System.Security.SecuritySafeCritical]
     internal static bool IsStartupPending()
     {
-        return (ra() && !na) || (rb() && !nd && __native_startup_state == __enative_startup_state.__uninitialized);
+        return (HasPerProcess() && !InitializedPerProcess) || (HasNative() && !InitializedNative && __native_startup_state == __enative_startup_state.__uninitialized);
     }
 
     internal static bool IsStartupComplete()
     {
-        return nc;
+        return DefaultDomainEntered;
     }
 
     internal static void ResetExitFlag()
@@ -425,7 +425,7 @@ internal partial class Module1
     internal static unsafe void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* support)
     {
         SetErrorMessage((eh*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        re();
+        InitializeDefaultDomain();
     }
 
     [System.Security.SecurityCritical]
@@ -446,14 +446,14 @@ internal partial class Module1
     internal static unsafe int RunExitCallbacks(void* cookie)
     {
         _exit_callback();
-        na = false;
-        if (nh)
+        InitializedPerProcess = false;
+        if (InitializedNativeFromCCTOR)
         {
             _cexit();
             __native_startup_state = __enative_startup_state.__uninitialized;
-            nh = false;
+            InitializedNativeFromCCTOR = false;
         }
-        nd = false;
+        InitializedNative = false;
         return 0;
     }
 
@@ -464,11 +464,11 @@ internal partial class Module1
     {
         if (ItemCount != 0 && System.Threading.Interlocked.Exchange(ref RetryCount, 1) == 0)
         {
-            bool isLast = System.Threading.Interlocked.Decrement(ref ne) == 0;
+            bool isLast = System.Threading.Interlocked.Decrement(ref DefaultDomainCount) == 0;
             InvokeAppExitCallback();
             if (isLast)
             {
-                rv();
+                UninitializeDefaultDomain();
             }
         }
     }
@@ -480,11 +480,11 @@ internal partial class Module1
     {
         try
         {
-            bool isLast = System.Threading.Interlocked.Decrement(ref ne) == 0;
+            bool isLast = System.Threading.Interlocked.Decrement(ref DefaultDomainCount) == 0;
             InvokeAppExitCallback();
             if (isLast)
             {
-                rv();
+                UninitializeDefaultDomain();
             }
         }
         catch (System.Exception nestedException)
@@ -522,10 +522,10 @@ internal partial class Module1
             }
             finally
             {
-                System.Threading.Interlocked.Increment(ref ne);
+                System.Threading.Interlocked.Increment(ref DefaultDomainCount);
                 incremented = true;
             }
-            rs(support);
+            InitializeLanguageSupport(support);
         }
         catch (System.Exception ex)
         {
@@ -612,10 +612,10 @@ internal partial class Module1
                 EnterStdLock(lockId);
                 locked = true;
             }
-            while (np != null)
+            while (_Fac_head != null)
             {
-                node = np;
-                np = *(std._Fac_node**)np;
+                node = _Fac_head;
+                _Fac_head = *(std._Fac_node**)_Fac_head;
                 DisposeFacNode(node, 1u);
             }
         }
@@ -650,14 +650,14 @@ internal partial class Module1
 
     internal static unsafe std.CppString* AssignStringFrom(std.CppString* target, std.CppString* _Right)
     {
-        sq(target, false, 0ul);
-        so(target, _Right, 0ul, ulong.MaxValue);
+        TidyString(target, false, 0ul);
+        AssignString(target, _Right, 0ul, ulong.MaxValue);
         return target;
     }
 
     internal static unsafe void ResetString(std.CppString* target)
     {
-        sq(target, true, 0ul);
+        TidyString(target, true, 0ul);
     }
 
     internal static unsafe std.CppAllocator* AssignAllocator(std.CppAllocator* target, std.CppAllocator* source)
@@ -667,7 +667,7 @@ internal partial class Module1
 
     internal static unsafe char* AllocateWideChars(std.CppAllocator* allocator, ulong _Count)
     {
-        return sy(_Count, 0L);
+        return AllocateCharBuffer(_Count, 0L);
     }
 
     [System.Diagnostics.DebuggerStepThrough]
@@ -783,9 +783,9 @@ internal partial class Module1
         if (EnterScopeAndCheck())
         {
             System.IntPtr buffer = System.Runtime.InteropServices.Marshal.AllocHGlobal(256);
-            nr = (delegate*<void>*)EncodePointer(buffer.ToPointer());
-            ns = nr;
-            nq = 32ul;
+            __onexitbegin_m = (delegate*<void>*)EncodePointer(buffer.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size_m = 32ul;
             result = 1;
         }
         return result;

@@ -16,15 +16,15 @@ internal unsafe partial class Module1
     internal static uint __native_dllmain_reason = uint.MaxValue;
     internal static uint __native_vcclrit_reason = uint.MaxValue;
     /// <summary>DefaultDomain: InitializedPerProcess / Entered / InitializedNative / InitializedNativeFromCCTOR / Count.</summary>
-    internal static bool na, nc, nd, nh;
-    internal static int ne;
+    internal static bool InitializedPerProcess, DefaultDomainEntered, InitializedNative, InitializedNativeFromCCTOR;
+    internal static int DefaultDomainCount;
     /// <summary>DefaultDomain::HasPerProcess / HasNative: there is no native image, so no per-process or native part.</summary>
-    internal static bool ra() => false;
-    internal static bool rb() => false;
+    internal static bool HasPerProcess() => false;
+    internal static bool HasNative() => false;
     /// <summary>DefaultDomain::Initialize / LanguageSupport::_Initialize / DefaultDomain::Uninitialize.</summary>
-    internal static void re() => nc = true;
-    internal static void rs(CrtImplementationDetails.LanguageSupport* support) { }
-    internal static void rv() => nc = false;
+    internal static void InitializeDefaultDomain() => DefaultDomainEntered = true;
+    internal static void InitializeLanguageSupport(CrtImplementationDetails.LanguageSupport* support) { }
+    internal static void UninitializeDefaultDomain() => DefaultDomainEntered = false;
     internal static void _exit_callback() { }
     internal static void _app_exit_callback() { }
     internal static int _atexit_m_appdomain(delegate*<void> func)
@@ -36,9 +36,9 @@ internal unsafe partial class Module1
     }
 
     // ---- msilexit.cpp: exit list of the process (v3.2 names) and the AtExit lock ----
-    internal static ulong nq;
-    internal static delegate*<void>* nr;
-    internal static delegate*<void>* ns;
+    internal static ulong __exit_list_size_m;
+    internal static delegate*<void>* __onexitbegin_m;
+    internal static delegate*<void>* __onexitend_m;
     private static object s_atExitLock;
     internal static void tc(object o) => s_atExitLock = o;
     internal static object td() => s_atExitLock;
@@ -51,10 +51,10 @@ internal unsafe partial class Module1
 
     // ---- std internals ----
     /// <summary>std::_Fac_head: the list of locale facets to destroy at exit (none here).</summary>
-    internal static std._Fac_node* np;
+    internal static std._Fac_node* _Fac_head;
     internal static void DestroyFacNode(std._Fac_node* node) { }
     /// <summary>std::wstring::_Tidy(built, newSize): free the heap buffer of a long string and make it empty.</summary>
-    internal static void sq(CppString* s, bool built, ulong newSize)
+    internal static void TidyString(CppString* s, bool built, ulong newSize)
     {
         byte* p = (byte*)s;
         ulong cap = *(ulong*)(p + 32);
@@ -65,7 +65,7 @@ internal unsafe partial class Module1
         *(char*)p = '\0';
     }
     /// <summary>std::wstring::assign(right, pos, count) (MSVC layout: 16-byte buffer/pointer, size at 24, capacity at 32).</summary>
-    internal static CppString* so(CppString* s, CppString* right, ulong pos, ulong count)
+    internal static CppString* AssignString(CppString* s, CppString* right, ulong pos, ulong count)
     {
         byte* r = (byte*)right;
         ulong rsize = *(ulong*)(r + 24);
@@ -76,13 +76,13 @@ internal unsafe partial class Module1
         char* dst;
         if (n < 8)
         {
-            sq(s, true, 0);
+            TidyString(s, true, 0);
             dst = (char*)s;
         }
         else
         {
-            sq(s, true, 0);
-            dst = sy(n + 1, 0);
+            TidyString(s, true, 0);
+            dst = AllocateCharBuffer(n + 1, 0);
             *(char**)s = dst;
             *(ulong*)((byte*)s + 32) = n;
         }
@@ -92,7 +92,7 @@ internal unsafe partial class Module1
         return s;
     }
     /// <summary>std::_Allocate&lt;wchar_t&gt;(count).</summary>
-    internal static char* sy(ulong count, long hint) => (char*)NativeCell.Alloc(count * 2);
+    internal static char* AllocateCharBuffer(ulong count, long hint) => (char*)NativeCell.Alloc(count * 2);
 
     // ---- native heap (v3.5 sized delete) ----
     internal static void @delete(void* p, uint size) => NativeCell.Free(p);
