@@ -672,11 +672,11 @@ internal partial class Module1
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe System.ValueType GetSharedValue()
+    internal static unsafe System.ValueType GetAtExitLockHandle()
     {
-        if (Handle != 0L)
+        if (AtExitLockHandle != 0L)
         {
-            System.IntPtr ptr = new System.IntPtr(Handle);
+            System.IntPtr ptr = new System.IntPtr(AtExitLockHandle);
             return System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr);
         }
         return null;
@@ -684,64 +684,64 @@ internal partial class Module1
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void SetSharedValue(object value)
+    internal static unsafe void ConstructAtExitLock(object value)
     {
-        Handle = 0L;
-        tc(value);
+        AtExitLockHandle = 0L;
+        SetAtExitLock(value);
     }
 
     [System.Security.SecuritySafeCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static bool HasSharedValue()
+    internal static bool IsAtExitLockInitialized()
     {
-        return td() != null;
+        return GetAtExitLock() != null;
     }
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static void IncrementScopeDepth()
+    internal static void IncrementAtExitLockDepth()
     {
-        if (!HasSharedValue())
+        if (!IsAtExitLockInitialized())
         {
-            SetSharedValue(new object());
-            ProcessId = 0;
+            ConstructAtExitLock(new object());
+            AtExitLockDepth = 0;
         }
-        ProcessId = ProcessId + 1;
+        AtExitLockDepth = AtExitLockDepth + 1;
     }
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static void DecrementScopeDepth()
+    internal static void DecrementAtExitLockDepth()
     {
-        ProcessId = ProcessId - 1;
-        if (ProcessId == 0)
+        AtExitLockDepth = AtExitLockDepth - 1;
+        if (AtExitLockDepth == 0)
         {
-            te();
+            DestructAtExitLock();
         }
     }
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static void LockSharedValue()
+    internal static void EnterAtExitLock()
     {
-        System.Threading.Monitor.Enter(td());
+        System.Threading.Monitor.Enter(GetAtExitLock());
     }
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static void UnlockSharedValue()
+    internal static void ExitAtExitLock()
     {
-        System.Threading.Monitor.Exit(td());
+        System.Threading.Monitor.Exit(GetAtExitLock());
     }
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static bool TryLockSharedValue()
+    internal static bool TryEnterAtExitLock()
     {
         bool locked = false;
-        if (HasSharedValue())
+        if (IsAtExitLockInitialized())
         {
-            LockSharedValue();
+            EnterAtExitLock();
             locked = true;
         }
         return locked;
@@ -749,12 +749,12 @@ internal partial class Module1
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static bool TryUnlockSharedValue()
+    internal static bool TryExitAtExitLock()
     {
         bool unlocked = false;
-        if (HasSharedValue())
+        if (IsAtExitLockInitialized())
         {
-            UnlockSharedValue();
+            ExitAtExitLock();
             unlocked = true;
         }
         return unlocked;
@@ -764,15 +764,15 @@ internal partial class Module1
     [System.Security.SecurityCritical]
     internal static bool EnterScopeAndCheck()
     {
-        IncrementScopeDepth();
-        return HasSharedValue();
+        IncrementAtExitLockDepth();
+        return IsAtExitLockInitialized();
     }
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
     internal static void ExitScope()
     {
-        DecrementScopeDepth();
+        DecrementAtExitLockDepth();
     }
 
     [System.Diagnostics.DebuggerStepThrough]

@@ -32,9 +32,9 @@ internal partial class Module1
     [FixedAddressValueType]
     internal unsafe static delegate*<void>* __onexitend_app_domain;
     [FixedAddressValueType]
-    internal static int ProcessId;
+    internal static int AtExitLockDepth;
     [FixedAddressValueType]
-    internal unsafe static long Handle;
+    internal unsafe static long AtExitLockHandle;
 
     [DllImport("KERNEL32.dll", EntryPoint = "DecodePointer")]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]

@@ -40,9 +40,9 @@ internal unsafe partial class Module1
     internal static delegate*<void>* __onexitbegin_m;
     internal static delegate*<void>* __onexitend_m;
     private static object s_atExitLock;
-    internal static void tc(object o) => s_atExitLock = o;
-    internal static object td() => s_atExitLock;
-    internal static void te() => s_atExitLock = null;
+    internal static void SetAtExitLock(object o) => s_atExitLock = o;
+    internal static object GetAtExitLock() => s_atExitLock;
+    internal static void DestructAtExitLock() => s_atExitLock = null;
     // v3.4 accessors of the same lock (Module1.Runtime.cs)
     internal static object GetLock() => s_atExitLock;
     internal static void DestroyLock() => s_atExitLock = null;
