@@ -32,7 +32,7 @@ internal partial class Module1
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void ReleaseFrameFilterHandle(bq* handle)
+    internal static unsafe void ReleaseFrameFilterHandle(FrameFilterHandle* handle)
     {
         System.IntPtr ptr = new System.IntPtr(*(long*)handle);
         System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
@@ -41,7 +41,7 @@ internal partial class Module1
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe BRARERIX.Imaging.FrameFilterImpl GetFrameFilterFromHandle(bq* handle)
+    internal static unsafe BRARERIX.Imaging.FrameFilterImpl GetFrameFilterFromHandle(FrameFilterHandle* handle)
     {
         System.IntPtr ptr = new System.IntPtr(*(long*)handle);
         System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
@@ -50,7 +50,7 @@ internal partial class Module1
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void ReleaseMutexHandle(br* handle)
+    internal static unsafe void ReleaseMutexHandle(MutexHandle* handle)
     {
         System.IntPtr ptr = new System.IntPtr(*(long*)handle);
         System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
@@ -59,7 +59,7 @@ internal partial class Module1
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Threading.Mutex GetMutexFromHandle(br* handle)
+    internal static unsafe System.Threading.Mutex GetMutexFromHandle(MutexHandle* handle)
     {
         System.IntPtr ptr = new System.IntPtr(*(long*)handle);
         System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
@@ -67,7 +67,7 @@ internal partial class Module1
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Threading.Mutex GetMutexFromHandleChecked(br* handle)
+    internal static unsafe System.Threading.Mutex GetMutexFromHandleChecked(MutexHandle* handle)
     {
         System.IntPtr ptr = new System.IntPtr(*(long*)handle);
         System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
@@ -75,7 +75,7 @@ internal partial class Module1
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe BRARERIX.Imaging.FrameFilterImpl GetFrameFilterFromHandleChecked(bq* handle)
+    internal static unsafe BRARERIX.Imaging.FrameFilterImpl GetFrameFilterFromHandleChecked(FrameFilterHandle* handle)
     {
         System.IntPtr ptr = new System.IntPtr(*(long*)handle);
         System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
@@ -104,7 +104,7 @@ internal partial class Module1
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void ReleaseDeviceLostHandle(cf* handle)
+    internal static unsafe void ReleaseDeviceLostHandle(DeviceLostHandle* handle)
     {
         System.IntPtr ptr = new System.IntPtr(*(long*)handle);
         System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
@@ -114,7 +114,7 @@ internal partial class Module1
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void ReleaseImageAvailableHandle(cg* handle)
+    internal static unsafe void ReleaseImageAvailableHandle(ImageAvailableHandle* handle)
     {
         System.IntPtr ptr = new System.IntPtr(*(long*)handle);
         System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
@@ -124,7 +124,7 @@ internal partial class Module1
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void ReleaseOverlayUpdateHandle(ch* handle)
+    internal static unsafe void ReleaseOverlayUpdateHandle(OverlayUpdateHandle* handle)
     {
         System.IntPtr ptr = new System.IntPtr(*(long*)handle);
         System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
@@ -134,7 +134,7 @@ internal partial class Module1
 
     [System.Security.SecuritySafeCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe ci* AllocateHandle(ci* handle)
+    internal static unsafe ObjectHandle* AllocateHandle(ObjectHandle* handle)
     {
         System.IntPtr ptr = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
         *(long*)handle = ptr.ToInt64();
@@ -143,7 +143,7 @@ internal partial class Module1
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void ReleaseAllocatedHandle(ci* handle)
+    internal static unsafe void ReleaseAllocatedHandle(ObjectHandle* handle)
     {
         System.IntPtr ptr = new System.IntPtr(*(long*)handle);
         System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
@@ -152,7 +152,7 @@ internal partial class Module1
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe BRARERIX.Imaging.DeviceLostDelegate GetDeviceLostDelegate(cf* handle)
+    internal static unsafe BRARERIX.Imaging.DeviceLostDelegate GetDeviceLostDelegate(DeviceLostHandle* handle)
     {
         System.IntPtr ptr = new System.IntPtr(*(long*)handle);
         System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
@@ -160,7 +160,7 @@ internal partial class Module1
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe BRARERIX.Imaging.ImageAvailableDelegate GetImageAvailableDelegate(cg* handle)
+    internal static unsafe BRARERIX.Imaging.ImageAvailableDelegate GetImageAvailableDelegate(ImageAvailableHandle* handle)
     {
         System.IntPtr ptr = new System.IntPtr(*(long*)handle);
         System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
@@ -168,7 +168,7 @@ internal partial class Module1
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe BRARERIX.Imaging.OverlayUpdateDelegate GetOverlayUpdateDelegate(ch* handle)
+    internal static unsafe BRARERIX.Imaging.OverlayUpdateDelegate GetOverlayUpdateDelegate(OverlayUpdateHandle* handle)
     {
         System.IntPtr ptr = new System.IntPtr(*(long*)handle);
         System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
@@ -424,7 +424,7 @@ internal partial class Module1
     [System.Security.SecurityCritical]
     internal static unsafe void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* support)
     {
-        SetErrorMessage((eh*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        SetErrorMessage((ErrorMessageHandle*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         InitializeDefaultDomain();
     }
 
@@ -432,7 +432,7 @@ internal partial class Module1
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe void RegisterUnloadEvents(CrtImplementationDetails.LanguageSupport* support)
     {
-        SetErrorMessage((eh*)support, "The C++ module failed to load during registration for the unload events.\n");
+        SetErrorMessage((ErrorMessageHandle*)support, "The C++ module failed to load during registration for the unload events.\n");
         RegisterUninitializer(new System.EventHandler(OnProcessUnload));
     }
 
@@ -496,14 +496,14 @@ internal partial class Module1
     [System.Security.SecurityCritical]
     internal static unsafe CrtImplementationDetails.LanguageSupport* AllocateLanguageSupportHandle(CrtImplementationDetails.LanguageSupport* support)
     {
-        AllocateErrorHandle((eh*)support);
+        AllocateErrorHandle((ErrorMessageHandle*)support);
         return support;
     }
 
     [System.Security.SecurityCritical]
     internal static unsafe void FreeLanguageSupportHandle(CrtImplementationDetails.LanguageSupport* support)
     {
-        FreeErrorHandle((eh*)support);
+        FreeErrorHandle((ErrorMessageHandle*)support);
     }
 
     [System.Diagnostics.DebuggerStepThrough]
@@ -515,7 +515,7 @@ internal partial class Module1
         System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
-            SetErrorMessage((eh*)support, "The C++ module failed to load.\n");
+            SetErrorMessage((ErrorMessageHandle*)support, "The C++ module failed to load.\n");
             System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
             try
             {
@@ -533,13 +533,13 @@ internal partial class Module1
             {
                 HandleUnloadFailure(support, ex);
             }
-            ThrowLoadFailureWithInner(GetErrorMessage((eh*)support), ex);
+            ThrowLoadFailureWithInner(GetErrorMessage((ErrorMessageHandle*)support), ex);
         }
     }
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecuritySafeCritical]
-    internal static unsafe eh* AllocateErrorHandle(eh* handle)
+    internal static unsafe ErrorMessageHandle* AllocateErrorHandle(ErrorMessageHandle* handle)
     {
         System.IntPtr ptr = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
         *(long*)handle = ptr.ToInt64();
@@ -548,7 +548,7 @@ internal partial class Module1
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void FreeErrorHandle(eh* handle)
+    internal static unsafe void FreeErrorHandle(ErrorMessageHandle* handle)
     {
         System.IntPtr ptr = new System.IntPtr(*(long*)handle);
         System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
@@ -558,7 +558,7 @@ internal partial class Module1
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe eh* SetErrorMessage(eh* handle, string message)
+    internal static unsafe ErrorMessageHandle* SetErrorMessage(ErrorMessageHandle* handle, string message)
     {
         System.IntPtr ptr = new System.IntPtr(*(long*)handle);
         System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
@@ -567,7 +567,7 @@ internal partial class Module1
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe string GetErrorMessage(eh* handle)
+    internal static unsafe string GetErrorMessage(ErrorMessageHandle* handle)
     {
         System.IntPtr ptr = new System.IntPtr(*(long*)handle);
         System.Runtime.InteropServices.GCHandle gcHandle = (System.Runtime.InteropServices.GCHandle)ptr;
