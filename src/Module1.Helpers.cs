@@ -386,14 +386,14 @@ internal partial class Module1
         return DefaultDomainEntered;
     }
 
-    internal static void ResetExitFlag()
+    internal static void ResetDomainInitialized()
     {
-        ItemCount = 0;
+        DomainInitialized = 0;
     }
 
-    internal static void ResetExitGuard()
+    internal static void ResetDomainUninitialized()
     {
-        RetryCount = 0;
+        DomainUninitialized = 0;
     }
 
     internal static void ClearPendingFlag()
@@ -462,7 +462,7 @@ internal partial class Module1
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
     internal static void OnProcessUnload(object source, System.EventArgs arguments)
     {
-        if (ItemCount != 0 && System.Threading.Interlocked.Exchange(ref RetryCount, 1) == 0)
+        if (DomainInitialized != 0 && System.Threading.Interlocked.Exchange(ref DomainUninitialized, 1) == 0)
         {
             bool isLast = System.Threading.Interlocked.Decrement(ref DefaultDomainCount) == 0;
             InvokeAppExitCallback();
@@ -574,24 +574,24 @@ internal partial class Module1
         return (string)gcHandle.Target;
     }
 
-    internal static unsafe char* wmemcpy(char* _S1, char* _S2, ulong _N)
+    internal static unsafe char* wmemcpy(char* destination, char* source, ulong count)
     {
-        return (char*)memcpy((void*)_S1, (void*)_S2, _N * 2ul);
+        return (char*)memcpy((void*)destination, (void*)source, count * 2ul);
     }
 
-    internal static unsafe char* wmemmove(char* _S1, char* _S2, ulong _N)
+    internal static unsafe char* wmemmove(char* destination, char* source, ulong count)
     {
-        return (char*)memmove((void*)_S1, (void*)_S2, _N * 2ul);
+        return (char*)memmove((void*)destination, (void*)source, count * 2ul);
     }
 
-    internal static unsafe char* CopyWideChars(char* _First1, char* _First2, ulong _Count)
+    internal static unsafe char* CopyWideChars(char* destination, char* source, ulong count)
     {
-        return wmemcpy(_First1, _First2, _Count);
+        return wmemcpy(destination, source, count);
     }
 
-    internal static unsafe char* MoveWideChars(char* _First1, char* _First2, ulong _Count)
+    internal static unsafe char* MoveWideChars(char* destination, char* source, ulong count)
     {
-        return wmemmove(_First1, _First2, _Count);
+        return wmemmove(destination, source, count);
     }
 
     internal static unsafe void RunFacetCleanup()
@@ -648,10 +648,10 @@ internal partial class Module1
         RunFacetCleanup();
     }
 
-    internal static unsafe std.CppString* AssignStringFrom(std.CppString* target, std.CppString* _Right)
+    internal static unsafe std.CppString* AssignStringFrom(std.CppString* target, std.CppString* source)
     {
         TidyString(target, false, 0ul);
-        AssignString(target, _Right, 0ul, ulong.MaxValue);
+        AssignString(target, source, 0ul, ulong.MaxValue);
         return target;
     }
 
@@ -665,9 +665,9 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe char* AllocateWideChars(std.CppAllocator* allocator, ulong _Count)
+    internal static unsafe char* AllocateWideChars(std.CppAllocator* allocator, ulong count)
     {
-        return AllocateCharBuffer(_Count, 0L);
+        return AllocateCharBuffer(count, 0L);
     }
 
     [System.Diagnostics.DebuggerStepThrough]

@@ -20,9 +20,9 @@ internal partial class Module1
     [FixedAddressValueType]
     internal static CrtImplementationDetails.Progress.State TargetState;
     [FixedAddressValueType]
-    internal static int RetryCount;
+    internal static int DomainUninitialized;
     [FixedAddressValueType]
-    internal static int ItemCount;
+    internal static int DomainInitialized;
     [FixedAddressValueType]
     internal static CrtImplementationDetails.Progress.State PendingState;
     [FixedAddressValueType]
