@@ -87,9 +87,9 @@ internal partial class Module1
         wf(instance);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)instance);
+            delete(instance);
         }
-        return (void*)instance;
+        return instance;
     }
 
     internal static unsafe void* DisposeVideoFormatDesc(DShowLib.VideoFormatDesc* instance, uint flags)
@@ -97,9 +97,9 @@ internal partial class Module1
         DestroyVideoFormatDesc(instance);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)instance);
+            delete(instance);
         }
-        return (void*)instance;
+        return instance;
     }
 
     [System.Security.SecurityCritical]
@@ -180,9 +180,9 @@ internal partial class Module1
         abq(instance);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)instance);
+            delete(instance);
         }
-        return (void*)instance;
+        return instance;
     }
 
     internal static unsafe void* DisposeCm(std.cm* instance, uint flags)
@@ -190,9 +190,9 @@ internal partial class Module1
         abr(instance);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)instance);
+            delete(instance);
         }
-        return (void*)instance;
+        return instance;
     }
 
     internal static unsafe void* DisposeCp(std.cp* instance, uint flags)
@@ -200,9 +200,9 @@ internal partial class Module1
         abs(instance);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)instance);
+            delete(instance);
         }
-        return (void*)instance;
+        return instance;
     }
 
     internal static unsafe void* DisposeCs(std.cs* instance, uint flags)
@@ -210,9 +210,9 @@ internal partial class Module1
         abt(instance);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)instance);
+            delete(instance);
         }
-        return (void*)instance;
+        return instance;
     }
 
     internal static unsafe void* DisposeCv(std.cv* instance, uint flags)
@@ -220,9 +220,9 @@ internal partial class Module1
         abu(instance);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)instance);
+            delete(instance);
         }
-        return (void*)instance;
+        return instance;
     }
 
     internal static unsafe void* DisposeCy(std.cy* instance, uint flags)
@@ -230,9 +230,9 @@ internal partial class Module1
         abv(instance);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)instance);
+            delete(instance);
         }
-        return (void*)instance;
+        return instance;
     }
 
     internal static unsafe void* DisposeDb(std.db* instance, uint flags)
@@ -240,9 +240,9 @@ internal partial class Module1
         abw(instance);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)instance);
+            delete(instance);
         }
-        return (void*)instance;
+        return instance;
     }
 
     internal static unsafe void* DisposeDe(std.de* instance, uint flags)
@@ -250,9 +250,9 @@ internal partial class Module1
         abx(instance);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)instance);
+            delete(instance);
         }
-        return (void*)instance;
+        return instance;
     }
 
     internal static unsafe void* DisposeDeBayerTransform(DShowLib.DeBayerTransform* instance, uint flags)
@@ -260,9 +260,9 @@ internal partial class Module1
         DestroyDeBayerTransform(instance);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)instance);
+            delete(instance);
         }
-        return (void*)instance;
+        return instance;
     }
 
     internal static unsafe void* DisposeNativeAviCompressor(NativeAviCompressor* instance, uint flags)
@@ -270,9 +270,9 @@ internal partial class Module1
         DestroyNativeAviCompressor(instance);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)instance);
+            delete(instance);
         }
-        return (void*)instance;
+        return instance;
     }
 
     internal static unsafe void* DisposeNativeMediaStreamContainer(NativeMediaStreamContainer* instance, uint flags)
@@ -280,9 +280,9 @@ internal partial class Module1
         DestroyNativeMediaStreamContainer(instance);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)instance);
+            delete(instance);
         }
-        return (void*)instance;
+        return instance;
     }
 
     internal static string getRelativeSearchPath()
@@ -300,9 +300,9 @@ internal partial class Module1
         DestroyNativeElement(instance);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)instance);
+            delete(instance);
         }
-        return (void*)instance;
+        return instance;
     }
 
     internal static unsafe void* DisposePropertyElementNative(PropertyElementNative* instance, uint flags)
@@ -310,9 +310,9 @@ internal partial class Module1
         DestroyPropertyElementNative(instance);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)instance);
+            delete(instance);
         }
-        return (void*)instance;
+        return instance;
     }
 
     internal static unsafe void* DisposeAf(af* instance, uint flags)
@@ -320,9 +320,9 @@ internal partial class Module1
         tt(instance);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)instance);
+            delete(instance);
         }
-        return (void*)instance;
+        return instance;
     }
 
     internal static unsafe void* DisposeCppString(std.CppString* instance, uint flags)
@@ -330,9 +330,9 @@ internal partial class Module1
         ResetString(instance);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)instance);
+            delete(instance);
         }
-        return (void*)instance;
+        return instance;
     }
 
     internal static bool IsNativeRuntimeAlive()
@@ -576,12 +576,12 @@ internal partial class Module1
 
     internal static unsafe char* wmemcpy(char* destination, char* source, ulong count)
     {
-        return (char*)memcpy((void*)destination, (void*)source, count * 2ul);
+        return (char*)memcpy(destination, source, count * 2ul);
     }
 
     internal static unsafe char* wmemmove(char* destination, char* source, ulong count)
     {
-        return (char*)memmove((void*)destination, (void*)source, count * 2ul);
+        return (char*)memmove(destination, source, count * 2ul);
     }
 
     internal static unsafe char* CopyWideChars(char* destination, char* source, ulong count)
@@ -633,9 +633,9 @@ internal partial class Module1
         DestroyFacNode(instance);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)instance);
+            delete(instance);
         }
-        return (void*)instance;
+        return instance;
     }
 
     internal static unsafe void RegisterCleanupAtExit()

@@ -11,7 +11,7 @@ namespace BRARERIX.Imaging
 			if (itf != null)
 			{
 				Module1.DestroyRangePropertyNative(itf);
-				Module1.delete((void*)itf);
+				Module1.delete(itf);
 			}
 			RangeHandle = null;
 		}
@@ -22,7 +22,7 @@ namespace BRARERIX.Imaging
 			if (itf != null)
 			{
 				Module1.DestroyRangePropertyNative(itf);
-				Module1.delete((void*)itf);
+				Module1.delete(itf);
 			}
 			RangeHandle = null;
 		}
@@ -43,7 +43,7 @@ namespace BRARERIX.Imaging
 			if (itf != null)
 			{
 				Module1.DestroySwitchPropertyNative(itf);
-				Module1.delete((void*)itf);
+				Module1.delete(itf);
 			}
 			SwitchHandle = null;
 		}
@@ -54,7 +54,7 @@ namespace BRARERIX.Imaging
 			if (itf != null)
 			{
 				Module1.DestroySwitchPropertyNative(itf);
-				Module1.delete((void*)itf);
+				Module1.delete(itf);
 			}
 			SwitchHandle = null;
 		}
@@ -75,7 +75,7 @@ namespace BRARERIX.Imaging
 			if (itf != null)
 			{
 				Module1.DestroyButtonPropertyNative(itf);
-				Module1.delete((void*)itf);
+				Module1.delete(itf);
 			}
 			ButtonHandle = null;
 		}
@@ -86,7 +86,7 @@ namespace BRARERIX.Imaging
 			if (itf != null)
 			{
 				Module1.DestroyButtonPropertyNative(itf);
-				Module1.delete((void*)itf);
+				Module1.delete(itf);
 			}
 			ButtonHandle = null;
 		}
@@ -107,7 +107,7 @@ namespace BRARERIX.Imaging
 			if (itf != null)
 			{
 				Module1.DestroyMapStringsPropertyNative(itf);
-				Module1.delete((void*)itf);
+				Module1.delete(itf);
 			}
 			MapStringsHandle = null;
 		}
@@ -118,7 +118,7 @@ namespace BRARERIX.Imaging
 			if (itf != null)
 			{
 				Module1.DestroyMapStringsPropertyNative(itf);
-				Module1.delete((void*)itf);
+				Module1.delete(itf);
 			}
 			MapStringsHandle = null;
 		}
@@ -139,7 +139,7 @@ namespace BRARERIX.Imaging
 			if (itf != null)
 			{
 				Module1.DestroyAbsoluteValuePropertyNative(itf);
-				Module1.delete((void*)itf);
+				Module1.delete(itf);
 			}
 			AbsoluteValueHandle = null;
 		}
@@ -150,7 +150,7 @@ namespace BRARERIX.Imaging
 			if (itf != null)
 			{
 				Module1.DestroyAbsoluteValuePropertyNative(itf);
-				Module1.delete((void*)itf);
+				Module1.delete(itf);
 			}
 			AbsoluteValueHandle = null;
 		}
