@@ -350,7 +350,7 @@ internal partial class Module1
 
     internal static void ThrowHandlerFailure(System.Exception innerException, System.Exception nestedException)
     {
-        throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+        throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException(CrtImplementationDetails.ModuleLoadException.Nested, innerException, nestedException);
     }
 
     internal static void ThrowLoadFailure(string errorMessage)
