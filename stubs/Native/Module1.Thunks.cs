@@ -13,7 +13,7 @@ using BRARERIX.Imaging;
         /// <summary>Reference count of ControlSetup.InitLibrary/ExitLibrary.</summary>
         internal static int s_LibInitCount;
 
-    // ---- v3.2 (004 Imaging/*.cs) ----
+    // ---- v3.2 ----
     internal static unsafe partial void delete(void* p) => NativeCell.Free(p);
     /// <summary>Library exit (v3.2): the stand-in library always shuts down.</summary>
     internal static partial bool ExitLibrary()
