@@ -19,16 +19,16 @@ internal partial class Module1
     --Module1.LockDepth;
     if (Module1.LockDepth != 0)
       return;
-    Module1.DestroyLock();
+    Module1.DestructAtExitLock();
   }
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static void EnterLock() => Monitor.Enter(Module1.GetLock());
+  internal static void EnterLock() => Monitor.Enter(Module1.GetAtExitLock());
 
   [DebuggerStepThrough]
   [SecurityCritical]
-  internal static void ExitLock() => Monitor.Exit(Module1.GetLock());
+  internal static void ExitLock() => Monitor.Exit(Module1.GetAtExitLock());
 
   [SecurityCritical]
   [DebuggerStepThrough]
@@ -36,7 +36,7 @@ internal partial class Module1
   internal static bool TryEnterLock()
   {
     bool entered = false;
-    if (Module1.IsLockInitialized())
+    if (Module1.IsAtExitLockInitialized())
     {
       Module1.EnterLock();
       entered = true;
@@ -50,7 +50,7 @@ internal partial class Module1
   internal static bool TryExitLock()
   {
     bool exited = false;
-    if (Module1.IsLockInitialized())
+    if (Module1.IsAtExitLockInitialized())
     {
       Module1.ExitLock();
       exited = true;
@@ -63,8 +63,8 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static bool TryInitializeLock()
   {
-    Module1.InitializeLock();
-    return Module1.IsLockInitialized();
+    Module1.InitializeAtExitLock();
+    return Module1.IsAtExitLockInitialized();
   }
 
   [SecurityCritical]

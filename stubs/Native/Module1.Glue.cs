@@ -43,11 +43,7 @@ internal unsafe partial class Module1
     internal static void SetAtExitLock(object o) => s_atExitLock = o;
     internal static object GetAtExitLock() => s_atExitLock;
     internal static void DestructAtExitLock() => s_atExitLock = null;
-    // v3.4 accessors of the same lock (Module1.Runtime.cs)
-    internal static object GetLock() => s_atExitLock;
-    internal static void DestroyLock() => s_atExitLock = null;
-    internal static bool IsLockInitialized() => s_atExitLock != null;
-    internal static void InitializeLock() { if (s_atExitLock == null) s_atExitLock = new object(); }
+    internal static void InitializeAtExitLock() { if (s_atExitLock == null) s_atExitLock = new object(); }
 
     // ---- std internals ----
     /// <summary>std::_Fac_head: the list of locale facets to destroy at exit (none here).</summary>
