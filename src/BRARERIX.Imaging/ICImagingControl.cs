@@ -2060,10 +2060,10 @@ namespace BRARERIX.Imaging
             {
                 ImageAvailableEventArgs e = null;
 
-                var _with1 = m_pFHSStub.ImageBuffers;
-                if (_with1 != null)
+                var buffers = m_pFHSStub.ImageBuffers;
+                if (buffers != null)
                 {
-                    e = new ImageAvailableEventArgs((int)index, _with1[(int)index], frmNumber);
+                    e = new ImageAvailableEventArgs(index, buffers[index], frmNumber);
                 }
 
                 if (ImageAvailableExecutionMode == EventExecutionMode.MultiThreaded)
@@ -2309,9 +2309,9 @@ namespace BRARERIX.Imaging
         }
 
         protected unsafe void registerWindowToLib([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-      bool A_0)
+      bool register)
         {
-            if (A_0)
+            if (register)
             {
                 IntPtr value1 = Handle; void* value = value1.ToPointer(); GrabberFunctions.gSetParent(get_grabber(), (HWND__*)value);
             }
@@ -2624,9 +2624,9 @@ namespace BRARERIX.Imaging
 
         [HandleProcessCorruptedStateExceptions()]
         protected override void Dispose([MarshalAs(UnmanagedType.U1)]
-      bool A_0)
+      bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
