@@ -81,8 +81,7 @@ namespace BRARERIX.Imaging
 
                 SetStyle(ControlStyles.Selectable, false);
 
-                Color col = Color.White;
-                BackColor = col;
+                BackColor = Color.White;
 
                 InitializeComponent();
 
@@ -119,8 +118,7 @@ namespace BRARERIX.Imaging
 
                 SetStyle(ControlStyles.Selectable, false);
 
-                Color col = Color.White;
-                BackColor = col;
+                BackColor = Color.White;
 
                 InitializeComponent();
 
@@ -231,8 +229,7 @@ namespace BRARERIX.Imaging
 
         public IntPtr GetUnderlyingObject2()
         {
-            IntPtr ptr = new System.IntPtr((void*)m_pGrabber);
-            return ptr;
+            return new System.IntPtr(m_pGrabber);
         }
 
         #endregion
@@ -810,9 +807,7 @@ namespace BRARERIX.Imaging
 
         public void ShowPropertyDialog()
         {
-            IntPtr hwnd = Handle;
-
-            ShowPropertyDialog(hwnd);
+            ShowPropertyDialog(Handle);
         }
 
         #endregion
@@ -837,9 +832,7 @@ namespace BRARERIX.Imaging
 
         public DialogResult ShowDeviceSettingsDialog()
         {
-            IntPtr hwnd = Handle;
-
-            return ShowDeviceSettingsDialog(hwnd);
+            return ShowDeviceSettingsDialog(Handle);
         }
 
         #endregion
@@ -1042,7 +1035,7 @@ namespace BRARERIX.Imaging
         [Obsolete("Use the methods on the actual sink")]
         public int ImageWidth
         {
-            get { System.Drawing.Size sz = ImageSize; return sz.Width; }
+            get { return ImageSize.Width; }
         }
         #endregion
 
@@ -1052,7 +1045,7 @@ namespace BRARERIX.Imaging
         [Obsolete("Use the methods on the actual sink")]
         public int ImageHeight
         {
-            get { System.Drawing.Size sz = ImageSize; return sz.Height; }
+            get { return ImageSize.Height; }
         }
         #endregion
 
@@ -1605,8 +1598,7 @@ namespace BRARERIX.Imaging
                 if (ft == null)
                     throw (ICException.create(ICException.ErrorCodes.OptionNotAvailable));
 
-                Guid subty = ft.Subtype;
-                ICImagingControlColorformats ret = ColorSpaceUtilities.ColorformatFromMediaSubType(subty);
+                ICImagingControlColorformats ret = ColorSpaceUtilities.ColorformatFromMediaSubType(ft.Subtype);
                 if (ret == ICImagingControlColorformats.IncompatibleColorformat)
                 {
                     throw (ICException.create(ICException.ErrorCodes.OptionNotAvailable));
@@ -1626,8 +1618,7 @@ namespace BRARERIX.Imaging
 
                 var fts = f.FrameTypes;
                 fts.Clear();
-                Guid g = ColorSpaceUtilities.MediaSubTypeFromColorformat(value);
-                fts.Add(new FrameType(g));
+                fts.Add(new FrameType(ColorSpaceUtilities.MediaSubTypeFromColorformat(value)));
             }
         }
         #endregion
@@ -1936,7 +1927,7 @@ namespace BRARERIX.Imaging
         [Browsable(false)]
         public int LiveDisplayOutputWidth
         {
-            get { var sz = LiveDisplayOutputSize; return sz.Width; }
+            get { return LiveDisplayOutputSize.Width; }
         }
         #endregion
 
@@ -1945,7 +1936,7 @@ namespace BRARERIX.Imaging
         [Browsable(false)]
         public int LiveDisplayOutputHeight
         {
-            get { var sz = LiveDisplayOutputSize; return sz.Height; }
+            get { return LiveDisplayOutputSize.Height; }
         }
         #endregion
 
@@ -2188,9 +2179,7 @@ namespace BRARERIX.Imaging
                     // Correct the display position when AutoScroll is enabled
                     if (this.AutoScroll)
                     {
-                        Point scroll = this.AutoScrollPosition;
-                        Size s = new Size(scroll);
-                        pos = where + s;
+                        pos = where + new Size(this.AutoScrollPosition);
                     }
 
                     Graphics g = e.Graphics;
@@ -2313,7 +2302,7 @@ namespace BRARERIX.Imaging
         {
             if (register)
             {
-                IntPtr value1 = Handle; void* value = value1.ToPointer(); GrabberFunctions.gSetParent(get_grabber(), (HWND__*)value);
+                GrabberFunctions.gSetParent(get_grabber(), (HWND__*)Handle.ToPointer());
             }
             else
             {
@@ -2558,8 +2547,7 @@ namespace BRARERIX.Imaging
         }
         protected override void OnMouseUp(MouseEventArgs e)
         {
-            Point pt2 = Control.MousePosition;
-            var pt = PointToClient(pt2);
+            var pt = PointToClient(Control.MousePosition);
 
             Point ptmod = pt;
 
