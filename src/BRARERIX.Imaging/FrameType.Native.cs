@@ -12,17 +12,17 @@ namespace BRARERIX.Imaging{
         /// <param name="bufferSize">The buffer size in bytes; 0 lets <see cref="BufferSize"/> calculate it</param>
         public unsafe FrameType(Guid subtype, int width, int height, int bufferSize)
         {
-            var uCPtr = (DShowLib.FrameTypeInfo*)Native.@new(28u);
-            bool nObj = false;
+            var newInfo = (DShowLib.FrameTypeInfo*)Native.@new(28u);
+            bool constructed = false;
             try
             {
-                m_pInfo = uCPtr == null ? (DShowLib.FrameTypeInfo*)0 : Native.constructFrameTypeInfo(uCPtr, subtype, width, height, bufferSize);
-                nObj = true;
+                m_pInfo = newInfo == null ? (DShowLib.FrameTypeInfo*)0 : Native.constructFrameTypeInfo(newInfo, subtype, width, height, bufferSize);
+                constructed = true;
             }
             finally
             {
-                if(!nObj)
-                    Native.delete(uCPtr, 28u);
+                if(!constructed)
+                    Native.delete(newInfo, 28u);
             }
         }
 
@@ -31,17 +31,17 @@ namespace BRARERIX.Imaging{
         /// </summary>
         internal unsafe FrameType(DShowLib.FrameTypeInfo* info)
         {
-            var uCPtr = (DShowLib.FrameTypeInfo*)Native.@new(28u);
-            bool nObj = false;
+            var newInfo = (DShowLib.FrameTypeInfo*)Native.@new(28u);
+            bool constructed = false;
             try
             {
-                m_pInfo = uCPtr == null ? (DShowLib.FrameTypeInfo*)0 : Native.copyFrameTypeInfo(uCPtr, info);
-                nObj = true;
+                m_pInfo = newInfo == null ? (DShowLib.FrameTypeInfo*)0 : Native.copyFrameTypeInfo(newInfo, info);
+                constructed = true;
             }
             finally
             {
-                if(!nObj)
-                    Native.delete(uCPtr, 28u);
+                if(!constructed)
+                    Native.delete(newInfo, 28u);
             }
         }
     }

@@ -25,17 +25,17 @@ namespace BRARERIX.Imaging{
         /// </summary>
         public unsafe FrameType()
         {
-            var uCPtr = (DShowLib.FrameTypeInfo*)Native.@new(28u);
-            bool nObj = false;
+            var newInfo = (DShowLib.FrameTypeInfo*)Native.@new(28u);
+            bool constructed = false;
             try
             {
-                m_pInfo = uCPtr == null ? (DShowLib.FrameTypeInfo*)0 : Native.constructFrameTypeInfo(uCPtr);
-                nObj = true;
+                m_pInfo = newInfo == null ? (DShowLib.FrameTypeInfo*)0 : Native.constructFrameTypeInfo(newInfo);
+                constructed = true;
             }
             finally 
             {
-                if(!nObj)
-                    Native.delete(uCPtr, 28u);
+                if(!constructed)
+                    Native.delete(newInfo, 28u);
             }
         }
         internal unsafe DShowLib.FrameTypeInfo* getImpl()
