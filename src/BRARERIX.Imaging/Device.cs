@@ -57,12 +57,12 @@ namespace BRARERIX.Imaging{
         private unsafe void destruct(bool disposing)
         {
             var item = m_ObjRef;
-            if(item!=(DShowLib.VideoCaptureDeviceItem*)0)
+            if(item!=null)
             {
                 Native.releaseDeviceItem(item);
                 Native.delete(item, 16u);
             }
-            m_ObjRef = (DShowLib.VideoCaptureDeviceItem*)0;
+            m_ObjRef = null;
         }
 
         ~Device()

@@ -16,7 +16,7 @@ namespace BRARERIX.Imaging{
             bool constructed = false;
             try
             {
-                m_pInfo = newInfo == null ? (DShowLib.FrameTypeInfo*)0 : Native.constructFrameTypeInfo(newInfo, subtype, width, height, bufferSize);
+                m_pInfo = newInfo == null ? null : Native.constructFrameTypeInfo(newInfo, subtype, width, height, bufferSize);
                 constructed = true;
             }
             finally
@@ -35,7 +35,7 @@ namespace BRARERIX.Imaging{
             bool constructed = false;
             try
             {
-                m_pInfo = newInfo == null ? (DShowLib.FrameTypeInfo*)0 : Native.copyFrameTypeInfo(newInfo, info);
+                m_pInfo = newInfo == null ? null : Native.copyFrameTypeInfo(newInfo, info);
                 constructed = true;
             }
             finally

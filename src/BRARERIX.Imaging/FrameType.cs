@@ -29,7 +29,7 @@ namespace BRARERIX.Imaging{
             bool constructed = false;
             try
             {
-                m_pInfo = newInfo == null ? (DShowLib.FrameTypeInfo*)0 : Native.constructFrameTypeInfo(newInfo);
+                m_pInfo = newInfo == null ? null : Native.constructFrameTypeInfo(newInfo);
                 constructed = true;
             }
             finally 
@@ -51,7 +51,7 @@ namespace BRARERIX.Imaging{
         private unsafe void destruct(bool disposing)
         {
             Native.delete(m_pInfo, 28u);
-            m_pInfo = (DShowLib.FrameTypeInfo*)0;
+            m_pInfo = null;
         }
 
         /// <summary>

@@ -49,7 +49,7 @@ namespace BRARERIX.Imaging{
         private unsafe void destruct(bool disposing)
         {
             Native.delete(m_ObjRef, 8u);
-            m_ObjRef = (DShowLib.AnalogChannelItem*)0;
+            m_ObjRef = null;
         }
 
         ~InputChannel()

@@ -11,12 +11,12 @@ namespace BRARERIX.Imaging{
                 }
             internal unsafe TISIFrame_from_DSNS_wrapper()
                 {
-                m_pFrame = (DShowLib.IFrame *)0;
+                m_pFrame = null;
                 }
 		
             unsafe private void destruct()
                 {
-                m_pFrame = (DShowLib.IFrame *)0;
+                m_pFrame = null;
                 }
 		
             internal unsafe void reset(DShowLib.IFrame *frame)
@@ -26,7 +26,7 @@ namespace BRARERIX.Imaging{
 		
             internal unsafe void reset()
                 {
-                m_pFrame = (DShowLib.IFrame *)0;
+                m_pFrame = null;
                 }
 
             public double SampleStartTime => ((Int64)this.FrameMetadata.SampleStartTimeValue) / 1E7;
@@ -62,7 +62,7 @@ namespace BRARERIX.Imaging{
                 {
                 if( disposing )
                         {
-                        m_pFrame = (DShowLib.IFrame *)0;
+                        m_pFrame = null;
                         }
                 }
 		

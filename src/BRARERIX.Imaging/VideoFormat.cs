@@ -108,12 +108,12 @@ namespace BRARERIX.Imaging{
         private unsafe void destruct(bool disposing)
         {
             var item = m_ObjRef;
-            if(item!=(VideoFormatItem*)0)
+            if(item!=null)
             {
                 Native.releaseVFItem(item);
                 Native.delete(item, 28u);
             }
-            m_ObjRef = (VideoFormatItem*)0;
+            m_ObjRef = null;
         }
 
         ~VideoFormat()

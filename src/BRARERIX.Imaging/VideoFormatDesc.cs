@@ -123,7 +123,7 @@ namespace BRARERIX.Imaging{
                 Native.releaseFormatDescItem( item );
                 Native.delete(item, 8u);
             }
-			m_pObjRef=(VideoFormatDescPtr *)0;
+			m_pObjRef=null;
 		}
 
         ~VideoFormatDesc()

@@ -35,12 +35,12 @@ namespace BRARERIX.Imaging{
         private unsafe void destruct(bool disposing)
         {
             var item = m_ObjRef;
-            if(item!=(DShowLib.VideoNormItem*)0)
+            if(item!=null)
             {
                 Native.releaseVNItem( item );
                 Native.delete(item, 4u);
             }
-            m_ObjRef = (DShowLib.VideoNormItem*)0;
+            m_ObjRef = null;
         }
 
         ~VideoNorm()
