@@ -34,14 +34,12 @@ namespace BRARERIX.Imaging{
             if (ft.IsBottomUp)
             {
                 Stride = -ft.BytesPerLine;
-                var vPtr = new IntPtr( frm.Ptr + ( ft.BytesPerLine * ( ft.Height - 1 ) ) );
-                Data = vPtr;
+                Data = new IntPtr( frm.Ptr + ( ft.BytesPerLine * ( ft.Height - 1 ) ) );
             }
             else
             {
                 Stride = ft.BytesPerLine;
-                var vRef = new IntPtr(frm.Ptr);
-                Data = vRef;
+                Data = new IntPtr(frm.Ptr);
             }
             pF = ft.PixelFormat;
             if ( pF == System.Drawing.Imaging.PixelFormat.Undefined)
@@ -110,8 +108,7 @@ namespace BRARERIX.Imaging{
                     pSrc = frm.Ptr;
                 }
                 destStride = bd.Stride;
-                IntPtr unsafeVoidPtr2 = bd.Scan0;
-                pDest = (byte*)unsafeVoidPtr2.ToPointer();
+                pDest = (byte*)bd.Scan0.ToPointer();
 
                 for( i=0; i<ft.Height; i += 1 )
                 {

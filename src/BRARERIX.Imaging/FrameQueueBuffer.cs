@@ -82,8 +82,7 @@ namespace BRARERIX.Imaging
         /// </summary>
         public unsafe IntPtr GetIntPtr()
         {
-            IntPtr result = new IntPtr(Ptr);
-            return result;
+            return new IntPtr(Ptr);
         }
 
         /// <summary>
@@ -290,8 +289,7 @@ namespace BRARERIX.Imaging
             IFrameQueueBuffer[] result = new IFrameQueueBuffer[count];
             for (int i = 0; i < count; ++i)
             {
-                IFrameQueueBuffer newBuffer = FrameQueueBuffer.Create(type);
-                result[i] = newBuffer;
+                result[i] = FrameQueueBuffer.Create(type);
             }
             return result;
         }

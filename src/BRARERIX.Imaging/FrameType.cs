@@ -74,8 +74,7 @@ namespace BRARERIX.Imaging{
                     return "RGB555";
                 else
                 {
-                    var s = new string((sbyte*)m_pInfo, 0, 4 );
-                    return s;
+                    return new string((sbyte*)m_pInfo, 0, 4 );
                 }
             }
             
@@ -91,8 +90,7 @@ namespace BRARERIX.Imaging{
                 if( m_pInfo->bufferSize == 0 )
                 {
                     // calculate
-                    uint bufferSize = Native.getStreamInfoSize( m_pInfo );
-                    m_pInfo->bufferSize = (int)bufferSize;
+                    m_pInfo->bufferSize = (int)Native.getStreamInfoSize( m_pInfo );
                 }
                 return m_pInfo->bufferSize;
             }
@@ -140,8 +138,7 @@ namespace BRARERIX.Imaging{
         {
             get
             {
-                var rVal = new System.Drawing.Size(m_pInfo->width, m_pInfo->height);
-                return rVal;
+                return new System.Drawing.Size(m_pInfo->width, m_pInfo->height);
             }
             set
             {
@@ -157,8 +154,7 @@ namespace BRARERIX.Imaging{
         {
             get
             {
-                var val = Native.cs2net((_GUID*)m_pInfo);
-                return val;
+                return Native.cs2net((_GUID*)m_pInfo);
             }
         }
         /// <summary>

@@ -38,8 +38,7 @@ namespace BRARERIX.Imaging{
             /// </summary>
             public unsafe nint GetIntPtr()
             {
-                nint ss = new IntPtr( Ptr );
-                return ss;
+                return new IntPtr( Ptr );
             }
 
             public void CopyFrom(IFrame src)
