@@ -285,7 +285,7 @@ internal partial class Module1
             throw new ArgumentNullException("pData");
         }
         byte[] buffer = new byte[(int)len];
-        IntPtr ip = new IntPtr((void*)pData);
+        IntPtr ip = new IntPtr(pData);
         Marshal.Copy(ip, buffer, 0, (int)len);
         return buffer;
     }
@@ -358,8 +358,8 @@ internal partial class Module1
     {
         shared_ptr_destructor((std.media_sample_info_data_store_ptr*)msids);
         if ((A_0 & 1u) != 0u)
-            @delete((void*)msids, 12u);
-        return (void*)msids;
+            @delete(msids, 12u);
+        return msids;
     }
 
     internal static unsafe std.ref_count_object* ctor(std.ref_count_object* e, std.in_place_t inPlace, DShowLib.MediaSampleInfoDataStore* msids)

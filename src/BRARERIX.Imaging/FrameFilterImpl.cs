@@ -183,7 +183,7 @@ namespace BRARERIX.Imaging
 
             public override unsafe void set(_variant_t* var)
             {
-                m_setFunc((int)cpp_bridge.VARIANT_Get_int(var));
+                m_setFunc(cpp_bridge.VARIANT_Get_int(var));
             }
 
             public override unsafe void get(_variant_t* var)

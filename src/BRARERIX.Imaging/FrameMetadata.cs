@@ -54,7 +54,7 @@ namespace BRARERIX.Imaging{
         }
         public uint SampleFlags
         {
-            get { return (uint)SampleFlagsValue; }
+            get { return SampleFlagsValue; }
         }
         public TimeSpan DriverFrameFirstPacketTime
         {

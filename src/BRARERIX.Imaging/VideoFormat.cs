@@ -50,7 +50,7 @@ namespace BRARERIX.Imaging{
         {
             get
             {
-                return (int)Native.getBinningFactor(m_ObjRef);
+                return Native.getBinningFactor(m_ObjRef);
             }
         }
 
