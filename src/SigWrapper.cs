@@ -299,9 +299,9 @@ internal partial class Module1
         shared_ptr_destructor((std.media_sample_info_data_store_ptr*)e);
     }
 
-    internal static unsafe DShowLib.MediaSampleInfoDataStore* move_assign(DShowLib.MediaSampleInfoDataStore* e, DShowLib.MediaSampleInfoDataStore* A_0)
+    internal static unsafe DShowLib.MediaSampleInfoDataStore* move_assign(DShowLib.MediaSampleInfoDataStore* e, DShowLib.MediaSampleInfoDataStore* other)
     {
-        shared_ptr_move_assign((std.media_sample_info_data_store_ptr*)e, (std.media_sample_info_data_store_ptr*)A_0);
+        shared_ptr_move_assign((std.media_sample_info_data_store_ptr*)e, (std.media_sample_info_data_store_ptr*)other);
         return e;
     }
 
@@ -354,10 +354,10 @@ internal partial class Module1
         return new MultiFrameSetMediaSampleInfo(pcMSI, pcMFI);
     }
 
-    internal static unsafe void* native_destructor(DShowLib.MediaSampleInfoDataStore* msids, uint A_0)
+    internal static unsafe void* native_destructor(DShowLib.MediaSampleInfoDataStore* msids, uint flags)
     {
         shared_ptr_destructor((std.media_sample_info_data_store_ptr*)msids);
-        if ((A_0 & 1u) != 0u)
+        if ((flags & 1u) != 0u)
             @delete(msids, 12u);
         return msids;
     }
