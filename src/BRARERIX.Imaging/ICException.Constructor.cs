@@ -4,8 +4,8 @@ namespace BRARERIX.Imaging
 {
     public partial class ICException
     {
-        private ICException( ErrorCodes e, string param0, Exception inner ) :
-            base( CreateErrorDescString( e, param0 ), inner )
+        private ICException( ErrorCodes e, string specificText, Exception inner ) :
+            base( CreateErrorDescString( e, specificText ), inner )
         {
             _errorCode = e;
         }

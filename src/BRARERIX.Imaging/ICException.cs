@@ -85,13 +85,13 @@ namespace BRARERIX.Imaging
         private ErrorCodes _errorCode;
         public ErrorCodes ErrorCode { get => _errorCode; }
 
-        internal static Exception create( ErrorCodes e, string param0 )
+        internal static Exception create( ErrorCodes e, string specificText )
         {
             var errorText = Native.getErrorString(e);
-            if (param0 == null)
+            if (specificText == null)
                 return new ICException( e,  errorText);
             else
-                return new ICException( e, errorText+"\n"+param0);
+                return new ICException( e, errorText+"\n"+specificText);
         }
 
         internal static Exception create( ErrorCodes e)
