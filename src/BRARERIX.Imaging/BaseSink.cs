@@ -18,7 +18,7 @@ namespace BRARERIX.Imaging{
     public abstract partial class BaseSink : IDisposable
     {
         internal ICImagingControl m_AttachedControl;
-        internal abstract unsafe SinkPtr* getBasePtr(SinkPtr* p0);
+        internal abstract unsafe SinkPtr* getBasePtr(SinkPtr* sinkPtr);
         private bool m_SinkModeRunning = true;
 	
         /// <summary>

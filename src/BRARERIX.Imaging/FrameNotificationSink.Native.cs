@@ -39,9 +39,9 @@ namespace BRARERIX.Imaging
             m_ppSink = FrameNotificationSink_new(listener_fwd_, frame_types_);
         }
 
-        internal override unsafe SinkPtr* getBasePtr(SinkPtr* p0)
+        internal override unsafe SinkPtr* getBasePtr(SinkPtr* sinkPtr)
         {
-            return assignSinkPtr(p0, m_ppSink);
+            return assignSinkPtr(sinkPtr, m_ppSink);
         }
 
         private unsafe void Dispose_sink()

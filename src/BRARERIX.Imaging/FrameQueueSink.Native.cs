@@ -23,9 +23,9 @@ namespace BRARERIX.Imaging
             m_ppSink = FrameQueueSink_new(listener_fwd_, frameTypes);
         }
 
-        internal override unsafe SinkPtr* getBasePtr(SinkPtr* p0)
+        internal override unsafe SinkPtr* getBasePtr(SinkPtr* sinkPtr)
         {
-            return assignSinkPtr(p0, m_ppSink);
+            return assignSinkPtr(sinkPtr, m_ppSink);
         }
 
         private unsafe void Dispose_sink()

@@ -16,9 +16,9 @@ namespace BRARERIX.Imaging
             m_ppSink = FrameSnapSink_new(frameTypes);
         }
 
-        internal override unsafe SinkPtr* getBasePtr(SinkPtr* p0)
+        internal override unsafe SinkPtr* getBasePtr(SinkPtr* sinkPtr)
         {
-            return assignSinkPtr(p0, m_ppSink);
+            return assignSinkPtr(sinkPtr, m_ppSink);
         }
 
         /// <summary>
