@@ -4,7 +4,7 @@ using System.Drawing.Imaging;
 namespace BRARERIX.Imaging{
     /// <summary>
     /// Conversions between <see cref="ICImagingControlColorformats"/>, media subtypes and <see cref="PixelFormat"/>.
-    /// The tables are the ones of the 3.4 <c>Util</c> class (Util.cs).
+    /// The tables are the ones of the <c>Util</c> class.
     /// </summary>
     internal static class ColorSpaceUtilities
     {

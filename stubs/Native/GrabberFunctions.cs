@@ -47,7 +47,7 @@ internal static unsafe class GrabberFunctions
     public static void gResetListenerCallbackFlags(DShowLib.Grabber* g, DShowLib.GrabberListener* l, ECallbackFlags flags) { L(l).Flags &= ~(flags & ECallbackFlags.ECallbackFlags_ALL); }
     public static bool gIsListenerCallbackFlagSet(DShowLib.Grabber* g, DShowLib.GrabberListener* l, ECallbackFlags flags) => (flags & ECallbackFlags.ECallbackFlags_EVENT_SET) != 0 ? G(g).IsListenerRunning(L(l)) : (L(l).Flags & flags) != 0;
 
-    // Functions the missing members of ICImagingControl need (006-analysis §3.10).
+    // Grabber and listener lifetime, overlays, devices and their formats, norms and channels, device state, sink, frame filters, live mode and dialogs.
     public static DShowLib.Grabber* gNew() => NativeCell.New<DShowLib.Grabber>(new SimGrabber());
     public static void gAddListener(DShowLib.Grabber* g, DShowLib.GrabberListener* l, ECallbackFlags flags) { G(g).AddListener(L(l), flags); }
     public static DShowLib.GrabberListener* gNewListener(DeviceLostDelegate deviceLost, ImageAvailableDelegate imageAvailable, OverlayUpdateDelegate overlayUpdate, DeviceListChangedDelegate deviceListChanged) => NativeCell.New<DShowLib.GrabberListener>(new SimListener(deviceLost, imageAvailable, overlayUpdate, deviceListChanged));
