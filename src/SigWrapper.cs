@@ -262,8 +262,7 @@ internal partial class Module1
         gc_handle_frame_queue_buffer_entry* last = vector_end(lst);
         for (; it != last; it = (gc_handle_frame_queue_buffer_entry*)((byte*)it + 8))
         {
-            IFrameQueueBuffer buf = as_framequeuebuffer(it);
-            tmp[i] = buf;
+            tmp[i] = as_framequeuebuffer(it);
             i = i + 1;
         }
 
@@ -649,8 +648,7 @@ internal partial class Module1
     internal static unsafe Guid __nogc_GUID2Guid(_GUID* id)
     {
         byte* p = (byte*)id;
-        Guid guid = new Guid((uint)(*(int*)p), *(ushort*)(p + 4), *(ushort*)(p + 6), p[8], p[9], p[10], p[11], p[12], p[13], p[14], p[15]);
-        return guid;
+        return new Guid((uint)(*(int*)p), *(ushort*)(p + 4), *(ushort*)(p + 6), p[8], p[9], p[10], p[11], p[12], p[13], p[14], p[15]);
     }
 
     internal static string errorCodeToString(ICException.ErrorCodes err)
@@ -789,8 +787,7 @@ internal partial class Module1
     internal static unsafe Guid __nogc2Guid(_GUID* id)
     {
         byte* p = (byte*)id;
-        Guid guid = new Guid((uint)(*(int*)p), *(ushort*)(p + 4), *(ushort*)(p + 6), p[8], p[9], p[10], p[11], p[12], p[13], p[14], p[15]);
-        return guid;
+        return new Guid((uint)(*(int*)p), *(ushort*)(p + 4), *(ushort*)(p + 6), p[8], p[9], p[10], p[11], p[12], p[13], p[14], p[15]);
     }
 
     [System.Diagnostics.DebuggerStepThrough]

@@ -41,10 +41,7 @@ namespace BRARERIX.Imaging.ModuleSupport
         protected ModuleLoadExceptionHandlerException(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
-            string name;
-            Type nestedExceptionType = typeof(Exception);
-            name = "NestedException";
-            NestedException = (Exception)info.GetValue(name, nestedExceptionType);
+            NestedException = (Exception)info.GetValue("NestedException", typeof(Exception));
         }
 
         public Exception NestedException
@@ -81,10 +78,7 @@ namespace BRARERIX.Imaging.ModuleSupport
         {
             base.GetObjectData(info, context);
 
-            Exception nestedException;
-            Type nestedExceptionType = typeof(Exception);
-            nestedException = NestedException;
-            info.AddValue("NestedException", nestedException, nestedExceptionType);
+            info.AddValue("NestedException", NestedException, typeof(Exception));
         }
     }
 

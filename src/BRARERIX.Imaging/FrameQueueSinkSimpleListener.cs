@@ -40,9 +40,7 @@ namespace BRARERIX.Imaging
         /// <param name="frameType">Resulting frame type</param>
         public virtual void SinkConnected(FrameQueueSink sink, FrameType frameType)
         {
-            IFrameQueueBuffer[] buffers;
-            int count = countToAllocateOnConnect_;
-            buffers = FrameQueueBuffer.Create(sink.OutputFrameType, count);
+            IFrameQueueBuffer[] buffers = FrameQueueBuffer.Create(sink.OutputFrameType, countToAllocateOnConnect_);
             sink.QueueBuffer(buffers);
         }
 
