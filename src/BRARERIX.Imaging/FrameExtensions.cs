@@ -113,8 +113,8 @@ namespace BRARERIX.Imaging{
                 for( i=0; i<ft.Height; i += 1 )
                 {
                     Native.memcpy( pDest, pSrc, (uint)bytesPerLine );
-                    pSrc = (byte*)( srcStride + (nint)pSrc );
-                    pDest = (byte*)( destStride + (nint)pDest );
+                    pSrc += srcStride;
+                    pDest += destStride;
                 }
                 rVal.UnlockBits(bd);
                 return rVal;
