@@ -1202,19 +1202,19 @@ namespace BRARERIX.Imaging
             [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
             get
             {
-                var ds = m_pBaseSinkPtr;
-                if (ds == null)
+                var sink = m_pBaseSinkPtr;
+                if (sink == null)
                     return false;
 
-                return (!ds.SinkModeRunning);
+                return (!sink.SinkModeRunning);
             }
             [param: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
             set
             {
-                var ds = m_pBaseSinkPtr;
-                if (ds == null)
+                var sink = m_pBaseSinkPtr;
+                if (sink == null)
                     throw (ICException.create(ICException.ErrorCodes.OptionNotAvailable));
-                ds.SinkModeRunning = !value;
+                sink.SinkModeRunning = !value;
             }
         }
 
@@ -2227,10 +2227,10 @@ namespace BRARERIX.Imaging
             }
             else
             {
-                ValueType ss = get_current_display_buffer_dim();
-                if (ss != null)
+                ValueType buf_dim = get_current_display_buffer_dim();
+                if (buf_dim != null)
                 {
-                    where.Size = (Size)ss;
+                    where.Size = (Size)buf_dim;
                 }
                 else
                 {
