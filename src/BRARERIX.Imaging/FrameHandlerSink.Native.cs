@@ -15,14 +15,14 @@ public partial class FrameHandlerSink
 		return true;
 	}
 
-	internal override unsafe SinkPtr* getBasePtr(SinkPtr* p0)
+	internal override unsafe SinkPtr* getBasePtr(SinkPtr* sinkPtr)
 	{
 		if (!Module1.FrameHandlerSinkSmartPtr_notEqual(m_ppSink, 0))
 		{
 			Module1.FrameHandlerSink_create(m_ppSink, m_pFrameTypes, m_BufferCountToCreate, m_bSnapMode);
 		}
 		Module1.FrameHandlerSink_setup(Module1.FrameHandlerSinkSmartPtr_get(m_ppSink), m_BufferCountToCreate, m_pFrameFilters);
-		return DShowLib.cpp_bridge.assignSinkPtr(p0, m_ppSink);
+		return DShowLib.cpp_bridge.assignSinkPtr(sinkPtr, m_ppSink);
 	}
 
 	/// <summary>

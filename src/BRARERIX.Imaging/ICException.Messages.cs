@@ -19,12 +19,12 @@ namespace BRARERIX.Imaging
       return Module1.errorCodeToString(e);
     }
 
-    private static string CreateErrorDescString(ICException.ErrorCodes e, string specific_text)
+    private static string CreateErrorDescString(ICException.ErrorCodes e, string specificText)
     {
       string errorDesc = ICException.GetErrorDesc(e);
       string errorDescString = errorDesc;
-      if (specific_text != null)
-        errorDescString = errorDesc + "\n" + specific_text;
+      if (specificText != null)
+        errorDescString = errorDesc + "\n" + specificText;
       return errorDescString;
     }
 
@@ -79,7 +79,7 @@ namespace BRARERIX.Imaging
       }
     }
 
-    internal static Exception create(ICException.ErrorCodes e, string specific_text, Exception inner) => e != ICException.ErrorCodes.OutOfMemory ? new ICException(e, specific_text, inner) : new OutOfMemoryException();
+    internal static Exception create(ICException.ErrorCodes e, string specificText, Exception inner) => e != ICException.ErrorCodes.OutOfMemory ? new ICException(e, specificText, inner) : new OutOfMemoryException();
 
     internal static Exception create(ICException.ErrorCodes e, Exception inner) => ICException.create(e, null, inner);
   }

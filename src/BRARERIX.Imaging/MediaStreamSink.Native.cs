@@ -17,12 +17,12 @@ namespace BRARERIX.Imaging
 
 		/// <summary>
 		/// Creates the native media stream sink for the current file name, container, codec and
-		/// frame time correction, stores it in <c>m_ppSink</c> and copies it into <paramref name="p0"/>.
+		/// frame time correction, stores it in <c>m_ppSink</c> and copies it into <paramref name="sinkPtr"/>.
 		/// Called when the sink is attached to the grabber.
 		/// </summary>
-		internal override unsafe SinkPtr* getBasePtr(SinkPtr* p0)
+		internal override unsafe SinkPtr* getBasePtr(SinkPtr* sinkPtr)
 		{
-			return Native.MediaStreamSink_create(p0, m_ppSink, this);
+			return Native.MediaStreamSink_create(sinkPtr, m_ppSink, this);
 		}
 	}
 }
