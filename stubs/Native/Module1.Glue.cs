@@ -1,7 +1,7 @@
 // Stand-in for the CRT/STL support and the native helper functions that the global Module1 (the decompiled <Module>
-// type of the mixed-mode assembly: 004 Module1.cs, 004 BRARERIX.Imaging.ICImagingControl32.cs, 005 Module1.cs,
-// 006 SigWrapper.cs) uses but no file defines: CRT startup state, the AtExit lock, std::wstring/locale internals,
-// and the std::vector / shared_ptr / std::string helpers that SigWrapper.cs calls. All of it is managed bookkeeping.
+// type of the mixed-mode assembly: src/Module1.cs, Module1.Helpers.cs, Module1.Runtime.cs and
+// Module1.SigWrapper.cs) uses but no file defines: CRT startup state, the AtExit lock, std::wstring/locale internals,
+// and the std::vector / shared_ptr / std::string helpers that Module1.SigWrapper.cs calls. All of it is managed bookkeeping.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -93,7 +93,7 @@ internal unsafe partial class Module1
     // ---- native heap (v3.5 sized delete) ----
     internal static void @delete(void* p, uint size) => NativeCell.Free(p);
 
-    // ---- helpers of SigWrapper.cs ----
+    // ---- helpers of Module1.SigWrapper.cs ----
     /// <summary>One element of std::vector&lt;gc_handle_frame_queue_buffer&gt;: 8 bytes, handle at +0.</summary>
     internal static IFrameQueueBuffer as_framequeuebuffer(gc_handle_frame_queue_buffer_entry* p) => as_framequeuebuffer((gc_handle_frame_queue_buffer*)p);
 

@@ -1,7 +1,6 @@
-// Stand-in for the obfuscated C++/CLI thunks of the global Module1 that the wrappers call as `Module1.x`
-// (the class that 001's FrameFilterAdapter.cs_dirty.cs and 004's Module1.cs also extend; 004's extern declarations of them are partial).
-// The obfuscated names are per-version renaming tables: the v3.2 names (004 Imaging/*.cs) and the v3.5 names (006 _obj/Debug)
-// mean different things. Smart pointers are cells holding a GCHandle; raw objects are cells from NativeCell.RawOf.
+// Stand-in for the C++/CLI thunks of the global Module1 that the wrappers call as `Module1.x`
+// (the class that src/Module1*.cs also extend; the extern declarations of src/Module1.cs are partial).
+// The 3.2, 3.4 and 3.5 wrappers each call their own set. Smart pointers are cells holding a GCHandle; raw objects are cells from NativeCell.RawOf.
 // Device/sink/overlay/codec behaviour is the simulated camera's (stubs/Sim).
 using System;
 using System.Threading;
@@ -40,7 +39,7 @@ using BRARERIX.Imaging;
     internal static unsafe partial void DestroyMapStringsPropertyNative(MapStringsPropertyNative* p) => NativeCell.Release(p);
     internal static unsafe partial void DestroyAbsoluteValuePropertyNative(AbsoluteValuePropertyNative* p) => NativeCell.Release(p);
 
-    // ---- v3.5 (006 _obj/Debug/*.cs) ----
+    // ---- v3.5 ----
     internal static void* @new(uint size) => NativeCell.Alloc(size);
     // smart_ptr<MemBuffer> (MemBufferSmartPtr) and DShowLib::MemBuffer
     internal static void MemBufferSmartPtr_destroy(MemBufferSmartPtr* p) => NativeCell.Release(p);
@@ -97,7 +96,7 @@ using BRARERIX.Imaging;
     internal static bool Codec_hasPropertyPage(DShowLib.Codec* codec) => NativeCell.Get<SimCodec>(codec).HasPropertyPage;
     // smart_ptr<IFrameFilter> (FrameFilterSmartPtr)
     internal static void FrameFilterSmartPtr_destroy(FrameFilterSmartPtr* p) => NativeCell.Release(p);
-    // ---- v3.4 (005 callers) ----
+    // ---- v3.4 ----
     // smart_com<IVCDPropertyItems> (VCDPropertyItems.cs) and the smart_com<IVCD...> interface pointers (VCD*PropertyImpl.Release.cs, VCDPropertyInterfaceImpl.cs)
     internal static void DestroyPropertyItems(NativeItemsHandle* p) => NativeCell.Release(p);
     internal static void DestroyPropertyInterface(ElementHandle* p) => NativeCell.Release(p);

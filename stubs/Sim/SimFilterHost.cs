@@ -1,6 +1,6 @@
 // Stand-in for the native frame-filter host of DShowLib: the IFrameFilter chains of a grabber's device and display paths
 // and of a FrameHandlerSink, and the CFrameFilterAdapter through which the native side called a .NET FrameFilterImpl
-// (006 SigWrapper.cs call_GetSupportedInputTypes, call_GetTransformOutputTypes, call_NotifyStart/Stop, call_Transform).
+// (Module1.SigWrapper.cs call_GetSupportedInputTypes, call_GetTransformOutputTypes, call_NotifyStart/Stop, call_Transform).
 using System;
 using System.Collections;
 using System.Collections.Generic;

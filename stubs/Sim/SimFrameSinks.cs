@@ -1,6 +1,6 @@
 // Stand-in for the native 3.5 sinks of DShowLib (FrameNotificationSink, FrameQueueSink, FrameSnapSink) and their listener
 // forwarders (frame_notification_listener_wrapper, frame_queue_listener_wrapper): they receive the simulated camera's frames
-// and call the managed listeners as the callbacks of SigWrapper.cs (sink_connected_cb, frame_ready_cb, frames_queued, ...) did.
+// and call the managed listeners as the callbacks of Module1.SigWrapper.cs (sink_connected_cb, frame_ready_cb, frames_queued, ...) did.
 using System;
 using System.Collections.Generic;
 using System.Threading;
